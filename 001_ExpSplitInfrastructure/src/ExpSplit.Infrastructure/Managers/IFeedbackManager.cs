@@ -1,0 +1,7 @@
+namespace ExpSplit.Infrastructure.Managers
+{
+    public interface IFeedbackManager
+    {
+        Task<int> AddAsync(FeedbackAddModel model);
+    }
+}

@@ -1,0 +1,14 @@
+namespace ExpSplit.Infrastructure.Managers;
+
+public interface ILendManager
+{
+    Task<int> AddAsync(LendAddModel model);
+    Task<int> EditAsync(LendEditModel model);
+    Task<LendEditDto> GetForEditAsync(int id);
+    Task<LendDetailDto?> GetDetailAsync(int id);
+    Task<TableDto<LendListItemDto>> GetListAsync(LendFilterModel model);
+    Task<OverviewDto> GetOverviewAsync();
+    Task<bool> UpdateAllDefaultRateMultiplier();
+    Task<int> DeleteAsync(int id);
+    Task<int> FactoryResetAsync();
+}

@@ -1,0 +1,6 @@
+namespace ExpSplit.Infrastructure.Managers;
+
+public interface ISeedManager
+{
+    Task<bool> InitializeAsync();
+}

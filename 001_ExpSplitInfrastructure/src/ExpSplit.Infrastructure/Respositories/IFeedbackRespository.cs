@@ -1,0 +1,7 @@
+namespace ExpSplit.Infrastructure.Respositories
+{
+    public interface IFeedbackRespository
+    {
+        Task AddAsync(Feedback entity);
+    }
+}

@@ -1,0 +1,8 @@
+using ExpSplit.Models.Auth;
+
+namespace ExpSplit.Infrastructure.Services;
+
+public interface IFirebaseAdminService
+{
+    Task CreateUserByPhoneNumberAsync(SignUpModel user);
+}

@@ -1,0 +1,9 @@
+using ExpSplit.Models.Auth;
+using ExpSplit.Services.Google;
+
+namespace ExpSplit.Infrastructure.Services;
+
+public interface IGoogleService
+{
+    Task<GoogleLoginResponse> Login(ExternalSignInModel model);
+}

@@ -1,0 +1,27 @@
+using ExpSplit.Infrastructure.Services;
+using ExpSplit.Models.Auth;
+using ExpSplit.Services.Google;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.Logging;
+using Newtonsoft.Json;
+
+namespace ExpSplit.Services;
+    public class GoogleService : IGoogleService
+    {
+        private readonly IConfiguration _configuration;
+        public GoogleService(ILogger<GoogleService> logger, IConfiguration configuration)
+        {
+            _configuration = configuration;
+        }
+        public async Task<GoogleLoginResponse> Login(ExternalSignInModel model)
+        {
+            var GoogleUserInfoUrl = _configuration["Google:OAuthApi"] + "/userinfo";
+            using (HttpClient client = new HttpClient())
+            {
+                client.DefaultRequestHeaders.Add("Authorization", "Bearer " + model.AuthToken);
+                var res = await client.GetStringAsync(GoogleUserInfoUrl);
+                return JsonConvert.DeserializeObject<GoogleLoginResponse>(res);
+            }
+
+        }
+    }

@@ -1,0 +1,11 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+#nullable disable
+
+namespace ExpSplit.DataLayer.Migrations
+{
+    /// <inheritdoc />
+    public partial class InitialStructure : Migration
+    {
+    }
+}

@@ -1,0 +1,45 @@
+using Newtonsoft.Json;
+using Newtonsoft.Json.Converters;
+
+
+namespace ExpSplit.Utilities.IciciUpiModel.Requests
+{
+    public class ChangeMpinRequest
+    {
+        [JsonProperty("mobile")]
+        public string Mobile { get; set; }
+
+        [JsonProperty("account-provider")]
+        public string AccountProvider { get; set; }
+
+        [JsonProperty("account-number")]
+        public string AccountNumber { get; set; }
+
+        [JsonProperty("ifsc")]
+        public string Ifsc { get; set; }
+
+        [JsonProperty("virtual-address")]
+        public string VirtualAddress { get; set; }
+
+        [JsonProperty("device- id")]
+        public string DeviceId { get; set; }
+
+        [JsonProperty("seq-no")]
+        public string SeqNo { get; set; }
+
+        [JsonProperty("channel-code")]
+        public string ChannelCode { get; set; }
+
+        [JsonProperty("profile-id")]
+        public string ProfileId { get; set; }
+
+        [JsonProperty("account-type")]
+        public string AccountType { get; set; }
+
+        [JsonProperty("old-mpin")]
+        public string OldMpin { get; set; }
+
+        [JsonProperty("new-mpin")]
+        public string NewMpin { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using Newtonsoft.Json;
+
+namespace ExpSplit.Utilities.IciciUpiModel.Requests
+{
+    public class ListAccountProviderRequest
+    {
+        public string Mobile { get; set; }
+
+        [JsonProperty("device-id")]
+        public string DeviceId { get; set; }
+
+        [JsonProperty("seq-no")]
+        public string SeqNo { get; set; }
+
+        [JsonProperty("channel-code")]
+        public string ChannelCode { get; set; }
+    }
+}

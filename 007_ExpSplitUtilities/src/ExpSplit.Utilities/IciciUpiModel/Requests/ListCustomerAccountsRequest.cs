@@ -1,0 +1,27 @@
+using Newtonsoft.Json;
+
+namespace ExpSplit.Utilities.IciciUpiModel.Requests
+{
+    public class ListCustomerAccountsRequest
+    {
+        [JsonProperty("mobile")]
+        public string Mobile { get; set; }
+
+        [JsonProperty("device-id")]
+        public string DeviceId { get; set; }
+
+        [JsonProperty("seq-no")]
+        public string SeqNo { get; set; }
+
+        [JsonProperty("channel-code")]
+        public string ChannelCode { get; set; }
+
+        [JsonProperty("profile-id")]
+        public string ProfileId { get; set; }
+
+
+        [JsonProperty("virtual- address")]
+        public string VirtualAddress { get; set; }
+
+    }
+}

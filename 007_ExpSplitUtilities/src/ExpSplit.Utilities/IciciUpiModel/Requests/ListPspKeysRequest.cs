@@ -1,0 +1,24 @@
+using Newtonsoft.Json;
+namespace ExpSplit.Utilities.IciciUpiModel.Requests
+{
+    public class ListPspKeysRequest
+    {
+        [JsonProperty("mobile")]
+        public string Mobile { get; set; }
+
+        [JsonProperty("device-id")]
+        public string DeviceId { get; set; }
+
+        [JsonProperty("seq-no")]
+        public string SeqNo { get; set; }
+
+        [JsonProperty("channel-code")]
+        public string ChannelCode { get; set; }
+
+        [JsonProperty("app- id")]
+        public string AppId { get; set; }
+
+        [JsonProperty("pspOrgId")]
+        public string PspOrgId { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using Newtonsoft.Json;
+
+namespace ExpSplit.Utilities.IciciUpiModel.Responses
+{
+    public class ListKeysResponse
+    {
+        public bool Success { get; set; }
+        public int Response { get; set; }
+        public string Message { get; set; }
+        public string BankRRN { get; set; }
+        public string UpiTranlogId { get; set; }
+        public string UserProfile { get; set; }
+        public string SeqNo { get; set; }
+        public string MobileAppData { get; set; } 
+    }
+}

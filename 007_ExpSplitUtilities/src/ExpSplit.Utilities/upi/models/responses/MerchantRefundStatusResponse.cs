@@ -1,0 +1,37 @@
+using Newtonsoft.Json;
+
+namespace ExpSplit.Utilities.IciciUpiModel.Responses
+{
+    public class MerchantRefundRequestResponseMobileAppData
+    {
+        [JsonProperty("details")]
+        public string Details { get; set; }
+    }
+
+    public class MerchantRefundRequestResponse
+    {
+        [JsonProperty("success")]
+        public bool Success { get; set; }
+
+        [JsonProperty("response")]
+        public int Response { get; set; }
+
+        [JsonProperty("message")]
+        public string Message { get; set; }
+
+        [JsonProperty("BankRRN")]
+        public string BankRRN { get; set; }
+
+        [JsonProperty("UpiTranlogId")]
+        public string UpiTranlogId { get; set; }
+
+        [JsonProperty("UserProfile")]
+        public string UserProfile { get; set; }
+
+        [JsonProperty("MobileAppData")]
+        public MerchantRefundRequestResponseMobileAppData MobileAppData { get; set; }
+
+        [JsonProperty("SeqNo")]
+        public string SeqNo { get; set; }
+    }
+}

@@ -1,0 +1,32 @@
+namespace ExpSplit.Utilities.IciciUpiModel.Requests
+{
+    using Newtonsoft.Json;
+
+    public class TransactionStatusRequest
+    {
+        [JsonProperty("mobile")]
+        public string Mobile { get; set; }
+
+        [JsonProperty("device-id")]
+        public string DeviceId { get; set; }
+
+        [JsonProperty("seq-no")]
+        public string SeqNo { get; set; }
+
+        [JsonProperty("channel-code")]
+        public string ChannelCode { get; set; }
+
+        [JsonProperty("profile-id")]
+        public string ProfileId { get; set; }
+
+        [JsonProperty("ori-seq-no")]
+        public string OriSeqNo { get; set; }
+
+        [JsonProperty("mandate-txn-flag")]
+        public string MandateTxnFlag { get; set; }
+
+        [JsonProperty("umn")]
+        public string Umn { get; set; }
+    }
+
+}

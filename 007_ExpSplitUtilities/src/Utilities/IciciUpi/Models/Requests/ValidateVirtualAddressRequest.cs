@@ -1,0 +1,31 @@
+namespace ExpSplit.Utilities.IciciUpiModel.Requests
+{
+    using Newtonsoft.Json;
+
+    public class ValidateVirtualAddressRequest
+    {
+        [JsonProperty("mobile")]
+        public string Mobile { get; set; }
+
+        [JsonProperty("device-id")]
+        public string DeviceId { get; set; }
+
+        [JsonProperty("seq-no")]
+        public string SeqNo { get; set; }
+
+        [JsonProperty("channel-code")]
+        public string ChannelCode { get; set; }
+
+        [JsonProperty("profile-id")]
+        public string ProfileId { get; set; }
+
+        [JsonProperty("virtual- address")]
+        public string VirtualAddress { get; set; }
+
+        [JsonProperty("payee-name")]
+        public string PayeeName { get; set; }
+
+        [JsonProperty("ptc-mobile")]
+        public string PtcMobile { get; set; }
+    }
+}

@@ -1,0 +1,25 @@
+using ExpSplit.Entities;
+using ExpSplit.Models;
+using ExpSplit.Utilities.Constants;
+
+namespace ExpSplit.Factories
+{
+    public static class LanguageFactory
+    {
+        public static Language Create(LanguageAddModel model)
+        {
+            return new Language
+            {
+                Symbol = model.Symbol,
+                Title = model.Title,
+                Status = RecordStatus.Active
+            };
+        }
+
+        public static void Create(LanguageAddModel model, Language entity)
+        {
+            entity.Symbol = model.Symbol;
+            entity.Title = model.Title;
+        }
+    }
+}
