@@ -21,13 +21,12 @@ namespace ExpSplit.Services
         /// Get the profile details of the user.
         /// </summary>
         /// <returns></returns>
-        public async Task<ResponseModel<GetProfileDetailsResponse>> GetProfileDetails()
+        public async Task<ResponseModel<GetProfileDetailsResponse>> GetProfileDetails(GetProfileDetailsRequest request)
         {
             ResponseModel<GetProfileDetailsResponse> response = new ResponseModel<GetProfileDetailsResponse>();
 
             try
             {
-                GetProfileDetailsRequest request = new GetProfileDetailsRequest();
                 ValidationResponse validationResponse = ValidatorHelper.GetProfileDetails(request);
                 if (!validationResponse.IsValid)
                 {
@@ -81,13 +80,12 @@ namespace ExpSplit.Services
         /// Get the profile ID of the user.
         /// </summary>
         /// <returns></returns>
-        public async Task<ResponseModel<GetProfileIdBasedOnMobileNumberResponse>> GetProfileIdBasedOnMobileNumber()
+        public async Task<ResponseModel<GetProfileIdBasedOnMobileNumberResponse>> GetProfileIdBasedOnMobileNumber(GetProfileIdBasedOnMobileNumberRequest request)
         {
             ResponseModel<GetProfileIdBasedOnMobileNumberResponse> response = new ResponseModel<GetProfileIdBasedOnMobileNumberResponse>();
 
             try
             {
-                GetProfileIdBasedOnMobileNumberRequest request = new GetProfileIdBasedOnMobileNumberRequest();
                 ValidationResponse validationResponse = ValidatorHelper.GetProfileIdBasedOnMobileNumber(request);
                 if (!validationResponse.IsValid)
                 {
@@ -141,13 +139,12 @@ namespace ExpSplit.Services
         /// Update the user mobile number.
         /// </summary>
         /// <returns></returns>
-        public async Task<ResponseModel<UpdateUserMobileResponse>> UpdateUserMobile()
+        public async Task<ResponseModel<UpdateUserMobileResponse>> UpdateUserMobile(UpdateUserMobileRequest request)
         {
             ResponseModel<UpdateUserMobileResponse> response = new ResponseModel<UpdateUserMobileResponse>();
 
             try
             {
-                UpdateUserMobileRequest request = new UpdateUserMobileRequest();
                 ValidationResponse validationResponse = ValidatorHelper.UpdateUserMobile(request);
                 if (!validationResponse.IsValid)
                 {
@@ -201,13 +198,12 @@ namespace ExpSplit.Services
         /// Update the user device details.
         /// </summary>
         /// <returns></returns>
-        public async Task<ResponseModel<UpdateUserDeviceResponse>> UpdateUserDevice()
+        public async Task<ResponseModel<UpdateUserDeviceResponse>> UpdateUserDevice(UpdateUserDeviceRequest request)
         {
             ResponseModel<UpdateUserDeviceResponse> response = new ResponseModel<UpdateUserDeviceResponse>();
 
             try
             {
-                UpdateUserDeviceRequest request = new UpdateUserDeviceRequest();
                 ValidationResponse validationResponse = ValidatorHelper.UpdateUserDevice(request);
                 if (!validationResponse.IsValid)
                 {
@@ -261,13 +257,12 @@ namespace ExpSplit.Services
         /// Deregister the user profile.
         /// </summary>
         /// <returns></returns>
-        public async Task<ResponseModel<DeregisterProfileResponse>> DeregisterProfile()
+        public async Task<ResponseModel<DeregisterProfileResponse>> DeregisterProfile(DeregisterProfileRequest request)
         {
             ResponseModel<DeregisterProfileResponse> response = new ResponseModel<DeregisterProfileResponse>();
 
             try
             {
-                DeregisterProfileRequest request = new DeregisterProfileRequest();
                 ValidationResponse validationResponse = ValidatorHelper.DeregisterProfile(request);
                 if (!validationResponse.IsValid)
                 {
@@ -321,13 +316,12 @@ namespace ExpSplit.Services
         /// Virtual address availability.
         /// </summary>
         /// <returns></returns>
-        public async Task<ResponseModel<VirtualAddressAvailabilityResponse>> VirtualAddressAvailability()
+        public async Task<ResponseModel<VirtualAddressAvailabilityResponse>> VirtualAddressAvailability(VirtualAddressAvailabilityRequest request)
         {
             ResponseModel<VirtualAddressAvailabilityResponse> response = new ResponseModel<VirtualAddressAvailabilityResponse>();
 
             try
             {
-                VirtualAddressAvailabilityRequest request = new VirtualAddressAvailabilityRequest();
                 ValidationResponse validationResponse = ValidatorHelper.VirtualAddressAvailability(request);
                 if (!validationResponse.IsValid)
                 {
@@ -381,13 +375,12 @@ namespace ExpSplit.Services
         /// Generates OTP.
         /// </summary>
         /// <returns></returns>
-        public async Task<ResponseModel<GenerateOtpResponse>> GenerateOtp()
+        public async Task<ResponseModel<GenerateOtpResponse>> GenerateOtp(GenerateOtpRequest request)
         {
             ResponseModel<GenerateOtpResponse> response = new ResponseModel<GenerateOtpResponse>();
 
             try
             {
-                GenerateOtpRequest request = new GenerateOtpRequest();
                 ValidationResponse validationResponse = ValidatorHelper.GenerateOtp(request);
                 if (!validationResponse.IsValid)
                 {
@@ -441,13 +434,12 @@ namespace ExpSplit.Services
         /// Get the list of accounts.
         /// </summary>
         /// <returns></returns>
-        public async Task<ResponseModel<ListAccountsResponse>> ListAccounts()
+        public async Task<ResponseModel<ListAccountsResponse>> ListAccounts(ListAccountsRequest request)
         {
             ResponseModel<ListAccountsResponse> response = new ResponseModel<ListAccountsResponse>();
 
             try
             {
-                ListAccountsRequest request = new ListAccountsRequest();
                 ValidationResponse validationResponse = ValidatorHelper.ListAccounts(request);
                 if (!validationResponse.IsValid)
                 {

@@ -6,6 +6,7 @@ using ExpSplit.Entities;
 using ExpSplit.Infrastructure.Respositories;
 using ExpSplit.Models;
 using Microsoft.EntityFrameworkCore;
+using static ExpSplit.Utilities.Constants;
 using static ExpSplit.DataLayer.Helper.CommonHelper;
 
 namespace ExpSplit.DataLayer.Repositories;
@@ -72,15 +73,15 @@ public class LendRepository : ILendRepository
                     LenderUserContactId = x.LenderUserContactId,
                     IsLender = x.IsLender,
                     LenderUserId = x.LenderUserId,
-                    LenderNickName = x.LenderUserContact != null ? x.LenderUserContact.NickName : "",
+                    LenderNickName = x.LenderUserContact != null ? x.LenderUserContact.FirstName : "",
                     LenderFirstName = x.LenderUser != null ? x.LenderUser.FirstName : "",
                     LenderLastName = x.LenderUser != null ? x.LenderUser.LastName : "",
                     BorrowerUserContactId = x.BorrowerUserContactId,
                     BorrowerUserId = x.BorrowerUserId,
-                    BorrowerNickName = x.BorrowerUserContact != null ? x.BorrowerUserContact.NickName : "",
+                    BorrowerNickName = x.BorrowerUserContact != null ? x.BorrowerUserContact.FirstName : "",
                     BorrowerFirstName = x.BorrowerUser != null ? x.BorrowerUser.FirstName : "",
                     BorrowerLastName = x.BorrowerUser != null ? x.BorrowerUser.LastName : "",
-                    Note = x.Note,
+                    Note = x.Description,
                     Amount = x.Amount,
                     SettlementAmounts = x.LendSettlements.Where(x => x.Status != DebtStatus.Deleted),
                     CurrencySymbol = x.Currency != null ? x.Currency.Symbol : "",
@@ -199,7 +200,7 @@ public class LendRepository : ILendRepository
                 OtherFee = x.OtherFee,
                 OtherFeeDescription = x.OtherFeeDescription,
                 CreatedBy = x.CreatedBy,
-                CreatedDate = x.CreatedDate
+                CreatedDate = x.CreatedOn
             })
             .FirstOrDefaultAsync();
         if (lend is not null)
@@ -223,15 +224,15 @@ public class LendRepository : ILendRepository
                 LenderUserContactId = x.LenderUserContactId,
                 IsLender = x.IsLender,
                 LenderUserId = x.LenderUserId,
-                LenderNickName = x.LenderUserContact != null ? x.LenderUserContact.NickName : "",
+                LenderNickName = x.LenderUserContact != null ? x.LenderUserContact.FirstName : "",
                 LenderFirstName = x.LenderUser != null ? x.LenderUser.FirstName : "",
                 LenderLastName = x.LenderUser != null ? x.LenderUser.LastName : "",
                 BorrowerUserContactId = x.BorrowerUserContactId,
                 BorrowerUserId = x.BorrowerUserId,
-                BorrowerNickName = x.BorrowerUserContact != null ? x.BorrowerUserContact.NickName : "",
+                BorrowerNickName = x.BorrowerUserContact != null ? x.BorrowerUserContact.FirstName : "",
                 BorrowerFirstName = x.BorrowerUser != null ? x.BorrowerUser.FirstName : "",
                 BorrowerLastName = x.BorrowerUser != null ? x.BorrowerUser.LastName : "",
-                Note = x.Note,
+                Note = x.Description,
                 Amount = x.Amount,
                 SettlementAmounts = x.LendSettlements.Where(x => x.Status != DebtStatus.Deleted),
                 CurrencySymbol = x.Currency != null ? x.Currency.Symbol : "",
@@ -260,15 +261,15 @@ public class LendRepository : ILendRepository
                 LenderUserContactId = x.LenderUserContactId,
                 IsLender = x.IsLender,
                 LenderUserId = x.LenderUserId,
-                LenderNickName = x.LenderUserContact != null ? x.LenderUserContact.NickName : "",
+                LenderNickName = x.LenderUserContact != null ? x.LenderUserContact.FirstName : "",
                 LenderFirstName = x.LenderUser != null ? x.LenderUser.FirstName : "",
                 LenderLastName = x.LenderUser != null ? x.LenderUser.LastName : "",
                 BorrowerUserContactId = x.BorrowerUserContactId,
                 BorrowerUserId = x.BorrowerUserId,
-                BorrowerNickName = x.BorrowerUserContact != null ? x.BorrowerUserContact.NickName : "",
+                BorrowerNickName = x.BorrowerUserContact != null ? x.BorrowerUserContact.FirstName : "",
                 BorrowerFirstName = x.BorrowerUser != null ? x.BorrowerUser.FirstName : "",
                 BorrowerLastName = x.BorrowerUser != null ? x.BorrowerUser.LastName : "",
-                Note = x.Note,
+                Note = x.Description,
                 Amount = x.Amount,
                 SettlementAmounts = x.LendSettlements.Where(x => x.Status != DebtStatus.Deleted),
                 CurrencySymbol = x.Currency != null ? x.Currency.Symbol : "",

@@ -5,7 +5,7 @@ using ExpSplit.Infrastructure.Respositories;
 using ExpSplit.Models;
 using ExpSplit.Models.ExpenseCategory;
 using ExpSplit.Utilities;
-using ExpSplit.Utilities.Constants;
+using static ExpSplit.Utilities.Constants;
 using Microsoft.AspNetCore.Http;
 using System.Security.Claims;
 

@@ -7,7 +7,7 @@ using ExpSplit.Infrastructure.Respositories;
 using ExpSplit.Managers.Helper;
 using ExpSplit.Models;
 using ExpSplit.Utilities;
-using ExpSplit.Utilities.Constants;
+using static ExpSplit.Utilities.Constants;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore;

@@ -4,7 +4,7 @@ using ExpSplit.Infrastructure.Managers;
 using ExpSplit.Infrastructure.Respositories;
 using ExpSplit.Models;
 using ExpSplit.Utilities;
-using ExpSplit.Utilities.Constants;
+using static ExpSplit.Utilities.Constants;
 using Microsoft.AspNetCore.Http;
 using System.Security.Claims;
 

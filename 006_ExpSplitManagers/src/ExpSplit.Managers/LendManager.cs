@@ -3,7 +3,6 @@ using ExpSplit.Dtos;
 using ExpSplit.Entities;
 using ExpSplit.Factories;
 using ExpSplit.Infrastructure;
-using ExpSplit.Infrastructure.Helper;
 using ExpSplit.Infrastructure.Managers;
 using ExpSplit.Infrastructure.Respositories;
 using ExpSplit.Managers.Helper;

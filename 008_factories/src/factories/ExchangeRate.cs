@@ -1,6 +1,6 @@
 using ExpSplit.Models;
 using ExpSplit.Entities;
-using ExpSplit.Utilities.Constants;
+using static ExpSplit.Utilities.Constants;
 
 namespace ExpSplit.Factories
 {

@@ -1,6 +1,6 @@
 using ExpSplit.Models;
 using ExpSplit.Entities;
-using ExpSplit.Utilities.Constants;
+using static ExpSplit.Utilities.Constants;
 using ExpSplit.Utilities;
 
 namespace ExpSplit.Factories

@@ -1,6 +1,6 @@
 using ExpSplit.Entities;
 using ExpSplit.Models;
-using ExpSplit.Utilities.Constants;
+using static ExpSplit.Utilities.Constants;
 
 namespace ExpSplit.Factories
 {

@@ -1,7 +1,7 @@
 using ExpSplit.Entities;
 using ExpSplit.Models;
 using ExpSplit.Utilities;
-using ExpSplit.Utilities.Constants;
+using static ExpSplit.Utilities.Constants;
 
 namespace ExpSplit.Factories
 {

@@ -12,6 +12,7 @@ public interface IExpenseManager
     Task<List<ExpenseCategoryWiseItemDto>> GetCategoryWiseExpenseAsync(Constants.TimePeriod timePeriod);
     Task<List<ExpenseMonthlyWiseItemDto>> GetMonthlyWiseExpenseAsync(int year);
     Task<OverviewDto> GetOverviewAsync();
+    Task<List<UserContactExpenseListDto>> GetContactExpenseAsync(int? contactId, string? contactUserId);
     Task<bool> UpdateAllDefaultRateMultiplier();
     Task<int> DeleteAsync(int id);
     Task<int> FactoryResetAsync();

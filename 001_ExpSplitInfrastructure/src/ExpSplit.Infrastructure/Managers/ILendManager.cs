@@ -8,6 +8,7 @@ public interface ILendManager
     Task<LendDetailDto?> GetDetailAsync(int id);
     Task<TableDto<LendListItemDto>> GetListAsync(LendFilterModel model);
     Task<OverviewDto> GetOverviewAsync();
+    Task<List<LendListItemDto>> GetContactLendAsync(int? contactId, string? contactUserId);
     Task<bool> UpdateAllDefaultRateMultiplier();
     Task<int> DeleteAsync(int id);
     Task<int> FactoryResetAsync();

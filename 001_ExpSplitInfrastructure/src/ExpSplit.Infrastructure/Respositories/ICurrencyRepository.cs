@@ -7,5 +7,6 @@ namespace ExpSplit.Infrastructure.Respositories
         Task<Currency?> GetBySymbolAsync(string symbol);
         Task<List<CurrencyListItemDto>> GetListAsync();
         Task<Currency?> GetPrimaryCurrencyAsync();
+        Task<Currency?> GetSymbolById(int id);
     }
 }

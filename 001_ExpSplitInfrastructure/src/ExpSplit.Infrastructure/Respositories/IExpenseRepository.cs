@@ -16,5 +16,6 @@ public interface IExpenseRepository
     Task<List<ExpenseMonthlyWiseItemDto>> GetMonthlyWiseExpenseAsync(int year, string userId);
     Task<LendOverviewDto> GetWillPayAsync(string userId);
     Task<LendOverviewDto> GetWillGetAsync(string userId);
+    Task<List<UserContactExpenseListDto>> GetContactExpenseAsync(int? contactId, string? contactUserId, string userId);
     Task<int> DeleteAllAsync(string userId);
 }

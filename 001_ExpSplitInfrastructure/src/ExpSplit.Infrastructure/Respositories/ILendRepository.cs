@@ -13,5 +13,6 @@ public interface ILendRepository
     Task<LendOverviewDto> GetLendOverviewAsync(string userId);
     Task<LendListItemDto?> GetForNotificationById(int id);
     Task<IList<Lend>> GetAllUserExpense(string userId);
+    Task<List<LendListItemDto>> GetContactLendAsync(int? contactId, string? contactUserId, string userId);
     Task<int> DeleteAllAsync(string userId);
 }

@@ -15,4 +15,6 @@ public interface IUserContactRepository
     Task<List<LendListItemDto>> GetContactLendAsync(int? contactId, string contactUserId, string userId);
     Task<List<UserContactPaymentListDto>> GetContactOverviewForRegistedUserListAsync(string userId);
     Task<List<UserContactPaymentListDto>> GetContactOverviewForNonRegistedUserListAsync(string userId);
+    Task<List<UserContactPaymentListDto>> GetUserContactsExpensesPaymentList(string userId);
+    Task<List<UserContactPaymentListDto>> GetUserContactPaymentDetail(string userId);
 }

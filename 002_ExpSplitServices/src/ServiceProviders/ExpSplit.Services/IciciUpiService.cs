@@ -14,14 +14,12 @@ namespace ExpSplit.Services
 {
     public partial class IciciUpiService : IIciciUpiService
     {
-        public async Task<ResponseModel<PayToMerchantVpaResponse>> PayToMerchantVpa()
+        public async Task<ResponseModel<PayToMerchantVpaResponse>> PayToMerchantVpa(PayToMerchantVpaRequest request)
         {
             var response = new ResponseModel<PayToMerchantVpaResponse>();
 
             try
             {
-                var request = new PayToMerchantVpaRequest();
-
                 var validation = ValidatorHelper.PayToMerchantVpa(request);
 
                 if (!validation.IsValid)
@@ -69,14 +67,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<TransactionsPullResponse>> TransactionsPull()
+        public async Task<ResponseModel<TransactionsPullResponse>> TransactionsPull(TransactionsPullRequest request)
         {
             var response = new ResponseModel<TransactionsPullResponse>();
 
             try
             {
-                var request = new TransactionsPullRequest();
-
                 var validation = ValidatorHelper.TransactionsPull(request);
 
                 if (!validation.IsValid)
@@ -124,14 +120,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<MerchantStoreAccountDetailsResponse>> MerchantStoreAccountDetails()
+        public async Task<ResponseModel<MerchantStoreAccountDetailsResponse>> MerchantStoreAccountDetails(MerchantStoreAccountDetailsRequest request)
         {
             var response = new ResponseModel<MerchantStoreAccountDetailsResponse>();
 
             try
             {
-                var request = new MerchantStoreAccountDetailsRequest();
-
                 var validation = ValidatorHelper.MerchantStoreAccountDetails(request);
 
                 if (!validation.IsValid)
@@ -179,14 +173,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<MerchantCollectRequestResponse>> MerchantCollectRequest()
+        public async Task<ResponseModel<MerchantCollectRequestResponse>> MerchantCollectRequest(MerchantCollectRequestRequest request)
         {
             var response = new ResponseModel<MerchantCollectRequestResponse>();
 
             try
             {
-                var request = new MerchantCollectRequestRequest();
-
                 var validation = ValidatorHelper.MerchantCollectRequest(request);
 
                 if (!validation.IsValid)
@@ -234,14 +226,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<MerchantRefundRequestResponse>> MerchantRefundRequest()
+        public async Task<ResponseModel<MerchantRefundRequestResponse>> MerchantRefundRequest(MerchantRefundRequestRequest request)
         {
             var response = new ResponseModel<MerchantRefundRequestResponse>();
 
             try
             {
-                var request = new MerchantRefundRequestRequest();
-
                 var validation = ValidatorHelper.MerchantRefundRequest(request);
 
                 if (!validation.IsValid)
@@ -289,14 +279,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<ManageVerifiedAddressesResponse>> ManageVerifiedAddresses()
+        public async Task<ResponseModel<ManageVerifiedAddressesResponse>> ManageVerifiedAddresses(ManageVerifiedAddressesRequest request)
         {
             var response = new ResponseModel<ManageVerifiedAddressesResponse>();
 
             try
             {
-                var request = new ManageVerifiedAddressesRequest();
-
                 var validation = ValidatorHelper.ManageVerifiedAddresses(request);
 
                 if (!validation.IsValid)
@@ -344,14 +332,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<GetAutoCreatedVpaResponse>> GetAutoCreatedVpa()
+        public async Task<ResponseModel<GetAutoCreatedVpaResponse>> GetAutoCreatedVpa(GetAutoCreatedVpaRequest request)
         {
             var response = new ResponseModel<GetAutoCreatedVpaResponse>();
 
             try
             {
-                var request = new GetAutoCreatedVpaRequest();
-
                 var validation = ValidatorHelper.GetAutoCreatedVpa(request);
 
                 if (!validation.IsValid)
@@ -399,14 +385,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<DeviceBindingResponse>> DeviceBinding()
+        public async Task<ResponseModel<DeviceBindingResponse>> DeviceBinding(DeviceBindingRequest request)
         {
             var response = new ResponseModel<DeviceBindingResponse>();
 
             try
             {
-                var request = new DeviceBindingRequest();
-
                 var validation = ValidatorHelper.DeviceBinding(request);
 
                 if (!validation.IsValid)

@@ -11,12 +11,11 @@ namespace ExpSplit.Services
 {
     public partial class IciciUpiService: IIciciUpiService
     {
-        public async Task<ResponseModel<ReclaimVpaResponse>?> ReclaimVpa()
+        public async Task<ResponseModel<ReclaimVpaResponse>?> ReclaimVpa(ReclaimVpaRequest request)
         {
             var response = new ResponseModel<ReclaimVpaResponse>();
             try
             {
-                var request = new ReclaimVpaRequest();
                 var validationResponse = ValidatorHelper.ReclaimVpa(request);
                 if (!validationResponse.IsValid)
                 {
@@ -60,13 +59,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<PullSmsRequestResponse>?> PullSmsRequest()
+        public async Task<ResponseModel<PullSmsRequestResponse>?> PullSmsRequest(PullSmsRequestRequest request)
         {
             var response = new ResponseModel<PullSmsRequestResponse>();
             try
             {
-                var request = new PullSmsRequestRequest();
-
                 var validationResponse = ValidatorHelper.PullSmsRequest(request);
                 if (!validationResponse.IsValid)
                 {
@@ -111,13 +108,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<GetVpaDetailsResponse>?> GetVpaDetails()
+        public async Task<ResponseModel<GetVpaDetailsResponse>?> GetVpaDetails(GetVpaDetailsRequest request)
         {
             var response = new ResponseModel<GetVpaDetailsResponse>();
             try
             {
-                var request = new GetVpaDetailsRequest() { };
-
                 var validationResponse = ValidatorHelper.GetVpaDetails(request);
                 if (!validationResponse.IsValid)
                 {
@@ -163,13 +158,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<GetTransactionDetailsResponse>?> GetTransactionDetails()
+        public async Task<ResponseModel<GetTransactionDetailsResponse>?> GetTransactionDetails(GetTransactionDetailsRequest request)
         {
             var response = new ResponseModel<GetTransactionDetailsResponse>();
             try
             {
-                var request = new GetTransactionDetailsRequest() { };
-
                 var validationResponse = ValidatorHelper.GetTransactionDetails(request);
                 if (!validationResponse.IsValid)
                 {
@@ -214,13 +207,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<GetTransactionHistoryResponse>?> GetTransactionHistory()
+        public async Task<ResponseModel<GetTransactionHistoryResponse>?> GetTransactionHistory(GetTransactionHistoryRequest request)
         {
             var response = new ResponseModel<GetTransactionHistoryResponse>();
             try
             {
-                var request = new GetTransactionHistoryRequest() { };
-
                 var validationResponse = ValidatorHelper.GetTransactionHistory(request);
                 if (!validationResponse.IsValid)
                 {
@@ -265,13 +256,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<BlockedUnblockedVpaResponse>?> BlockedUnblockedVpa()
+        public async Task<ResponseModel<BlockedUnblockedVpaResponse>?> BlockedUnblockedVpa(BlockedUnblockedVpaRequest request)
         {
             var response = new ResponseModel<BlockedUnblockedVpaResponse>();
             try
             {
-                var request = new BlockedUnblockedVpaRequest();
-
                 var validationResponse = ValidatorHelper.BlockedUnblockedVpa(request);
                 if (!validationResponse.IsValid)
                 {
@@ -317,13 +306,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<BlockedVpaListResponse>?> BlockedVpaList()
+        public async Task<ResponseModel<BlockedVpaListResponse>?> BlockedVpaList(BlockedVpaListRequest request)
         {
             var response = new ResponseModel<BlockedVpaListResponse>();
             try
             {
-                var request = new BlockedVpaListRequest();
-
                 var validationResponse = ValidatorHelper.BlockedVpaList(request);
                 if (!validationResponse.IsValid)
                 {
@@ -368,13 +355,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<GetComplaintReasonCodesResponse>?> GetComplaintReasonCodes()
+        public async Task<ResponseModel<GetComplaintReasonCodesResponse>?> GetComplaintReasonCodes(GetComplaintReasonCodesRequest request)
         {
             var response = new ResponseModel<GetComplaintReasonCodesResponse>();
             try
             {
-                var request = new GetComplaintReasonCodesRequest();
-
                 var validationResponse = ValidatorHelper.GetComplaintReasonCodes(request);
                 if (!validationResponse.IsValid)
                 {
@@ -420,13 +405,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<RaiseTransactionComplaintResponse>?> RaiseTransactionComplaint()
+        public async Task<ResponseModel<RaiseTransactionComplaintResponse>?> RaiseTransactionComplaint(RaiseTransactionComplaintRequest request)
         {
             var response = new ResponseModel<RaiseTransactionComplaintResponse>();
             try
             {
-                var request = new RaiseTransactionComplaintRequest() { };
-
                 var validationResponse = ValidatorHelper.RaiseTransactionComplaint(request);
                 if (!validationResponse.IsValid)
                 {

@@ -15,7 +15,7 @@ using System.Threading.Tasks;
 
 namespace ExpSplit.Services
 {
-    public class IciciUpiService : IIciciUpiService
+    public partial class IciciUpiService : IIciciUpiService
     {
         private readonly ILogger<IciciUpiService> _logger;
         private readonly IConfiguration _configuration;
@@ -29,12 +29,11 @@ namespace ExpSplit.Services
             _httpClientFactory = httpClientFactory;
             _baseUrl = configuration["Icici:Upi2:BaseUrl"];
         }
-        public async Task<ResponseModel<ListKeysResponse>> ListKeys()
+        public async Task<ResponseModel<ListKeysResponse>> ListKeys(ListKeysRequest request)
         {
             var response = new ResponseModel<ListKeysResponse>();
             try
             {
-                var request = new ListKeysRequest();
                 var validationResposne = ValidatorHelper.ListKeys(request);
                 if (!validationResposne.IsValid)
                 {
@@ -77,12 +76,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<ListPspResponse>> ListPsp()
+        public async Task<ResponseModel<ListPspResponse>> ListPsp(ListPspRequest request)
         {
             var response = new ResponseModel<ListPspResponse>();
             try
             {
-                var request = new ListPspRequest();
                 var validationResposne = ValidatorHelper.ListPsp(request);
                 if (!validationResposne.IsValid)
                 {
@@ -125,12 +123,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<ListAccountProviderResponse>> ListAccountProvider()
+        public async Task<ResponseModel<ListAccountProviderResponse>> ListAccountProvider(ListAccountProviderRequest request)
         {
             var response = new ResponseModel<ListAccountProviderResponse>();
             try
             {
-                var request = new ListAccountProviderRequest();
                 var validationResposne = ValidatorHelper.ListAccountProvider(request);
                 if (!validationResposne.IsValid)
                 {
@@ -173,12 +170,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<PayToVirtualAccountResponse>> PayToVirtualAccount()
+        public async Task<ResponseModel<PayToVirtualAccountResponse>> PayToVirtualAccount(PayToVirtualAccountRequest request)
         {
             var response = new ResponseModel<PayToVirtualAccountResponse>();
             try
             {
-                var request = new PayToVirtualAccountRequest();
                 var validationResposne = ValidatorHelper.PayToVirtualAccount(request);
                 if (!validationResposne.IsValid)
                 {
@@ -221,12 +217,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<CollectRequestResponse>> CollectRequest()
+        public async Task<ResponseModel<CollectRequestResponse>> CollectRequest(CollectRequestRequest request)
         {
             var response = new ResponseModel<CollectRequestResponse>();
             try
             {
-                var request = new CollectRequestRequest();
                 var validationResposne = ValidatorHelper.CollectRequest(request);
                 if (!validationResposne.IsValid)
                 {
@@ -270,12 +265,11 @@ namespace ExpSplit.Services
         }
 
 
-        public async Task<ResponseModel<ManageMandateResponse>> ManageMandate()
+        public async Task<ResponseModel<ManageMandateResponse>> ManageMandate(ManageMandateRequest request)
         {
             var response = new ResponseModel<ManageMandateResponse>();
             try
             {
-                var request = new ManageMandateRequest();
                 var validationResposne = ValidatorHelper.ManageMandate(request);
                 if (!validationResposne.IsValid)
                 {
@@ -318,12 +312,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<GetTokenResponse>> GetToken()
+        public async Task<ResponseModel<GetTokenResponse>> GetToken(GetTokenRequest request)
         {
             var response = new ResponseModel<GetTokenResponse>();
             try
             {
-                var request = new GetTokenRequest();
                 var validationResposne = ValidatorHelper.GetToken(request);
                 if (!validationResposne.IsValid)
                 {
@@ -366,12 +359,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<ListPspKeysResponse>> ListPspKeys()
+        public async Task<ResponseModel<ListPspKeysResponse>> ListPspKeys(ListPspKeysRequest request)
         {
             var response = new ResponseModel<ListPspKeysResponse>();
             try
             {
-                var request = new ListPspKeysRequest();
                 var validationResposne = ValidatorHelper.ListPspKeys(request);
                 if (!validationResposne.IsValid)
                 {

@@ -14,13 +14,11 @@ namespace ExpSplit.Services
 {
     public partial class IciciUpiService : IIciciUpiService
     {
-        public async Task<ResponseModel<RegisterMobileNumberResponse>> RegisterMobileNumber()
+        public async Task<ResponseModel<RegisterMobileNumberResponse>> RegisterMobileNumber(RegisterMobileNumberRequest request)
         {
             var response = new ResponseModel<RegisterMobileNumberResponse>();
             try
             {
-                var request = new RegisterMobileNumberRequest();
-
                 ValidationResponse valid = ValidatorHelper.RegisterMobileNumber(request);
                 if (!valid.IsValid)
                 {
@@ -70,13 +68,11 @@ namespace ExpSplit.Services
 
             return response;
         }
-        public async Task<ResponseModel<StoreAccountDetailsResponse>> StoreAccountDetails()
+        public async Task<ResponseModel<StoreAccountDetailsResponse>> StoreAccountDetails(StoreAccountDetailsRequest request)
         {
             var response = new ResponseModel<StoreAccountDetailsResponse>();
             try
             {
-                var request = new StoreAccountDetailsRequest();
-
                 ValidationResponse valid = ValidatorHelper.StoreAccountDetails(request);
                 if (!valid.IsValid)
                 {
@@ -126,13 +122,11 @@ namespace ExpSplit.Services
 
             return response;
         }
-        public async Task<ResponseModel<ListVirtualAddressesResponse>> ListVirtualAddresses()
+        public async Task<ResponseModel<ListVirtualAddressesResponse>> ListVirtualAddresses(ListVirtualAddressesRequest request)
         {
             var response = new ResponseModel<ListVirtualAddressesResponse>();
             try
             {
-                var request = new ListVirtualAddressesRequest();
-
                 ValidationResponse valid = ValidatorHelper.ListVirtualAddresses(request);
                 if (!valid.IsValid)
                 {
@@ -182,13 +176,11 @@ namespace ExpSplit.Services
 
             return response;
         }
-        public async Task<ResponseModel<ListVerifiedAddressesEntriesResponse>> ListVerifiedAddressesEntries()
+        public async Task<ResponseModel<ListVerifiedAddressesEntriesResponse>> ListVerifiedAddressesEntries(ListVerifiedAddressesEntriesRequest request)
         {
             var response = new ResponseModel<ListVerifiedAddressesEntriesResponse>();
             try
             {
-                var request = new ListVerifiedAddressesEntriesRequest();
-
                 ValidationResponse valid = ValidatorHelper.ListVerifiedAddressesEntries(request);
                 if (!valid.IsValid)
                 {
@@ -238,13 +230,11 @@ namespace ExpSplit.Services
 
             return response;
         }
-        public async Task<ResponseModel<ListCustomerAccountsResponse>> ListCustomerAccounts()
+        public async Task<ResponseModel<ListCustomerAccountsResponse>> ListCustomerAccounts(ListCustomerAccountsRequest request)
         {
             var response = new ResponseModel<ListCustomerAccountsResponse>();
             try
             {
-                var request = new ListCustomerAccountsRequest();
-
                 ValidationResponse valid = ValidatorHelper.ListCustomerAccounts(request);
                 if (!valid.IsValid)
                 {
@@ -294,13 +284,11 @@ namespace ExpSplit.Services
 
             return response;
         }
-        public async Task<ResponseModel<ChangePrimaryAccountResponse>> ChangePrimaryAccount()
+        public async Task<ResponseModel<ChangePrimaryAccountResponse>> ChangePrimaryAccount(ChangePrimaryAccountRequest request)
         {
             var response = new ResponseModel<ChangePrimaryAccountResponse>();
             try
             {
-                var request = new ChangePrimaryAccountRequest();
-
                 ValidationResponse valid = ValidatorHelper.ChangePrimaryAccount(request);
                 if (!valid.IsValid)
                 {
@@ -350,13 +338,11 @@ namespace ExpSplit.Services
 
             return response;
         }
-        public async Task<ResponseModel<PayToContactResponse>> PayToContact()
+        public async Task<ResponseModel<PayToContactResponse>> PayToContact(PayToContactRequest request)
         {
             var response = new ResponseModel<PayToContactResponse>();
             try
             {
-                var request = new PayToContactRequest();
-
                 ValidationResponse valid = ValidatorHelper.PayToContact(request);
                 if (!valid.IsValid)
                 {
@@ -405,13 +391,11 @@ namespace ExpSplit.Services
 
             return response;
         }
-        public async Task<ResponseModel<ValidateVirtualAddressResponse>> ValidateVirtualAddress()
+        public async Task<ResponseModel<ValidateVirtualAddressResponse>> ValidateVirtualAddress(ValidateVirtualAddressRequest request)
         {
             var response = new ResponseModel<ValidateVirtualAddressResponse>();
             try
             {
-                var request = new ValidateVirtualAddressRequest();
-
                 ValidationResponse valid = ValidatorHelper.ValidateVirtualAddress(request);
                 if (!valid.IsValid)
                 {

@@ -3,6 +3,7 @@ using ExpSplit.Entities;
 using ExpSplit.Infrastructure.Respositories;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Dynamic.Core;
+using static ExpSplit.Utilities.Constants;
 
 namespace ExpSplit.DataLayer.Repositories
 {
@@ -26,13 +27,13 @@ namespace ExpSplit.DataLayer.Repositories
 
         public async Task<Language?> GetBySymbolAsync(string symbol)
         {
-            return await _dataContext.Languages.FirstOrDefaultAsync(x => x.Symbol == symbol && x.Status != Data.Enums.FileAndContentStatus.IsDeleted);
+            return await _dataContext.Languages.FirstOrDefaultAsync(x => x.Symbol == symbol && x.Status != RecordStatus.Deleted);
         }
 
         public async Task<List<LanguageListItemDto>> GetListAsync()
         {
             return await _dataContext.Languages
-                .Where(x => x.Status != Data.Enums.FileAndContentStatus.IsDeleted)
+                .Where(x => x.Status != RecordStatus.Deleted)
                 .Select(x => new LanguageListItemDto
                 {
                     Id = x.Id,

@@ -5,6 +5,7 @@ using ExpSplit.Infrastructure.Respositories;
 using ExpSplit.Models;
 using ExpSplit.Utilities;
 using Microsoft.EntityFrameworkCore;
+using static ExpSplit.Utilities.Constants;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,13 +25,13 @@ namespace ExpSplit.DataLayer.Repositories
 				(
 					contact => contact.UserId == userId
 					&& contact.ContactUserId != null && contact.ContactUserId != ""
-					&& (int)contact.Status != (int)Utilities.Enums.ContactStatus.Blocked
+					&& (int)contact.Status != (int)RecordStatus.Blocked
 				)
 				.Select(contact => new { contact.Id, contact.ContactUserId })
 				.ToListAsync();
 			
-			var expenseWillPay = await _dataContext.ExpenseParticipants.Include(p => p.Settlements.Where(x => x.Status == Utilities.Enums.SettlementStatus.Confirmed)).Join(_dataContext.Expenses, p => p.ExpenseId, ex => ex.Id, (p, ex) => new { p, ex })
-				.Where(ex => ex.ex.UserId != userId && ex.p.UserId == userId && (int)ex.ex.Status == (int)Utilities.Enums.ExpenseStatus.Confirmed)
+			var expenseWillPay = await _dataContext.ExpenseParticipants.Include(p => p.Settlements.Where(x => x.Status == RecordStatus.Active)).Join(_dataContext.Expenses, p => p.ExpenseId, ex => ex.Id, (p, ex) => new { p, ex })
+				.Where(ex => ex.ex.UserId != userId && ex.p.UserId == userId && (int)ex.ex.Status == (int)RecordStatus.Active)
 				.Select(x => new ExpenseWillGetOverviewDto
 				{
 					UserId = x.ex.UserId,
@@ -38,7 +39,7 @@ namespace ExpSplit.DataLayer.Repositories
 					CurrencySymbol = x.ex.Currency.Symbol,
 					ExpenseDate = x.ex.ExpenseDate,
 					OwedAmount = x.p.OwedAmount,
-					SettlementedAmount = x.p.Settlements.Where(x => x.Status == Utilities.Enums.SettlementStatus.Confirmed).Sum(x => x.SettlementAmount),
+					SettlementedAmount = x.p.Settlements.Where(x => x.Status == RecordStatus.Active).Sum(x => x.SettlementAmount),
 					Multiplier = 1M
 				}).ToListAsync();
 			foreach (var expense in expenseWillPay)
@@ -56,16 +57,16 @@ namespace ExpSplit.DataLayer.Repositories
 
 
 			var expenseWillGet = await _dataContext.ExpenseParticipants
-				.Include(p => p.Settlements.Where(x => x.Status == Utilities.Enums.SettlementStatus.Confirmed))
+				.Include(p => p.Settlements.Where(x => x.Status == RecordStatus.Active))
 				.Join(_dataContext.Expenses, p => p.ExpenseId, ex => ex.Id, (p, ex) => new { p, ex })
-				.Where(ex => ex.ex.UserId == userId && ex.p.UserId != userId && (int)ex.ex.Status == (int)Utilities.Enums.ExpenseStatus.Confirmed)
+				.Where(ex => ex.ex.UserId == userId && ex.p.UserId != userId && (int)ex.ex.Status == (int)RecordStatus.Active)
 				.Select(x => new ExpenseWillGetOverviewDto
 				{
 					UserId = x.p.UserId,
 					CurrencyId = x.ex.CurrencyId,
 					ExpenseDate = x.ex.ExpenseDate,
 					OwedAmount = x.p.OwedAmount,
-					SettlementedAmount = x.p.Settlements.Where(x => x.Status == Utilities.Enums.SettlementStatus.Confirmed).Sum(x => x.SettlementAmount),
+					SettlementedAmount = x.p.Settlements.Where(x => x.Status == RecordStatus.Active).Sum(x => x.SettlementAmount),
 					Multiplier = 1M
 				})
 				.ToListAsync();
@@ -85,14 +86,14 @@ namespace ExpSplit.DataLayer.Repositories
 
 
 			var lendWillPay = await _dataContext.Lends.Include(x => x.LendSettlements)
-				.Where(l => l.BorrowerUserId == userId && (int)l.Status != (int)Utilities.Enums.LendStatus.Done)
+				.Where(l => l.BorrowerUserId == userId && (int)l.Status != (int)RecordStatus.Deleted)
 				.Select(l => new LendWillPayOverviewDto
 				{
 					UserId = l.LenderUserId,
 					Amount = l.Amount,
 					CurrencyId = l.CurrencyId,
 					LendDate = l.LendDate,
-					SettledAmount = l.LendSettlements.Where(x => x.Status != Utilities.Enums.SettlementStatus.Refused).Sum(x => x.SettlementAmount)
+					SettledAmount = l.LendSettlements.Where(x => x.Status != RecordStatus.Deleted).Sum(x => x.SettlementAmount)
 				}).ToListAsync();
 			foreach(var lend in lendWillPay)
 			{
@@ -112,14 +113,14 @@ namespace ExpSplit.DataLayer.Repositories
 
 
 			var lendWillGet = await _dataContext.Lends.Include(x => x.LendSettlements)
-				.Where(l => l.LenderUserId == userId && (int)l.Status != (int)Utilities.Enums.LendStatus.Done)
+				.Where(l => l.LenderUserId == userId && (int)l.Status != (int)RecordStatus.Deleted)
 				.Select(l => new LendWillPayOverviewDto
 				{
 					UserId = l.BorrowerUserId,
 					Amount = l.Amount,
 					CurrencyId = l.CurrencyId,
 					LendDate = l.LendDate,
-					SettledAmount = l.LendSettlements.Where(x => x.Status != Utilities.Enums.SettlementStatus.Refused).Sum(x => x.SettlementAmount)
+					SettledAmount = l.LendSettlements.Where(x => x.Status != RecordStatus.Deleted).Sum(x => x.SettlementAmount)
 				}).ToListAsync();
 			foreach (var lend in lendWillGet)
 			{

@@ -7,5 +7,6 @@ namespace ExpSplit.DataLayer.Migrations
     /// <inheritdoc />
     public partial class InitialStructure : Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder) { }
     }
 }

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 
 using Microsoft.EntityFrameworkCore;
+using static ExpSplit.Utilities.Constants;
 
 using ExpSplit.Dtos.ExpenseCategory;
 using ExpSplit.Entities;

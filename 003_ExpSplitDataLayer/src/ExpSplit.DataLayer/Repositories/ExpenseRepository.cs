@@ -6,7 +6,7 @@ using ExpSplit.Entities;
 using ExpSplit.Models;
 using System.Linq.Dynamic.Core;
 using ExpSplit.Utilities;
-using ExpSplit.Utilities.Constants;
+using static ExpSplit.Utilities.Constants;
 
 namespace ExpSplit.DataLayer.Repositories;
 
@@ -66,7 +66,7 @@ public class ExpenseRepository : IExpenseRepository
                 } :
                 new ExpenseDebtSettingOptionDto
                 {
-                    DividedExpenseType = x.DividedExpenseType,
+                    DividedExpenseType = x.SplitEqually ? DividedExpenseType.Equally : DividedExpenseType.Unequally,
                     MyOwned = x.Participants.FirstOrDefault(x => x.UserId == userId).OwedAmount,
                     SelectedItems = x.Participants.Where(x2 => x2.UserId != userId)
                     .Select(x2 => new ExpenseDebtSettingItemDto
@@ -75,9 +75,9 @@ public class ExpenseRepository : IExpenseRepository
                         {
                             Id = x2.UserContact.Id,
                             ContactTypeId = x2.UserContact.ContactTypeId,
-                            FirstName = x2.UserContact.UserOther == null ? x2.UserContact.FirstName : x2.UserContact.UserOther.Name,
-                            LastName = x2.UserContact.UserOther == null ? x2.UserContact.LastName : "",
-                            ProfilePic = x2.UserContact.UserOther == null ? "" : x2.UserContact.UserOther.ProfilePicture
+                            FirstName = x2.UserContact.ContactUser == null ? x2.UserContact.FirstName : x2.UserContact.ContactUser.FirstName,
+                            LastName = x2.UserContact.ContactUser == null ? x2.UserContact.LastName : "",
+                            ProfilePic = x2.UserContact.ContactUser == null ? "" : x2.UserContact.ContactUser.ImgSrc
                         },
                         Owed = x2.OwedAmount
                     })
@@ -108,7 +108,7 @@ public class ExpenseRepository : IExpenseRepository
                 } :
                 new ExpenseDebtSettingOptionDto
                 {
-                    DividedExpenseType = x.DividedExpenseType,
+                    DividedExpenseType = x.SplitEqually ? DividedExpenseType.Equally : DividedExpenseType.Unequally,
                     MyOwned = x.Participants.FirstOrDefault(x => x.UserId == userId).OwedAmount,
                     SelectedItems = x.Participants.Where(x2 => x2.UserId != userId)
                     .Select(x2 => new ExpenseDebtSettingItemDto
@@ -117,15 +117,15 @@ public class ExpenseRepository : IExpenseRepository
                         {
                             Id = x2.UserContact.Id,
                             ContactTypeId = x2.UserContact.ContactTypeId,
-                            FirstName = x2.UserContact.UserOther == null ? x2.UserContact.FirstName : x2.UserContact.UserOther.Name,
-                            LastName = x2.UserContact.UserOther == null ? x2.UserContact.LastName : "",
-                            ProfilePic = x2.UserContact.UserOther == null ? "" : x2.UserContact.UserOther.ProfilePicture
+                            FirstName = x2.UserContact.ContactUser == null ? x2.UserContact.FirstName : x2.UserContact.ContactUser.FirstName,
+                            LastName = x2.UserContact.ContactUser == null ? x2.UserContact.LastName : "",
+                            ProfilePic = x2.UserContact.ContactUser == null ? "" : x2.UserContact.ContactUser.ImgSrc
                         },
                         Owed = x2.OwedAmount
                     })
                 },
-                CreatedBy = x.CreatedBy,
-                CreatedAt = x.CreatedAt,
+                CreatedBy = x.UserId,
+                CreatedAt = x.CreatedOn,
                 LastUpdatedBy = x.LastUpdatedBy,
                 LastUpdatedAt = x.LastUpdatedAt,
             }).FirstOrDefaultAsync();
@@ -133,7 +133,7 @@ public class ExpenseRepository : IExpenseRepository
         if (expense != null)
         {
             var currency = await _dataContext.Currencies.FirstOrDefaultAsync(x => x.Id == expense.CurrencyId) ?? null;
-            expense.CurrencyCode = currency?.Code;
+            expense.CurrencyCode = currency?.Symbol;
             expense.CurrencySymbol = currency?.Symbol;
         }
 
@@ -159,7 +159,7 @@ public class ExpenseRepository : IExpenseRepository
                 x.ExpenseDate,
                 x.Description,
                 x.Image,
-                x.CreatedAt,
+                x.CreatedOn,
                 x.CurrencyId,
                 x.ExpenseCategory,
                 PayInfo = x.Participants.OrderBy(x2 => x2.OwedAmount).FirstOrDefault(),
@@ -183,9 +183,9 @@ public class ExpenseRepository : IExpenseRepository
                     ContactTypeId = x.PayInfo.UserContact.ContactTypeId,
                     FirstName = x.PayInfo.UserContact.ContactUser == null ? x.PayInfo.UserContact.FirstName : x.PayInfo.UserContact.ContactUser.FirstName,
                     LastName = x.PayInfo.UserContact.ContactUser == null ? x.PayInfo.UserContact.LastName : x.PayInfo.UserContact.ContactUser.LastName,
-                    ProfilePic = x.PayInfo.UserContact.ContactUser == null ? "" : x.PayInfo.UserContact.ContactUser.ProfilePicture
+                    ProfilePic = x.PayInfo.UserContact.ContactUser == null ? "" : x.PayInfo.UserContact.ContactUser.ImgSrc
                 },
-                CreatedAt = x.CreatedAt
+                CreatedAt = x.CreatedOn
             }).ToDynamicListAsync(model);
 
         var userExchange = await _dataContext.UserSettings.Where(x => x.UserId == userId).Select(x => x.Currency).FirstOrDefaultAsync();

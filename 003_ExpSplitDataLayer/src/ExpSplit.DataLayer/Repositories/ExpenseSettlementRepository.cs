@@ -3,6 +3,7 @@ using System.Linq;
 using System.Threading.Tasks;
 
 using Microsoft.EntityFrameworkCore;
+using static ExpSplit.Utilities.Constants;
 
 using ExpSplit.Dtos;
 using ExpSplit.Dtos.ExpenseCategory;
@@ -43,7 +44,7 @@ namespace ExpSplit.DataLayer.Repositories
         public async Task<IList<ExpenseSettlementListItemDto>> GetListAsync(int participantId)
         {
             return await _dataContext.ExpenseSettlements
-            .Where(x => x.ExpenseParticipantId == participantId && x.Status == RecordStatus.Added)
+            .Where(x => x.ExpenseParticipantId == participantId && x.Status == RecordStatus.Active)
             .Select(x => new ExpenseSettlementListItemDto
             {
                 Id = x.Id,

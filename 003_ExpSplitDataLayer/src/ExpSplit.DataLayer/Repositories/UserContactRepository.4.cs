@@ -7,6 +7,7 @@ using ExpSplit.Models;
 using System.Linq;
 using ExpSplit.Entities;
 using Microsoft.EntityFrameworkCore;
+using static ExpSplit.Utilities.Constants;
 using ExpSplit.DataLayer.Helper;
 using System.Linq.Dynamic.Core;
 using ExpSplit.Infrastructure.Respositories;
@@ -15,7 +16,7 @@ namespace ExpSplit.DataLayer.Repositories
 {
     public partial class UserContactRepository : IUserContactRepository
     {
-        public async Task<List<UserContactPaymentListDto>> GetUserContactPaymentDetail(int userId)
+        public async Task<List<UserContactPaymentListDto>> GetUserContactPaymentDetail(string userId)
         {
             var defaultCurrency = await CommonHelper.GetDefaultCurrencyAsync(_dataContext, userId);
 
@@ -31,13 +32,13 @@ namespace ExpSplit.DataLayer.Repositories
             #region Expense Pay & Get
 
             var expense = await _dataContext.ExpenseParticipants
-                .Include(x => x.Settlements.Where(x => x.Status == SettlementStatus.Pending))
+                .Include(x => x.Settlements.Where(x => x.Status == RecordStatus.Active))
                 .Join(_dataContext.Expenses,
                     p => p.ExpenseId,
                     ex => ex.Id,
                     (p, ex) => new { p, ex }
                 )
-                .Where(x => x.ex.UserId == userId && contacts.Contains(x.p.UserContactId ?? 0) && x.ex.Status == ExpenseStatus.Verified)
+                .Where(x => x.ex.UserId == userId && contacts.Contains(x.p.UserContactId ?? 0) && x.ex.Status == RecordStatus.Active)
                 .Select(x => new ExpenseWillGetOverviewDto
                 {
                     UserContactId = x.p.UserContactId,
@@ -45,7 +46,7 @@ namespace ExpSplit.DataLayer.Repositories
                     CurrencySymbol = x.ex.Currency.Symbol,
                     ExpenseDate = x.ex.ExpenseDate,
                     OwedAmount = x.p.OwedAmount,
-                    SettlementedAmount = x.p.Settlements.Where(x => x.Status == SettlementStatus.Pending).Sum(x => x.SettlementAmount)
+                    SettlementedAmount = x.p.Settlements.Where(x => x.Status == RecordStatus.Active).Sum(x => x.SettlementAmount)
                 })
                 .ToListAsync();
 
@@ -67,14 +68,14 @@ namespace ExpSplit.DataLayer.Repositories
 
             var lendWillPay = await _dataContext.Lends
                 .Include(x => x.LendSettlements)
-                .Where(l => l.BorrowerUserId == userId && l.Status != LendStatus.Cleared)
+                .Where(l => l.BorrowerUserId == userId && l.Status != RecordStatus.Deleted)
                 .Select(l => new LendWillPayOverviewDto
                 {
                     UserContactId = l.LenderUserContactId,
                     Amount = l.Amount,
                     CurrencyId = l.CurrencyId,
                     LendDate = l.LendDate,
-                    SettledAmount = l.LendSettlements.Where(x => x.Status != SettlementStatus.Cleared).Sum(x => x.SettlementAmount)
+                    SettledAmount = l.LendSettlements.Where(x => x.Status != RecordStatus.Deleted).Sum(x => x.SettlementAmount)
                 }).ToListAsync();
 
 
@@ -94,14 +95,14 @@ namespace ExpSplit.DataLayer.Repositories
 
             var lendWillGet = await _dataContext.Lends
                 .Include(x => x.LendSettlements)
-                .Where(l => l.LenderUserId == userId && l.Status != LendStatus.Cleared)
+                .Where(l => l.LenderUserId == userId && l.Status != RecordStatus.Deleted)
                 .Select(l => new LendWillPayOverviewDto
                 {
                     UserContactId = l.BorrowerUserContactId,
                     Amount = l.Amount,
                     CurrencyId = l.CurrencyId,
                     LendDate = l.LendDate,
-                    SettledAmount = l.LendSettlements.Where(x => x.Status != SettlementStatus.Cleared).Sum(x => x.SettlementAmount)
+                    SettledAmount = l.LendSettlements.Where(x => x.Status != RecordStatus.Deleted).Sum(x => x.SettlementAmount)
                 }).ToListAsync();
 
             foreach (var l in lendWillGet)

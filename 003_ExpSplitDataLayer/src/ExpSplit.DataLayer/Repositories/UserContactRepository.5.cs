@@ -2,9 +2,9 @@ using ExpSplit.DataLayer.Helper;
 using ExpSplit.Dtos;
 using ExpSplit.Entities;
 using ExpSplit.Infrastructure.Respositories;
-using ExpSplit.Utilities.Extensions;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore;
+using static ExpSplit.Utilities.Constants;
 using System.Linq.Dynamic.Core;
 
 namespace ExpSplit.DataLayer.Repositories
@@ -23,9 +23,9 @@ namespace ExpSplit.DataLayer.Repositories
             var currency = await CommonHelper.GetDefaultCurrencyAsync(_dataContext, userId);
 
             var willPayExpenses = await _dataContext.ExpenseParticipants
-                                        .Include(x => x.Settlements.Where(x => x.Status == ExpenseSettlementStatus.Finished))
+                                        .Include(x => x.Settlements.Where(x => x.Status == RecordStatus.Active))
                                         .Join(_dataContext.Expenses, p => p.ExpenseId, ex => ex.Id, (p, ex) => new { p, ex })
-                                        .Where(x => x.ex.UserId == contactUserId && x.p.UserId == userId && x.ex.Status == ExpenseStatus.Active)
+                                        .Where(x => x.ex.UserId == contactUserId && x.p.UserId == userId && x.ex.Status == RecordStatus.Active)
                                         .Select(x => new ExpenseWillGetOverviewDto
                                         {
                                             UserId = x.ex.UserId,
@@ -33,7 +33,7 @@ namespace ExpSplit.DataLayer.Repositories
                                             CurrencySymbol = x.ex.Currency.Symbol,
                                             ExpenseDate = x.ex.ExpenseDate,
                                             OwedAmount = x.p.OwedAmount,
-                                            SettlementedAmount = x.p.Settlements.Where(x => x.Status == ExpenseSettlementStatus.Finished).Sum(x => x.SettlementAmount),
+                                            SettlementedAmount = x.p.Settlements.Where(x => x.Status == RecordStatus.Active).Sum(x => x.SettlementAmount),
                                             Multiplier = 1
                                         })
                                         .ToListAsync();
@@ -45,16 +45,16 @@ namespace ExpSplit.DataLayer.Repositories
             }
 
             var willGetExpenses = await _dataContext.ExpenseParticipants
-                                        .Include(x => x.Settlements.Where(x => x.Status == ExpenseSettlementStatus.Finished))
+                                        .Include(x => x.Settlements.Where(x => x.Status == RecordStatus.Active))
                                         .Join(_dataContext.Expenses, p => p.ExpenseId, ex => ex.Id, (p, ex) => new { p, ex })
-                                        .Where(x => x.ex.UserId == userId && ((contactUserId != null && x.p.UserId == contactUserId) || (contactId != null && x.p.UserContactId == contactId)) && x.ex.Status == ExpenseStatus.Active)
+                                        .Where(x => x.ex.UserId == userId && ((contactUserId != null && x.p.UserId == contactUserId) || (contactId != null && x.p.UserContactId == contactId)) && x.ex.Status == RecordStatus.Active)
                                         .Select(x => new ExpenseWillGetOverviewDto
                                         {
                                             UserId = x.p.UserId,
                                             CurrencyId = x.ex.CurrencyId,
                                             ExpenseDate = x.ex.ExpenseDate,
                                             OwedAmount = x.p.OwedAmount,
-                                            SettlementedAmount = x.p.Settlements.Where(x => x.Status == ExpenseSettlementStatus.Finished).Sum(x => x.SettlementAmount),
+                                            SettlementedAmount = x.p.Settlements.Where(x => x.Status == RecordStatus.Active).Sum(x => x.SettlementAmount),
                                             Multiplier = 1
                                         })
                                         .ToListAsync();
@@ -67,14 +67,14 @@ namespace ExpSplit.DataLayer.Repositories
 
             var willPayLends = await _dataContext.Lends
                                         .Include(x => x.LendSettlements)
-                                        .Where(x => x.BorrowerUserId == userId && ((contactUserId != null && x.LenderUserId == contactUserId) || (contactId != null && x.LenderUserContactId == contactId)) && x.Status != LendStatus.Deleted)
+                                        .Where(x => x.BorrowerUserId == userId && ((contactUserId != null && x.LenderUserId == contactUserId) || (contactId != null && x.LenderUserContactId == contactId)) && x.Status != RecordStatus.Deleted)
                                         .Select(l => new LendWillPayOverviewDto
                                         {
                                             UserId = l.LenderUserId,
                                             Amount = l.Amount,
                                             CurrencyId = l.CurrencyId,
                                             LendDate = l.LendDate,
-                                            SettledAmount = l.LendSettlements.Where(x => x.Status != LendSettlementStatus.NoNeed).Sum(x => x.SettlementAmount)
+                                            SettledAmount = l.LendSettlements.Where(x => x.Status != RecordStatus.Deleted).Sum(x => x.SettlementAmount)
                                         })
                                         .ToListAsync();
             foreach (var willPayLend in willPayLends)
@@ -86,14 +86,14 @@ namespace ExpSplit.DataLayer.Repositories
 
             var willGetLends = await _dataContext.Lends
                                         .Include(x => x.LendSettlements)
-                                        .Where(x => x.LenderUserId == userId && ((contactUserId != null && x.BorrowerUserId == contactUserId) || (contactId != null && x.BorrowerUserContactId == contactId)) && x.Status != LendStatus.Deleted)
+                                        .Where(x => x.LenderUserId == userId && ((contactUserId != null && x.BorrowerUserId == contactUserId) || (contactId != null && x.BorrowerUserContactId == contactId)) && x.Status != RecordStatus.Deleted)
                                         .Select(l => new LendWillPayOverviewDto
                                         {
                                             UserId = l.BorrowerUserId,
                                             Amount = l.Amount,
                                             CurrencyId = l.CurrencyId,
                                             LendDate = l.LendDate,
-                                            SettledAmount = l.LendSettlements.Where(x => x.Status != LendSettlementStatus.NoNeed).Sum(x => x.SettlementAmount)
+                                            SettledAmount = l.LendSettlements.Where(x => x.Status != RecordStatus.Deleted).Sum(x => x.SettlementAmount)
                                         })
                                         .ToListAsync();
             foreach (var willGetLend in willGetLends)
@@ -105,7 +105,7 @@ namespace ExpSplit.DataLayer.Repositories
 
 
             var resultDto = await _dataContext.UserContacts
-                                        .Where(x => (x.Id == contactId || (contactUserId != null && x.ContactUserId == contactUserId)) && x.UserId == userId && x.Status != UserContactStatus.Deleted)
+                                        .Where(x => (x.Id == contactId || (contactUserId != null && x.ContactUserId == contactUserId)) && x.UserId == userId && x.Status != RecordStatus.Deleted)
                                         .Select(x => new UserDetailDto
                                         {
                                             Id = x.Id,

@@ -71,12 +71,12 @@ public partial class UserContactRepository : IUserContactRepository
                 select new UserContactListItemDto()
                 {
                     Id = u.Id,
-                    Name = u.ContactId!=null? u.Contact.FirstName:u.ContactName,
-                    Surname = u.ContactId != null ? u.Contact.LastName : u.ContactSurname,
-                    Mail = u.ContactId != null ? u.Contact.Email : u.ContactMail,
+                    Name = u.ContactUserId != null ? u.ContactUser.FirstName : u.FirstName,
+                    Surname = u.ContactUserId != null ? u.ContactUser.LastName : u.LastName,
+                    Mail = u.ContactUserId != null ? u.ContactUser.Email : u.Email,
                     ContactId = u.ContactId ?? null,
 
-                    IsRegisteredUser = false
+                    IsRegisteredUser = u.ContactUserId != null
                 };
 
         var list = await query.ToListAsync();
@@ -88,83 +88,17 @@ public partial class UserContactRepository : IUserContactRepository
 
     public async Task<UserDetailDto> GetUserDetailAsync(int? contactId, string contactUserId,string userId)
     {
-        var userContactDetail = await _dataContext.UserContacts.FirstOrDefaultAsync(x => x.UserId == userId &&x.Id== contactId);
+        return await GetContactUserDiscountAsync(contactUserId, userId, contactId);
+    }
 
-        var query = from u in _dataContext.UserContacts
-                    where u.UserId == contactUserId && u.ContactUserId == userId
-                    select new UserDetailDto
-                    {
-                        ShareFullPass= userContactDetail !=null? userContactDetail.ShareFullPass:false,
-                        ShareNote= userContactDetail != null ? userContactDetail.ShareNote : false,
-                        ShareAccount= userContactDetail != null ? userContactDetail.ShareAccount : false,
-                        ShareMonthlyLimit= userContactDetail != null ? userContactDetail.ShareMonthlyLimit : false,
-                        ShareWeekendLimit= userContactDetail != null ? userContactDetail.ShareWeekendLimit : false,
-                        ShareDailyLimit= userContactDetail != null ? userContactDetail.ShareDailyLimit : false,
-                        ShareMap= userContactDetail != null ? userContactDetail.ShareMap : false,
+    public async Task<List<UserContactExpenseListDto>> GetContactExpenseAsync(int contactId, string userId)
+    {
+        return await new ExpenseRepository(_dataContext).GetContactExpenseAsync(contactId, null, userId);
+    }
 
-
-                        IsRegisteredUser = true,
-
-                        PhoneNumbers = u.ContactUser.PhoneNumber,
-                        UserName = u.ContactUser.UserName,
-                        Name = u.ContactUser.FirstName,
-                        Surname = u.ContactUser.LastName,
-                        Mail = u.ContactUser.Email,
-                        Note= u.ContactUser.Note,
-                        Address= u.ContactUser.Address,
-                        DailyLimit= u.ContactUser.DailyLimit,
-                        DailyMap = u.ContactUser.DailyMap,
-                        WeekendLimit= u.ContactUser.WeekendLimit,
-                        MonthlyLimit= u.ContactUser.MonthlyLimit,
-                        MonthlyMap = u.ContactUser.MonthlyMap,
-                        WeekendMap= u.ContactUser.WeekendMap,
-                        ShareMonthlyMap = u.ContactUser.ShareMonthlyMap,
-                        ShareWeekendMap= u.ContactUser.ShareWeekendMap,
-                        ShareDailyMap = u.ContactUser.ShareDailyMap,
-
-
-
-                    };
-
-        var query2= from u in _dataContext.UserContacts
-                    where u.UserId == contactUserId && u.Id==contactId
-                    select new UserDetailDto
-                    {
-                        ShareFullPass = userContactDetail is not null ? userContactDetail.ShareFullPass : false,
-                        ShareNote = userContactDetail is not null ? userContactDetail.ShareNote : false,
-                        ShareAccount = userContactDetail is not null ? userContactDetail.ShareAccount : false,
-                        ShareMonthlyLimit = userContactDetail is not null ? userContactDetail.ShareMonthlyLimit : false,
-                        ShareWeekendLimit = userContactDetail is not null ? userContactDetail.ShareWeekendLimit : false,
-                        ShareDailyLimit = userContactDetail is not null ? userContactDetail.ShareDailyLimit : false,
-                        ShareMap = userContactDetail is not null ? userContactDetail.ShareMap : false,
-
-                        IsRegisteredUser  = true,
-
-                        PhoneNumbers = u.Contact.PhoneNumber,
-                        UserName = u.Contact.UserName,
-                        Name = u.Contact.FirstName,
-                        Surname = u.Contact.LastName,
-                        Mail = u.Contact.Email,
-                        Note = u.Contact.Note,
-                        Address = u.Contact.Address,
-                        DailyLimit = u.Contact.DailyLimit,
-                        DailyMap = u.Contact.DailyMap,
-                        WeekendLimit = u.Contact.WeekendLimit,
-                        MonthlyLimit = u.Contact.MonthlyLimit,
-                        MonthlyMap = u.Contact.MonthlyMap,
-                        WeekendMap = u.Contact.WeekendMap,
-                        ShareMonthlyMap = u.Contact.ShareMonthlyMap,
-                        ShareWeekendMap = u.Contact.ShareWeekendMap,
-                        ShareDailyMap = u.Contact.ShareDailyMap,
-                    };
-        if (contactId != null)
-        {
-            return await query2.FirstOrDefaultAsync();
-        }
-        else
-        {
-            return await query.FirstOrDefaultAsync();
-        }
+    public async Task<List<LendListItemDto>> GetContactLendAsync(int? contactId, string contactUserId, string userId)
+    {
+        return await new LendRepository(_dataContext).GetContactLendAsync(contactId, contactUserId, userId);
     }
 
     public async Task<List<UserContactPaymentListDto>> GetContactOverviewForRegistedUserListAsync(string userId)
@@ -176,9 +110,9 @@ public partial class UserContactRepository : IUserContactRepository
                     {
                         UserContactId = uc.Id,
                         IsExist = uc.ContactUserId != null ? true : false,
-                        UserContactName = uc.ContactUserId != null ? uc.ContactUser.FirstName : uc.ContactName,
-                        UserContactSurname = uc.ContactUserId != null ? uc.ContactUser.LastName : uc.ContactSurname,
-                        UserContactMail = uc.ContactUserId != null ? uc.ContactUser.Email : uc.ContactMail,
+                        UserContactName = uc.ContactUserId != null ? uc.ContactUser.FirstName : uc.FirstName,
+                        UserContactSurname = uc.ContactUserId != null ? uc.ContactUser.LastName : uc.LastName,
+                        UserContactMail = uc.ContactUserId != null ? uc.ContactUser.Email : uc.Email,
 
                         IsRegisteredUser = uc.ContactUserId != null ? true : false,
                         IsUnregisteredUser = false,
@@ -193,9 +127,9 @@ public partial class UserContactRepository : IUserContactRepository
                      {
                          UserContactId = u.Id,
                          IsExist = u.UserId != null ? true : false,
-                         UserContactName = u.UserId != null ? u.User.FirstName : u.ContactName,
-                         UserContactSurname = u.UserId != null ? u.User.LastName : u.ContactSurname,
-                         UserContactMail = u.UserId != null ? u.User.Email : u.ContactMail,
+                         UserContactName = u.UserId != null ? u.User.FirstName : u.FirstName,
+                         UserContactSurname = u.UserId != null ? u.User.LastName : u.LastName,
+                         UserContactMail = u.UserId != null ? u.User.Email : u.Email,
 
                          IsRegisteredUser = u.UserId != null ? true : false,
                          IsUnregisteredUser = false
@@ -232,12 +166,12 @@ public partial class UserContactRepository : IUserContactRepository
                     select new UserContactPaymentListDto
                     {
                         UserContactId = uc.Id,
-                        IsExist = uc.Contact != null ? true : false,
-                        UserContactName = uc.Contact != null ? uc.Contact.FirstName :null,
-                        UserContactSurname = uc.Contact != null ? uc.Contact.LastName:null,
-                        UserContactMail = uc.Contact != null ? uc.Contact.Email:null,
+                        IsExist = uc.ContactUser != null ? true : false,
+                        UserContactName = uc.ContactUser != null ? uc.ContactUser.FirstName :null,
+                        UserContactSurname = uc.ContactUser != null ? uc.ContactUser.LastName:null,
+                        UserContactMail = uc.ContactUser != null ? uc.ContactUser.Email:null,
 
-                        IsRegisteredUser = uc.Contact != null ? true : false,
+                        IsRegisteredUser = uc.ContactUser != null ? true : false,
                         IsUnregisteredUser = false,
                     };
 

@@ -1,5 +1,5 @@
 using ExpSplit.Entities;
-using ExpSplit.Utilities.Constants;
+using static ExpSplit.Utilities.Constants;
 using System;
 using System.Collections.Generic;
 

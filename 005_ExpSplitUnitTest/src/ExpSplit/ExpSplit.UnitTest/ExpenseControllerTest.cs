@@ -12,7 +12,7 @@ using Microsoft.Extensions.Logging;
 using Moq;
 using System.Threading.Tasks;
 using Xunit;
-using ExpSplit.Utilities.Constants;
+using static ExpSplit.Utilities.Constants;
 
 namespace ExpSplit.UnitTest
 {

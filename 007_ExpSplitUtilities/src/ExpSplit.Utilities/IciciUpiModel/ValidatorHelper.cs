@@ -12,7 +12,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "sourceEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(source) && source.Length > 10)
+            else if (!string.IsNullOrWhiteSpace(source) && source.Length > 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "sourceLength" };
             }
@@ -25,7 +25,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "sourceMobileEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(sourceMobile) && sourceMobile.Length != 10)
+            else if (!string.IsNullOrWhiteSpace(sourceMobile) && sourceMobile.Length != 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "sourceMobileLength" };
             }
@@ -38,7 +38,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "statusEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(status) && status.Length != 1)
+            else if (!string.IsNullOrWhiteSpace(status) && status.Length != 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "statusLength" };
             }
@@ -51,7 +51,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "reqStatusEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(reqStatus) && reqStatus.Length != 1)
+            else if (!string.IsNullOrWhiteSpace(reqStatus) && reqStatus.Length != 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "reqStatusLength" };
             }
@@ -64,7 +64,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "previousVpaEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(previousVpa) && previousVpa.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(previousVpa) && previousVpa.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "previousVpaLength" };
             }
@@ -77,7 +77,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "userConsentEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(userConsent) && userConsent.Length > 1)
+            else if (!string.IsNullOrWhiteSpace(userConsent) && userConsent.Length > 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "userConsentLength" };
             }
@@ -90,7 +90,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "typeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(type) && type.Length > 10)
+            else if (!string.IsNullOrWhiteSpace(type) && type.Length > 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "typeLength" };
             }
@@ -103,7 +103,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "upiNumberEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(upiNumber) && upiNumber.Length > 16)
+            else if (!string.IsNullOrWhiteSpace(upiNumber) && upiNumber.Length > 16)
             {
                 return new ValidationResponse { IsValid = false, Message = "upiNumberLength" };
             }
@@ -116,7 +116,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "mandateModeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(mandateMode) && mandateMode.Length > 10)
+            else if (!string.IsNullOrWhiteSpace(mandateMode) && mandateMode.Length > 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "mandateModeLength" };
             }
@@ -129,7 +129,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "AdjAmountEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(adjAmount) && adjAmount.Length > 10)
+            else if (!string.IsNullOrWhiteSpace(adjAmount) && adjAmount.Length > 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "adjAmountLength" };
             }
@@ -142,7 +142,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "AdjReasonCodeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(adjReasonCode) && adjReasonCode.Length > 5)
+            else if (!string.IsNullOrWhiteSpace(adjReasonCode) && adjReasonCode.Length > 5)
             {
                 return new ValidationResponse { IsValid = false, Message = "AdjReasonCodeLength" };
             }
@@ -155,7 +155,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "adjRefIdEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(adjFlag) && adjFlag.Length > 5)
+            else if (!string.IsNullOrWhiteSpace(adjFlag) && adjFlag.Length > 5)
             {
                 return new ValidationResponse { IsValid = false, Message = "adjRefIdLength" };
             }
@@ -168,7 +168,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "adjRefIdEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(adjRefId) && adjRefId.Length > 30)
+            else if (!string.IsNullOrWhiteSpace(adjRefId) && adjRefId.Length > 30)
             {
                 return new ValidationResponse { IsValid = false, Message = "adjRefIdLength" };
             }
@@ -181,7 +181,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "orgIdEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(orgId) && orgId.Length != 6)
+            else if (!string.IsNullOrWhiteSpace(orgId) && orgId.Length != 6)
             {
                 return new ValidationResponse { IsValid = false, Message = "orgIdLength" };
             }
@@ -194,7 +194,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "historyEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(history) && history.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(history) && history.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "categoryLength" };
             }
@@ -207,7 +207,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "categoryEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(category) && category.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(category) && category.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "categoryLength" };
             }
@@ -220,7 +220,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "remarkEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(remark) && remark.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(remark) && remark.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "remarkLength" };
             }
@@ -233,7 +233,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "blockVpaEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(blockVpa) && blockVpa.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(blockVpa) && blockVpa.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "blockVpaLength" };
             }
@@ -246,7 +246,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "OffsetEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(offset) && offset.Length > 2)
+            else if (!string.IsNullOrWhiteSpace(offset) && offset.Length > 2)
             {
                 return new ValidationResponse { IsValid = false, Message = "OffsetLength" };
             }
@@ -259,7 +259,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "limitEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(limit) && limit.Length > 2)
+            else if (!string.IsNullOrWhiteSpace(limit) && limit.Length > 2)
             {
                 return new ValidationResponse { IsValid = false, Message = "limitLength" };
             }
@@ -272,7 +272,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "endTimeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(endTime) && endTime.Length != 8)
+            else if (!string.IsNullOrWhiteSpace(endTime) && endTime.Length != 8)
             {
                 return new ValidationResponse { IsValid = false, Message = "endTimeLength" };
             }
@@ -285,7 +285,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "startTimeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(startTime) && startTime.Length != 8)
+            else if (!string.IsNullOrWhiteSpace(startTime) && startTime.Length != 8)
             {
                 return new ValidationResponse { IsValid = false, Message = "startTimeLength" };
             }
@@ -298,7 +298,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "messageTextEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(messageText) && messageText.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(messageText) && messageText.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "messageTextLength" };
             }
@@ -311,7 +311,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "channelIdentifierEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(channelIdentifier) && channelIdentifier.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(channelIdentifier) && channelIdentifier.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "channelIdentifierLength" };
             }
@@ -324,7 +324,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "vpaListEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(vpaList) && vpaList.Length > 200)
+            else if (!string.IsNullOrWhiteSpace(vpaList) && vpaList.Length > 200)
             {
                 return new ValidationResponse { IsValid = false, Message = "vpaListLength" };
             }
@@ -337,7 +337,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "channelCustomerIdEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(channelCustomerId) && channelCustomerId.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(channelCustomerId) && channelCustomerId.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "channelCustomerIdLength" };
             }
@@ -350,7 +350,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "urlEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(url) && url.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(url) && url.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "urlLength" };
             }
@@ -363,7 +363,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "merchantNameEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(merchantName) && merchantName.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(merchantName) && merchantName.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "merchantNameLength" };
             }
@@ -376,7 +376,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "operationEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(operation) && operation.Length > 10)
+            else if (!string.IsNullOrWhiteSpace(operation) && operation.Length > 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "operationLength" };
             }
@@ -389,7 +389,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "tierEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(tier) && tier.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(tier) && tier.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "tierLength" };
             }
@@ -402,7 +402,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "regIdNoEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(regIdNo) && regIdNo.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(regIdNo) && regIdNo.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "regIdNoLength" };
             }
@@ -415,7 +415,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "payerIfscEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(PayerIfsc) && PayerIfsc.Length != 512)
+            else if (!string.IsNullOrWhiteSpace(PayerIfsc) && PayerIfsc.Length != 512)
             {
                 return new ValidationResponse { IsValid = false, Message = "payerIfscLength" };
             }
@@ -428,7 +428,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "payerAccountEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(PayerAaccount) && PayerAaccount.Length > 512)
+            else if (!string.IsNullOrWhiteSpace(PayerAaccount) && PayerAaccount.Length > 512)
             {
                 return new ValidationResponse { IsValid = false, Message = "payerAccountLength" };
             }
@@ -441,7 +441,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "validatePayerAccountEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(validatePayerAccount) && validatePayerAccount.Length != 1)
+            else if (!string.IsNullOrWhiteSpace(validatePayerAccount) && validatePayerAccount.Length != 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "validatePayerAccountLength" };
             }
@@ -455,7 +455,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "ownershipTypeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(ownershipType) && ownershipType.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(ownershipType) && ownershipType.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "ownershipTypeLength" };
             }
@@ -468,7 +468,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "allowPaymentFromOdEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(allowPaymentFromOd) && allowPaymentFromOd.Length != 1)
+            else if (!string.IsNullOrWhiteSpace(allowPaymentFromOd) && allowPaymentFromOd.Length != 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "allowPaymentFromOdLength" };
             }
@@ -481,7 +481,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "franchiseEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(franchise) && franchise.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(franchise) && franchise.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "franchiseLength" };
             }
@@ -494,7 +494,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "legalEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(legal) && legal.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(legal) && legal.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "legalLength" };
             }
@@ -507,7 +507,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "brandEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(brand) && brand.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(brand) && brand.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "brandLength" };
             }
@@ -520,7 +520,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "mtidEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(mtid) && mtid.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(mtid) && mtid.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "mtidLength" };
             }
@@ -533,7 +533,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "msidEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(msid) && msid.Length > 15)
+            else if (!string.IsNullOrWhiteSpace(msid) && msid.Length > 15)
             {
                 return new ValidationResponse { IsValid = false, Message = "msidLength" };
             }
@@ -546,7 +546,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "midEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(mid) && mid.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(mid) && mid.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "midLength" };
             }
@@ -559,7 +559,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "toTimestampEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(toTimestamp) && toTimestamp.Length != 14)
+            else if (!string.IsNullOrWhiteSpace(toTimestamp) && toTimestamp.Length != 14)
             {
                 return new ValidationResponse { IsValid = false, Message = "toTimestampLength" };
             }
@@ -572,7 +572,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "fromTimestampEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(fromTimestamp) && fromTimestamp.Length != 14)
+            else if (!string.IsNullOrWhiteSpace(fromTimestamp) && fromTimestamp.Length != 14)
             {
                 return new ValidationResponse { IsValid = false, Message = "fromTimestampLength" };
             }
@@ -585,7 +585,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "vpaEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(vpa) && vpa.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(vpa) && vpa.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "vpaLength" };
             }
@@ -598,7 +598,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "gstEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(gst) && gst.Length > 14)
+            else if (!string.IsNullOrWhiteSpace(gst) && gst.Length > 14)
             {
                 return new ValidationResponse { IsValid = false, Message = "gstLength" };
             }
@@ -611,7 +611,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "qrQueryEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(qrQuery) && qrQuery.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(qrQuery) && qrQuery.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "qrQueryLength" };
             }
@@ -624,7 +624,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "newMpinEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(newMpin) && newMpin.Length > 1024)
+            else if (!string.IsNullOrWhiteSpace(newMpin) && newMpin.Length > 1024)
             {
                 return new ValidationResponse { IsValid = false, Message = "newMpinLength" };
             }
@@ -637,7 +637,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "oldMpinEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(oldMpin) && oldMpin.Length > 1024)
+            else if (!string.IsNullOrWhiteSpace(oldMpin) && oldMpin.Length > 1024)
             {
                 return new ValidationResponse { IsValid = false, Message = "oldMpinLength" };
             }
@@ -650,7 +650,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "toDateEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(toDate) && toDate.Length != 8)
+            else if (!string.IsNullOrWhiteSpace(toDate) && toDate.Length != 8)
             {
                 return new ValidationResponse { IsValid = false, Message = "toDateLength" };
             }
@@ -663,7 +663,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "fromDateEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(fromDate) && fromDate.Length != 8)
+            else if (!string.IsNullOrWhiteSpace(fromDate) && fromDate.Length != 8)
             {
                 return new ValidationResponse { IsValid = false, Message = "fromDateLength" };
             }
@@ -676,7 +676,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "showStatusEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(showStatus) && showStatus.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(showStatus) && showStatus.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "showStatusLength" };
             }
@@ -689,7 +689,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "umnEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(umn) && umn.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(umn) && umn.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "umnLength" };
             }
@@ -702,7 +702,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "mandateTxnFlagEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(mandateTxnFlag) && mandateTxnFlag.Length != 1)
+            else if (!string.IsNullOrWhiteSpace(mandateTxnFlag) && mandateTxnFlag.Length != 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "mandateTxnFlagLength" };
             }
@@ -715,7 +715,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "oriSeqNoEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(oriSeqNo) && oriSeqNo.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(oriSeqNo) && oriSeqNo.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "oriSeqNoLength" };
             }
@@ -728,7 +728,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "blockDaysEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(blockDays) && blockDays.Length > 4)
+            else if (!string.IsNullOrWhiteSpace(blockDays) && blockDays.Length > 4)
             {
                 return new ValidationResponse { IsValid = false, Message = "blockDaysLength" };
             }
@@ -741,7 +741,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "upiTranlogIdEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(upiTranlogId) && upiTranlogId.Length > 25)
+            else if (!string.IsNullOrWhiteSpace(upiTranlogId) && upiTranlogId.Length > 25)
             {
                 return new ValidationResponse { IsValid = false, Message = "upiTranlogIdLength" };
             }
@@ -754,7 +754,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "payerAmountEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(payerAmount) && payerAmount.Length > 10)
+            else if (!string.IsNullOrWhiteSpace(payerAmount) && payerAmount.Length > 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "payerAmountLength" };
             }
@@ -767,7 +767,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "payerConsentEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(payerConsent) && payerConsent.Length != 1)
+            else if (!string.IsNullOrWhiteSpace(payerConsent) && payerConsent.Length != 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "payerConsentLength" };
             }
@@ -780,7 +780,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "invoiceDateEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(invoiceDate) && invoiceDate.Length != 8)
+            else if (!string.IsNullOrWhiteSpace(invoiceDate) && invoiceDate.Length != 8)
             {
                 return new ValidationResponse { IsValid = false, Message = "invoiceDateLength" };
             }
@@ -793,7 +793,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "invoiceNoEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(invoiceNo) && invoiceNo.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(invoiceNo) && invoiceNo.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "invoiceNoLength" };
             }
@@ -806,7 +806,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "invoiceNameEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(invoiceName) && invoiceName.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(invoiceName) && invoiceName.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "invoiceNameLength" };
             }
@@ -819,7 +819,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "payeeConsentValueEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(payeeConsentValue) && payeeConsentValue.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(payeeConsentValue) && payeeConsentValue.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "payeeConsentValueLength" };
             }
@@ -832,7 +832,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "payeeConsentTypeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(payeeConsentType) && payeeConsentType.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(payeeConsentType) && payeeConsentType.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "payeeConsentTypeLength" };
             }
@@ -845,7 +845,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "payeeConsentNameEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(payeeConsentName) && payeeConsentName.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(payeeConsentName) && payeeConsentName.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "payeeConsentNameLength" };
             }
@@ -858,7 +858,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "gstinEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(gstin) && gstin.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(gstin) && gstin.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "gstinLength" };
             }
@@ -871,7 +871,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "gstPctEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(gstPct) && gstPct.Length > 14)
+            else if (!string.IsNullOrWhiteSpace(gstPct) && gstPct.Length > 14)
             {
                 return new ValidationResponse { IsValid = false, Message = "gstPctLength" };
             }
@@ -884,7 +884,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "gstIncentiveEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(gstIncentive) && gstIncentive.Length > 14)
+            else if (!string.IsNullOrWhiteSpace(gstIncentive) && gstIncentive.Length > 14)
             {
                 return new ValidationResponse { IsValid = false, Message = "gstIncentiveLength" };
             }
@@ -897,7 +897,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "igstEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(igst) && igst.Length > 14)
+            else if (!string.IsNullOrWhiteSpace(igst) && igst.Length > 14)
             {
                 return new ValidationResponse { IsValid = false, Message = "igstLength" };
             }
@@ -910,7 +910,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "cessEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(cess) && cess.Length > 14)
+            else if (!string.IsNullOrWhiteSpace(cess) && cess.Length > 14)
             {
                 return new ValidationResponse { IsValid = false, Message = "cessLength" };
             }
@@ -923,7 +923,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "sgstEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(sgst) && sgst.Length > 14)
+            else if (!string.IsNullOrWhiteSpace(sgst) && sgst.Length > 14)
             {
                 return new ValidationResponse { IsValid = false, Message = "sgstLength" };
             }
@@ -936,7 +936,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "cgstEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(cgst) && cgst.Length > 14)
+            else if (!string.IsNullOrWhiteSpace(cgst) && cgst.Length > 14)
             {
                 return new ValidationResponse { IsValid = false, Message = "cgstLength" };
             }
@@ -949,7 +949,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "payerConsentTypeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(payerConsentType) && payerConsentType.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(payerConsentType) && payerConsentType.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "payerConsentTypeLength" };
             }
@@ -962,7 +962,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "payerConsentNameEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(payerConsentName) && payerConsentName.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(payerConsentName) && payerConsentName.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "payerConsentNameLength" };
             }
@@ -975,7 +975,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "pinCodeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(pinCode) && pinCode.Length != 6)
+            else if (!string.IsNullOrWhiteSpace(pinCode) && pinCode.Length != 6)
             {
                 return new ValidationResponse { IsValid = false, Message = "pinCodeLength" };
             }
@@ -988,7 +988,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "qrExpireTsEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(qrExpireTs) && qrExpireTs.Length != 14)
+            else if (!string.IsNullOrWhiteSpace(qrExpireTs) && qrExpireTs.Length != 14)
             {
                 return new ValidationResponse { IsValid = false, Message = "qrExpireTsLength" };
             }
@@ -1001,7 +1001,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "qrTsEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(qrTs) && qrTs.Length != 14)
+            else if (!string.IsNullOrWhiteSpace(qrTs) && qrTs.Length != 14)
             {
                 return new ValidationResponse { IsValid = false, Message = "qrTsLength" };
             }
@@ -1014,7 +1014,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "qrMediumEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(qrMedium) && qrMedium.Length > 2)
+            else if (!string.IsNullOrWhiteSpace(qrMedium) && qrMedium.Length > 2)
             {
                 return new ValidationResponse { IsValid = false, Message = "qrMediumLength" };
             }
@@ -1027,7 +1027,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "qrVerEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(qrVer) && qrVer.Length > 15)
+            else if (!string.IsNullOrWhiteSpace(qrVer) && qrVer.Length > 15)
             {
                 return new ValidationResponse { IsValid = false, Message = "qrVerLength" };
             }
@@ -1040,7 +1040,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "merchantCategoryIdentifierEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(merchantCategoryIdentifier) && merchantCategoryIdentifier.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(merchantCategoryIdentifier) && merchantCategoryIdentifier.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "merchantCategoryIdentifierLength" };
             }
@@ -1053,7 +1053,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "cityEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(city) && city.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(city) && city.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "cityLength" };
             }
@@ -1066,7 +1066,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "countryEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(country) && country.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(country) && country.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "countryLength" };
             }
@@ -1079,7 +1079,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "addressLocationEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(addressLocation) && addressLocation.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(addressLocation) && addressLocation.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "addressLocationLength" };
             }
@@ -1092,7 +1092,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "refNoEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(refNo) && refNo.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(refNo) && refNo.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "refNoLength" };
             }
@@ -1105,7 +1105,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "originatorTypeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(originatorType) && originatorType.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(originatorType) && originatorType.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "originatorTypeLength" };
             }
@@ -1118,7 +1118,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "originatorNameEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(originatorName) && originatorName.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(originatorName) && originatorName.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "originatorNameLength" };
             }
@@ -1131,7 +1131,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "purposeCodeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(purposeCode) && purposeCode.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(purposeCode) && purposeCode.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "purposeCodeLength" };
             }
@@ -1144,7 +1144,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "nameValueEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(nameValue) && nameValue.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(nameValue) && nameValue.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "nameValueLength" };
             }
@@ -1157,7 +1157,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "initiationModeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(initiationMode) && initiationMode.Length != 2)
+            else if (!string.IsNullOrWhiteSpace(initiationMode) && initiationMode.Length != 2)
             {
                 return new ValidationResponse { IsValid = false, Message = "initiationModeLength" };
             }
@@ -1170,7 +1170,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "routeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(route) && route.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(route) && route.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "routeLength" };
             }
@@ -1183,7 +1183,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "institutionTypeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(institutionType) && institutionType.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(institutionType) && institutionType.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "institutionTypeLength" };
             }
@@ -1196,7 +1196,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "refUrlEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(refUrl) && refUrl.Length != 3)
+            else if (!string.IsNullOrWhiteSpace(refUrl) && refUrl.Length != 3)
             {
                 return new ValidationResponse { IsValid = false, Message = "refUrlLength" };
             }
@@ -1209,7 +1209,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "currencyEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(currency) && currency.Length != 3)
+            else if (!string.IsNullOrWhiteSpace(currency) && currency.Length != 3)
             {
                 return new ValidationResponse { IsValid = false, Message = "currencyLength" };
             }
@@ -1222,7 +1222,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "minAmountEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(minAmount) && minAmount.Length > 14)
+            else if (!string.IsNullOrWhiteSpace(minAmount) && minAmount.Length > 14)
             {
                 return new ValidationResponse { IsValid = false, Message = "minAmountLength" };
             }
@@ -1235,7 +1235,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "txnTypeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(txnType) && txnType.Length > 50)
+            else if (!string.IsNullOrWhiteSpace(txnType) && txnType.Length > 50)
             {
                 return new ValidationResponse { IsValid = false, Message = "txnTypeLength" };
             }
@@ -1248,7 +1248,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "payeeMmidEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(payeeMmid) && payeeMmid.Length != 7)
+            else if (!string.IsNullOrWhiteSpace(payeeMmid) && payeeMmid.Length != 7)
             {
                 return new ValidationResponse { IsValid = false, Message = "payeeMmidLength" };
             }
@@ -1261,7 +1261,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "payeeMobileEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(payeeMobile) && payeeMobile.Length != 10)
+            else if (!string.IsNullOrWhiteSpace(payeeMobile) && payeeMobile.Length != 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "payeeMobileLength" };
             }
@@ -1274,7 +1274,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "merchentTypeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(merchentType) && merchentType.Length != 4)
+            else if (!string.IsNullOrWhiteSpace(merchentType) && merchentType.Length != 4)
             {
                 return new ValidationResponse { IsValid = false, Message = "merchentTypeLength" };
             }
@@ -1287,7 +1287,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "mccEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(mcc) && mcc.Length != 4)
+            else if (!string.IsNullOrWhiteSpace(mcc) && mcc.Length != 4)
             {
                 return new ValidationResponse { IsValid = false, Message = "mccLength" };
             }
@@ -1300,7 +1300,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "globalAddressTypeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(globalAddressType) && globalAddressType.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(globalAddressType) && globalAddressType.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "globalAddressTypeLength" };
             }
@@ -1313,7 +1313,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "mmidEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(mmid) && mmid.Length != 7)
+            else if (!string.IsNullOrWhiteSpace(mmid) && mmid.Length != 7)
             {
                 return new ValidationResponse { IsValid = false, Message = "mmidLength" };
             }
@@ -1326,7 +1326,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "actionFlagEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(expiryDate) && expiryDate.Length != 4)
+            else if (!string.IsNullOrWhiteSpace(expiryDate) && expiryDate.Length != 4)
             {
                 return new ValidationResponse { IsValid = false, Message = "actionFlagLength" };
             }
@@ -1339,7 +1339,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "actionFlagEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(actionFlag) && actionFlag.Length != 1)
+            else if (!string.IsNullOrWhiteSpace(actionFlag) && actionFlag.Length != 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "actionFlagLength" };
             }
@@ -1352,7 +1352,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "nameEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(name) && name.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(name) && name.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "nameLength" };
             }
@@ -1365,7 +1365,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "cardDigitsEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(cardDigits) && cardDigits.Length != 6)
+            else if (!string.IsNullOrWhiteSpace(cardDigits) && cardDigits.Length != 6)
             {
                 return new ValidationResponse { IsValid = false, Message = "cardDigitsLength" };
             }
@@ -1378,7 +1378,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "atmpinEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(atmpin) && atmpin.Length > 1024)
+            else if (!string.IsNullOrWhiteSpace(atmpin) && atmpin.Length > 1024)
             {
                 return new ValidationResponse { IsValid = false, Message = "atmpinLength" };
             }
@@ -1391,7 +1391,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "otpEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(otp) && otp.Length > 1024)
+            else if (!string.IsNullOrWhiteSpace(otp) && otp.Length > 1024)
             {
                 return new ValidationResponse { IsValid = false, Message = "otpLength" };
             }
@@ -1404,7 +1404,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "deleteVaFlagEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(deleteVaFlag) && deleteVaFlag.Length > 10)
+            else if (!string.IsNullOrWhiteSpace(deleteVaFlag) && deleteVaFlag.Length > 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "deleteVaFlagLength" };
             }
@@ -1417,7 +1417,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "virtaulAddressEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(virtaulAddress) && virtaulAddress.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(virtaulAddress) && virtaulAddress.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "virtaulAddressLength" };
             }
@@ -1430,7 +1430,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "reasonEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(reason) && reason.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(reason) && reason.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "reasonLength" };
             }
@@ -1443,7 +1443,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "pspOrgIdEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(pspOrgId) && pspOrgId.Length > 1024)
+            else if (!string.IsNullOrWhiteSpace(pspOrgId) && pspOrgId.Length > 1024)
             {
                 return new ValidationResponse { IsValid = false, Message = "pspOrgIdLength" };
             }
@@ -1456,7 +1456,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "challengeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(challenge) && challenge.Length > 1024)
+            else if (!string.IsNullOrWhiteSpace(challenge) && challenge.Length > 1024)
             {
                 return new ValidationResponse { IsValid = false, Message = "challengeLength" };
             }
@@ -1469,7 +1469,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "subTypeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(subType) && subType.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(subType) && subType.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "subTypeLength" };
             }
@@ -1482,7 +1482,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "appIdEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(appId) && appId.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(appId) && appId.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "appIdLength" };
             }
@@ -1495,7 +1495,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "blockFundEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(blockFund) && blockFund.Length > 1)
+            else if (!string.IsNullOrWhiteSpace(blockFund) && blockFund.Length > 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "blockFundLength" };
             }
@@ -1508,7 +1508,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "shareToPayeeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(shareToPayee) && shareToPayee.Length > 1)
+            else if (!string.IsNullOrWhiteSpace(shareToPayee) && shareToPayee.Length > 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "shareToPayeeLength" };
             }
@@ -1521,7 +1521,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "revokeableEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(revokeable) && revokeable.Length > 1)
+            else if (!string.IsNullOrWhiteSpace(revokeable) && revokeable.Length > 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "revokeableLength" };
             }
@@ -1534,7 +1534,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "notifyFlagEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(notifyFlag) && notifyFlag.Length > 5)
+            else if (!string.IsNullOrWhiteSpace(notifyFlag) && notifyFlag.Length > 5)
             {
                 return new ValidationResponse { IsValid = false, Message = "notifyFlagLength" };
             }
@@ -1547,7 +1547,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "debitRuleEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(debitRule) && debitRule.Length > 25)
+            else if (!string.IsNullOrWhiteSpace(debitRule) && debitRule.Length > 25)
             {
                 return new ValidationResponse { IsValid = false, Message = "debitRuleLength" };
             }
@@ -1560,7 +1560,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "debitDayEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(debitDay) && debitDay.Length > 25)
+            else if (!string.IsNullOrWhiteSpace(debitDay) && debitDay.Length > 25)
             {
                 return new ValidationResponse { IsValid = false, Message = "debitDayLength" };
             }
@@ -1573,7 +1573,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "frequencyEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(frequency) && frequency.Length > 25)
+            else if (!string.IsNullOrWhiteSpace(frequency) && frequency.Length > 25)
             {
                 return new ValidationResponse { IsValid = false, Message = "frequencyLength" };
             }
@@ -1586,7 +1586,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "endDateEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(endDate) && endDate.Length != 10)
+            else if (!string.IsNullOrWhiteSpace(endDate) && endDate.Length != 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "endDateLength" };
             }
@@ -1599,7 +1599,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "startDateEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(startDate) && startDate.Length != 10)
+            else if (!string.IsNullOrWhiteSpace(startDate) && startDate.Length != 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "startDateLength" };
             }
@@ -1612,7 +1612,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "mandateNameEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(mandateName) && mandateName.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(mandateName) && mandateName.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "mandateNameLength" };
             }
@@ -1625,7 +1625,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "modeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(amountRule) && amountRule.Length > 10)
+            else if (!string.IsNullOrWhiteSpace(amountRule) && amountRule.Length > 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "modeLength" };
             }
@@ -1638,7 +1638,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "modeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(mode) && mode.Length > 10)
+            else if (!string.IsNullOrWhiteSpace(mode) && mode.Length > 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "modeLength" };
             }
@@ -1651,7 +1651,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "actionEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(action) && action.Length > 10)
+            else if (!string.IsNullOrWhiteSpace(action) && action.Length > 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "actionLength" };
             }
@@ -1664,7 +1664,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "expireAfterEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(expireAfter) && expireAfter.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(expireAfter) && expireAfter.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "expireAfterLength" };
             }
@@ -1677,7 +1677,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "PayerNameEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(PayerName) && PayerName.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(PayerName) && PayerName.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "PayerNameLength" };
             }
@@ -1690,7 +1690,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "PtcMobileEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(PtcMobile) && PtcMobile.Length != 10)
+            else if (!string.IsNullOrWhiteSpace(PtcMobile) && PtcMobile.Length != 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "PtcMobileLength" };
             }
@@ -1703,7 +1703,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "PayeeNameEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(PayeeName) && PayeeName.Length > 100)
+            else if (!string.IsNullOrWhiteSpace(PayeeName) && PayeeName.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "PayeeNameLength" };
             }
@@ -1716,7 +1716,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "DefaultCreditEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(DefaultCredit) && DefaultCredit.Length != 1)
+            else if (!string.IsNullOrWhiteSpace(DefaultCredit) && DefaultCredit.Length != 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "DefaultCreditLength" };
             }
@@ -1729,7 +1729,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "DefaultDebitEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(DefaultDebit) && DefaultDebit.Length != 1)
+            else if (!string.IsNullOrWhiteSpace(DefaultDebit) && DefaultDebit.Length != 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "DefaultDebitLength" };
             }
@@ -1742,7 +1742,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "UseDefaultAccEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(UseDefaultAcc) && UseDefaultAcc.Length != 1)
+            else if (!string.IsNullOrWhiteSpace(UseDefaultAcc) && UseDefaultAcc.Length != 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "UseDefaultAccLength" };
             }
@@ -1755,7 +1755,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "PreApprovedEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(preApproved) && preApproved.Length != 1)
+            else if (!string.IsNullOrWhiteSpace(preApproved) && preApproved.Length != 1)
             {
                 return new ValidationResponse { IsValid = false, Message = "PreApprovedLength" };
             }
@@ -1768,7 +1768,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "NoteEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(note) && note.Length > 50)
+            else if (!string.IsNullOrWhiteSpace(note) && note.Length > 50)
             {
                 return new ValidationResponse { IsValid = false, Message = "NoteLength" };
             }
@@ -1781,7 +1781,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "AccountTypeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(accountType) && accountType.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(accountType) && accountType.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "AccountTypeLength" };
             }
@@ -1794,7 +1794,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "AmountEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(amount) && amount.Length > 14)
+            else if (!string.IsNullOrWhiteSpace(amount) && amount.Length > 14)
             {
                 return new ValidationResponse { IsValid = false, Message = "AmountLength" };
             }
@@ -1807,7 +1807,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "ProfileIdEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(profileId) && profileId.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(profileId) && profileId.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "ProfileIdLength" };
             }
@@ -1820,7 +1820,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "PayerVaEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(payerVa) && payerVa.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(payerVa) && payerVa.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "PayerVaLength" };
             }
@@ -1833,7 +1833,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "PayeeVaEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(payeeVa) && payeeVa.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(payeeVa) && payeeVa.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "PayeeVaLength" };
             }
@@ -1846,7 +1846,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "MpinEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(mpin) && mpin.Length > 1024)
+            else if (!string.IsNullOrWhiteSpace(mpin) && mpin.Length > 1024)
             {
                 return new ValidationResponse { IsValid = false, Message = "MpinLength" };
             }
@@ -1859,7 +1859,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "AccountNumberEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(accountNumber) && accountNumber.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(accountNumber) && accountNumber.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "AccountNumberLength" };
             }
@@ -1872,7 +1872,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "IfscEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(ifsc) && ifsc.Length != 11)
+            else if (!string.IsNullOrWhiteSpace(ifsc) && ifsc.Length != 11)
             {
                 return new ValidationResponse { IsValid = false, Message = "IfscLength" };
             }
@@ -1885,7 +1885,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "AccountProviderEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(accountProvider) && accountProvider.Length > 20)
+            else if (!string.IsNullOrWhiteSpace(accountProvider) && accountProvider.Length > 20)
             {
                 return new ValidationResponse { IsValid = false, Message = "AccountProviderLength" };
             }
@@ -1898,7 +1898,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "MobileNoEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(MobileNumber) && MobileNumber.Length != 10)
+            else if (!string.IsNullOrWhiteSpace(MobileNumber) && MobileNumber.Length != 10)
             {
                 return new ValidationResponse { IsValid = false, Message = "MobileNoLength" };
             }
@@ -1911,7 +1911,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "DeviceIdEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(deviceId) && deviceId.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(deviceId) && deviceId.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "DeviceIdLength" };
             }
@@ -1924,7 +1924,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "SeqNoEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(seqNao) && seqNao.Length != 35)
+            else if (!string.IsNullOrWhiteSpace(seqNao) && seqNao.Length != 35)
             {
                 return new ValidationResponse { IsValid = false, Message = "SeqNoLength" };
             }
@@ -1937,7 +1937,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "ChannelCodeEmpty" };
             }
-            else if (string.IsNullOrWhiteSpace(channelCode) && channelCode.Length > 15)
+            else if (!string.IsNullOrWhiteSpace(channelCode) && channelCode.Length > 15)
             {
                 return new ValidationResponse { IsValid = false, Message = "ChannelCodeLength" };
             }

@@ -15,13 +15,11 @@ namespace ExpSplit.Services
 {
     public partial class IciciUpiService : IIciciUpiService
     {
-        public async Task<ResponseModel<GetComplaintListResponse>> GetComplaintList()
+        public async Task<ResponseModel<GetComplaintListResponse>> GetComplaintList(GetComplaintListRequest request)
         {
             var response = new ResponseModel<GetComplaintListResponse>();
             try
             {
-                var request = new GetComplaintListRequest();
-
                 ValidationResponse validation = ValidatorHelper.GetComplaintList(request);
                 if (!validation.IsValid)
                 {
@@ -63,13 +61,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<CheckTransactionComplaintDisputeStatusResponse>> CheckTransactionComplaintDisputeStatus()
+        public async Task<ResponseModel<CheckTransactionComplaintDisputeStatusResponse>> CheckTransactionComplaintDisputeStatus(CheckTransactionComplaintDisputeStatusRequest request)
         {
             var response = new ResponseModel<CheckTransactionComplaintDisputeStatusResponse>();
             try
             {
-                var request = new CheckTransactionComplaintDisputeStatusRequest();
-
                 ValidationResponse validation = ValidatorHelper.CheckTransactionComplaintDisputeStatus(request);
                 if (!validation.IsValid)
                 {
@@ -112,13 +108,11 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<ResponseModel<RequestDisputeResponse>> RequestDispute()
+        public async Task<ResponseModel<RequestDisputeResponse>> RequestDispute(RequestDisputeRequest request)
         {
             var response = new ResponseModel<RequestDisputeResponse>();
             try
             {
-                var request = new RequestDisputeRequest();
-
                 ValidationResponse validation = ValidatorHelper.RequestDispute(request);
                 if (!validation.IsValid)
                 {
@@ -161,13 +155,11 @@ namespace ExpSplit.Services
         }
 
 
-        public async Task<ResponseModel<GetPendingMandatesResponse>> GetPendingMandates()
+        public async Task<ResponseModel<GetPendingMandatesResponse>> GetPendingMandates(GetPendingMandatesRequest request)
         {
             var response = new ResponseModel<GetPendingMandatesResponse>();
             try
             {
-                var request = new GetPendingMandatesRequest();
-
                 ValidationResponse validation = ValidatorHelper.GetPendingMandates(request);
                 if (!validation.IsValid)
                 {
@@ -210,13 +202,11 @@ namespace ExpSplit.Services
 
 
 
-        public async Task<ResponseModel<ApproveRejectPendingMandatesResponse>> ApproveRejectPendingMandates()
+        public async Task<ResponseModel<ApproveRejectPendingMandatesResponse>> ApproveRejectPendingMandates(ApproveRejectPendingMandatesRequest request)
         {
             var response = new ResponseModel<ApproveRejectPendingMandatesResponse>();
             try
             {
-                var request = new ApproveRejectPendingMandatesRequest();
-
                 ValidationResponse validation = ValidatorHelper.ApproveRejectPendingMandates(request);
                 if (!validation.IsValid)
                 {
@@ -258,13 +248,11 @@ namespace ExpSplit.Services
         }
 
 
-        public async Task<ResponseModel<GetAllMandatesResponse>> GetAllMandates()
+        public async Task<ResponseModel<GetAllMandatesResponse>> GetAllMandates(GetAllMandatesRequest request)
         {
             var response = new ResponseModel<GetAllMandatesResponse>();
             try
             {
-                var request = new GetAllMandatesRequest();
-
                 ValidationResponse validation = ValidatorHelper.GetAllMandates(request);
                 if (!validation.IsValid)
                 {
@@ -306,13 +294,11 @@ namespace ExpSplit.Services
         }
 
 
-        public async Task<ResponseModel<MandateHistoryResponse>> MandateHistory()
+        public async Task<ResponseModel<MandateHistoryResponse>> MandateHistory(MandateHistoryRequest request)
         {
             var response = new ResponseModel<MandateHistoryResponse>();
             try
             {
-                var request = new MandateHistoryRequest();
-
                 ValidationResponse validation = ValidatorHelper.MandateHistory(request);
                 if (!validation.IsValid)
                 {
@@ -354,12 +340,11 @@ namespace ExpSplit.Services
         }
 
 
-        public async Task<ResponseModel<InitiateMandateCollectResponse>> InitiateMandateCollect()
+        public async Task<ResponseModel<InitiateMandateCollectResponse>> InitiateMandateCollect(InitiateMandateCollectRequest request)
         {
             var response = new ResponseModel<InitiateMandateCollectResponse>();
             try
             {
-                var request = new InitiateMandateCollectRequest();
                 ValidationResponse validation = ValidatorHelper.InitiateMandateCollect(request);
                 if (!validation.IsValid)
                 {
@@ -407,13 +392,11 @@ namespace ExpSplit.Services
 
 
 
-        public async Task<ResponseModel<GetUpiNumberStatusResponse>> GetUpiNumberStatus()
+        public async Task<ResponseModel<GetUpiNumberStatusResponse>> GetUpiNumberStatus(GetUpiNumberStatusRequest request)
         {
             var response = new ResponseModel<GetUpiNumberStatusResponse>();
             try
             {
-                var request = new GetUpiNumberStatusRequest();
-
                 ValidationResponse validation = ValidatorHelper.GetUpiNumberStatus(request);
                 if (!validation.IsValid)
                 {
@@ -449,6 +432,98 @@ namespace ExpSplit.Services
             catch (Exception ex)
             {
                 _logger.LogError("GetUpiNumberStatus Error:" + ex.Message);
+                response.IsSuccess = false;
+                response.Message = "Exception: " + ex.Message;
+                return response;
+            }
+        }
+
+        public async Task<ResponseModel<ManangeUpiNumberResponse>> ManangeUpiNumber(ManangeUpiNumberRequest request)
+        {
+            var response = new ResponseModel<ManangeUpiNumberResponse>();
+            try
+            {
+                ValidationResponse validation = ValidatorHelper.ManangeUpiNumber(request);
+                if (!validation.IsValid)
+                {
+                    _logger.LogError(validation.Message);
+                    response.IsSuccess = false;
+                    response.Message = validation.Message;
+                    return response;
+                }
+                var httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
+
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ManageUpiNumber, request);
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
+                if (!httpResponse.IsSuccessStatusCode)
+                {
+                    _logger.LogError($"ManangeUpiNumber Error: {httpResponse.StatusCode}: {responseContent}");
+                    response.IsSuccess = false;
+                    response.Message = $"{httpResponse.StatusCode}: {responseContent}";
+                    return response;
+
+                }
+                var data = JsonConvert.DeserializeObject<ManangeUpiNumberResponse>(responseContent);
+                if (data is null || !data.Success || data.Response != 0.ToString("00"))
+                {
+                    _logger.LogError("ManangeUpiNumber Error: " + data?.Response + ": " + data?.Message);
+                    response.IsSuccess = false;
+                    response.Message = data?.Response + ": " + data?.Message;
+                    return response;
+                }
+                response.IsSuccess = true;
+                response.Data = data;
+                return response;
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError("ManangeUpiNumber Error:" + ex.Message);
+                response.IsSuccess = false;
+                response.Message = "Exception: " + ex.Message;
+                return response;
+            }
+        }
+
+        public async Task<ResponseModel<ListUpiNumberResponse>> ListUpiNumber(ListUpiNumberRequest request)
+        {
+            var response = new ResponseModel<ListUpiNumberResponse>();
+            try
+            {
+                ValidationResponse validation = ValidatorHelper.ListUpiNumber(request);
+                if (!validation.IsValid)
+                {
+                    _logger.LogError(validation.Message);
+                    response.IsSuccess = false;
+                    response.Message = validation.Message;
+                    return response;
+                }
+                var httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
+
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListUpiNumber, request);
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
+                if (!httpResponse.IsSuccessStatusCode)
+                {
+                    _logger.LogError($"ListUpiNumber Error: {httpResponse.StatusCode}: {responseContent}");
+                    response.IsSuccess = false;
+                    response.Message = $"{httpResponse.StatusCode}: {responseContent}";
+                    return response;
+
+                }
+                var data = JsonConvert.DeserializeObject<ListUpiNumberResponse>(responseContent);
+                if (data is null || !data.Success || data.Response != 0.ToString("00"))
+                {
+                    _logger.LogError("ListUpiNumber Error: " + data?.Response + ": " + data?.Message);
+                    response.IsSuccess = false;
+                    response.Message = data?.Response + ": " + data?.Message;
+                    return response;
+                }
+                response.IsSuccess = true;
+                response.Data = data;
+                return response;
+            }
+            catch (Exception ex)
+            {
+                _logger.LogError("ListUpiNumber Error:" + ex.Message);
                 response.IsSuccess = false;
                 response.Message = "Exception: " + ex.Message;
                 return response;

@@ -12,14 +12,12 @@ namespace ExpSplit.Services
 {
     public partial class IciciUpiService : IIciciUpiService
     {
-        public async Task<IciciUpiModel.ResponseModel<PayRequestGlobalAddressResponse>> PayRequestGlobalAddress()
+        public async Task<IciciUpiModel.ResponseModel<PayRequestGlobalAddressResponse>> PayRequestGlobalAddress(PayRequestGlobalAddressRequest request)
         {
             IciciUpiModel.ResponseModel<PayRequestGlobalAddressResponse> response = new IciciUpiModel.ResponseModel<PayRequestGlobalAddressResponse>();
 
             try
             {
-                PayRequestGlobalAddressRequest request = new PayRequestGlobalAddressRequest();
-
                 ValidationResponse validationResponse = ValidatorHelper.PayRequestGlobalAddress(request);
 
                 if (!validationResponse.IsValid)
@@ -74,14 +72,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<IciciUpiModel.ResponseModel<CommonPayRequestResponse>> CommonPayRequest()
+        public async Task<IciciUpiModel.ResponseModel<CommonPayRequestResponse>> CommonPayRequest(CommonPayRequestRequest request)
         {
             IciciUpiModel.ResponseModel<CommonPayRequestResponse> response = new IciciUpiModel.ResponseModel<CommonPayRequestResponse>();
 
             try
             {
-                CommonPayRequestRequest request = new CommonPayRequestRequest();
-
                 ValidationResponse validationResponse = ValidatorHelper.CommonPayRequest(request);
 
                 if (!validationResponse.IsValid)
@@ -136,14 +132,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<IciciUpiModel.ResponseModel<GetPendingRequestResponse>> GetPendingRequest()
+        public async Task<IciciUpiModel.ResponseModel<GetPendingRequestResponse>> GetPendingRequest(GetPendingRequestRequest request)
         {
             IciciUpiModel.ResponseModel<GetPendingRequestResponse> response = new IciciUpiModel.ResponseModel<GetPendingRequestResponse>();
 
             try
             {
-                GetPendingRequestRequest request = new GetPendingRequestRequest();
-
                 ValidationResponse validationResponse = ValidatorHelper.GetPendingRequest(request);
 
                 if (!validationResponse.IsValid)
@@ -198,14 +192,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<IciciUpiModel.ResponseModel<ApproveRejectPendingCollectRequestResponse>> ApproveRejectPendingCollectRequest()
+        public async Task<IciciUpiModel.ResponseModel<ApproveRejectPendingCollectRequestResponse>> ApproveRejectPendingCollectRequest(ApproveRejectPendingCollectRequestRequest request)
         {
             IciciUpiModel.ResponseModel<ApproveRejectPendingCollectRequestResponse> response = new IciciUpiModel.ResponseModel<ApproveRejectPendingCollectRequestResponse>();
 
             try
             {
-                ApproveRejectPendingCollectRequestRequest request = new ApproveRejectPendingCollectRequestRequest();
-
                 ValidationResponse validationResponse = ValidatorHelper.ApproveRejectPendingCollectRequest(request);
 
                 if (!validationResponse.IsValid)
@@ -260,14 +252,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<IciciUpiModel.ResponseModel<TransactionStatusResponse>> TransactionStatus()
+        public async Task<IciciUpiModel.ResponseModel<TransactionStatusResponse>> TransactionStatus(TransactionStatusRequest request)
         {
             IciciUpiModel.ResponseModel<TransactionStatusResponse> response = new IciciUpiModel.ResponseModel<TransactionStatusResponse>();
 
             try
             {
-                TransactionStatusRequest request = new TransactionStatusRequest();
-
                 ValidationResponse validationResponse = ValidatorHelper.TransactionStatus(request);
 
                 if (!validationResponse.IsValid)
@@ -322,14 +312,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<IciciUpiModel.ResponseModel<BalanceInquiryResponse>> BalanceInquiry()
+        public async Task<IciciUpiModel.ResponseModel<BalanceInquiryResponse>> BalanceInquiry(BalanceInquiryRequest request)
         {
             IciciUpiModel.ResponseModel<BalanceInquiryResponse> response = new IciciUpiModel.ResponseModel<BalanceInquiryResponse>();
 
             try
             {
-                BalanceInquiryRequest request = new BalanceInquiryRequest();
-
                 ValidationResponse validationResponse = ValidatorHelper.BalanceInquiry(request);
 
                 if (!validationResponse.IsValid)
@@ -384,14 +372,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<IciciUpiModel.ResponseModel<MiniStatementResponse>> MiniStatement()
+        public async Task<IciciUpiModel.ResponseModel<MiniStatementResponse>> MiniStatement(MiniStatementRequest request)
         {
             IciciUpiModel.ResponseModel<MiniStatementResponse> response = new IciciUpiModel.ResponseModel<MiniStatementResponse>();
 
             try
             {
-                MiniStatementRequest request = new MiniStatementRequest();
-
                 ValidationResponse validationResponse = ValidatorHelper.MiniStatement(request);
 
                 if (!validationResponse.IsValid)
@@ -446,14 +432,12 @@ namespace ExpSplit.Services
             }
         }
 
-        public async Task<IciciUpiModel.ResponseModel<ChangeMpinResponse>> ChangeMpin()
+        public async Task<IciciUpiModel.ResponseModel<ChangeMpinResponse>> ChangeMpin(ChangeMpinRequest request)
         {
             IciciUpiModel.ResponseModel<ChangeMpinResponse> response = new IciciUpiModel.ResponseModel<ChangeMpinResponse>();
 
             try
             {
-                ChangeMpinRequest request = new ChangeMpinRequest();
-
                 ValidationResponse validationResponse = ValidatorHelper.ChangeMpin(request);
 
                 if (!validationResponse.IsValid)

@@ -3,7 +3,7 @@ using ExpSplit.Dtos;
 using ExpSplit.Entities;
 using ExpSplit.Infrastructure.Respositories;
 using ExpSplit.Models;
-using ExpSplit.Utilities.Constants;
+using static ExpSplit.Utilities.Constants;
 using Microsoft.EntityFrameworkCore;
 
 namespace ExpSplit.DataLayer.Repositories
@@ -76,7 +76,7 @@ namespace ExpSplit.DataLayer.Repositories
             {
                 return new()
                 {
-                    Data = new(),
+                    Items = new(),
                     Count = count,
                 };
             }
@@ -100,7 +100,7 @@ namespace ExpSplit.DataLayer.Repositories
 
             return new()
             {
-                Data = data,
+                Items = data,
                 Count = count,
             };
         }

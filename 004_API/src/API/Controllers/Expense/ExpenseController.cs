@@ -4,7 +4,7 @@ using ExpSplit.Infrastructure.Managers;
 using ExpSplit.Models;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
-using ExpSplit.Utilities.Constants;
+using static ExpSplit.Utilities.Constants;
 
 namespace ExpSplit.Api.Controllers;
 

@@ -168,7 +168,7 @@ namespace ExpSplit.Api.Controllers
 
         [HttpGet]
         [Route("GetContactLend")]
-        public async Task<IActionResult> GetContactLendAsync([FromQuery] int? id, [FromQuery] string contactUserId)
+        public async Task<IActionResult> GetContactLendAsync([FromQuery] int? id, [FromQuery] string? contactUserId)
         {
             try
             {

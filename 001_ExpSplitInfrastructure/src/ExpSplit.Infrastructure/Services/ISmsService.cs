@@ -1,0 +1,6 @@
+namespace ExpSplit.Infrastructure.Services;
+
+public interface ISmsService
+{
+    Task SendVerificationCode(string code, string phoneNumber);
+}
