@@ -64,6 +64,7 @@ namespace ExpSplit.Managers
             await _notificationRepository.AddAsync(notification);
             await _unitOfWork.SaveChangesAsync();
 
+            entity.Participants ??= new List<Entities.ExpenseParticipant>();
             foreach (Entities.ExpenseParticipant participant in entity.Participants)
             {
                 var user = await _userManager.Users.FirstOrDefaultAsync(x => x.Id == participant.UserId);

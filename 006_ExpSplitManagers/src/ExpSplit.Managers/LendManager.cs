@@ -60,6 +60,7 @@ namespace ExpSplit.Managers
         public async Task<int> AddAsync(LendAddModel model)
         {
             await UpdateUserContactId(model);
+            if (model.IsLender) model.LenderUserId = _userId; else model.BorrowerUserId = _userId;
 
             decimal? borrowerDefaultRateMultiplier = model.BorrowerUserId != null ? await CommonHelper.GetDefaultRateMultiplierAsync(_userSettingRepository, _currencyRepository, _exchangeRateRepository, model.BorrowerUserId, model.CurrencyId, model.LendDate) : null;
             decimal? lenderDefaultRateMultiplier = model.LenderUserId != null ? await CommonHelper.GetDefaultRateMultiplierAsync(_userSettingRepository, _currencyRepository, _exchangeRateRepository, model.LenderUserId, model.CurrencyId, model.LendDate) : null;
@@ -93,6 +94,7 @@ namespace ExpSplit.Managers
         public async Task<int> EditAsync(LendEditModel model)
         {
             await UpdateUserContactId(model);
+            if (model.IsLender) model.LenderUserId = _userId; else model.BorrowerUserId = _userId;
 
             var entity = await _lendRepository.GetAsync(model.Id);
 
@@ -147,6 +149,21 @@ namespace ExpSplit.Managers
         {
             try
             {
+                var lends = await _lendRepository.GetAllUserExpense(_userId);
+                foreach (var lend in lends)
+                {
+                    if (lend.LenderUserId == _userId)
+                    {
+                        lend.LenderDefaultRateMultiplier = await CommonHelper.GetDefaultRateMultiplierAsync(_userSettingRepository, _currencyRepository, _exchangeRateRepository, _userId, lend.CurrencyId, lend.LendDate);
+                    }
+                    if (lend.BorrowerUserId == _userId)
+                    {
+                        lend.BorrowerDefaultRateMultiplier = await CommonHelper.GetDefaultRateMultiplierAsync(_userSettingRepository, _currencyRepository, _exchangeRateRepository, _userId, lend.CurrencyId, lend.LendDate);
+                    }
+                }
+                _lendRepository.EditRange(lends);
+                _unitOfWork.SaveChanges();
+
                 return true;
             }
             catch (Exception ex)
@@ -203,7 +220,7 @@ namespace ExpSplit.Managers
                         }
                         else
                         {
-                            string contactUserId = "";
+                            string? contactUserId = null;
                             if (model.Contact?.PhoneNumber != null)
                             {
                                 var userContactRow = await _userManager.Users.FirstOrDefaultAsync(x => x.PhoneNumber == model.Contact.PhoneNumber);

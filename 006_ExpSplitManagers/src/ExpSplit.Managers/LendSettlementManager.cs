@@ -62,13 +62,13 @@ namespace ExpSplit.Managers
             var lenderName = lendForNotification.LenderUserName ?? lendForNotification.DisplayLenderUserName;
             if (lend.LenderUserId != null)
             {
-                notifications.Add(NotificationFactory.LendSettlementAdd(_userId, entity.LendId, lenderName, entity.SettlementAmount, currency.Symbol));
+                notifications.Add(NotificationFactory.LendSettlementAdd(lend.LenderUserId, entity.LendId, lenderName, entity.SettlementAmount, currency.Symbol));
             }
 
             var borrowerName = lendForNotification.BorrowerUserName ?? lendForNotification.DisplayBorrowerUserName;
             if (lend.BorrowerUserId != null)
             {
-                notifications.Add(NotificationFactory.LendSettlementAdd(_userId, entity.LendId, borrowerName, entity.SettlementAmount, currency.Symbol));
+                notifications.Add(NotificationFactory.LendSettlementAdd(lend.BorrowerUserId, entity.LendId, borrowerName, entity.SettlementAmount, currency.Symbol));
             }
 
             await _notificationRepository.AddRangeAsync(notifications);
@@ -92,11 +92,11 @@ namespace ExpSplit.Managers
                 {
                     if (lendForNotification.LenderUserId != null)
                     {
-                        notifications.Add(NotificationFactory.LendSettlementEdit(_userId, entity.LendId, lenderName, entity.SettlementAmount, model.SettlementAmount, currency.Symbol));
+                        notifications.Add(NotificationFactory.LendSettlementEdit(lendForNotification.LenderUserId, entity.LendId, lenderName, entity.SettlementAmount, model.SettlementAmount, currency.Symbol));
                     }
                     if (lendForNotification.BorrowerUserId != null)
                     {
-                        notifications.Add(NotificationFactory.LendSettlementEdit(_userId, entity.LendId, borrowerName, entity.SettlementAmount, model.SettlementAmount, currency.Symbol));
+                        notifications.Add(NotificationFactory.LendSettlementEdit(lendForNotification.BorrowerUserId, entity.LendId, borrowerName, entity.SettlementAmount, model.SettlementAmount, currency.Symbol));
                     }
                 }
 

@@ -49,7 +49,7 @@ namespace ExpSplit.Factories
             if (entity.Participants != null)
             {
                 // Remove old Participants
-                foreach (var item in entity.Participants.Where(x => !model.Participants.Select(y => y.Id).Contains(x.Id)).ToList())
+                foreach (var item in entity.Participants.Where(x => !(model.Participants?.Select(y => y.Id).Contains(x.Id) ?? false)).ToList())
                 {
                     entity.Participants.Remove(item);
                 }
