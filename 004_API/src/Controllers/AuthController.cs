@@ -123,6 +123,10 @@ namespace ExpSplit.Api.Controllers
             try
             {
                 var result = await _userManager.CreateAsync(user, model.Password);
+                if (!result.Succeeded)
+                {
+                    return BadRequest(result.Errors.Select(x => x.Description));
+                }
                 await _messageServices.SendVerificationCode(user.PhoneVerificationCode, user.PhoneNumber);
 
                 result = await _userManager.AddToRoleAsync(user, Constants.Roles.Consumer);
@@ -570,6 +574,7 @@ namespace ExpSplit.Api.Controllers
                     identityResult = await _userManager.AddLoginAsync(user, new UserLoginInfo(model.Provider, model.ProviderKey, result?.FullName ?? result?.Email));
                     if (identityResult.Succeeded)
                     {
+                        await SyncUserSettings(user);
                         string jwt = await GenerateBearerTokenAsync(user);
                         return Ok(jwt);
                     }
@@ -627,7 +632,7 @@ namespace ExpSplit.Api.Controllers
                     new Claim(ClaimTypes.NameIdentifier, user.Id),
                     new Claim(ClaimTypes.Name, user.UserName),
                     new Claim(ClaimTypes.GivenName, user.FirstName + " " + user.LastName),
-                    new Claim(ClaimTypes.MobilePhone, user.PhoneNumber),
+                    new Claim(ClaimTypes.MobilePhone, user.PhoneNumber ?? ""),
                     new Claim(ClaimTypes.Role, string.Join(",", roles)),
                 }),
                 Audience = _configuration.GetValue<string>("Jwt:Audience"),
