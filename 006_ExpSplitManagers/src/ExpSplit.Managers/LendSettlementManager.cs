@@ -56,7 +56,7 @@ namespace ExpSplit.Managers
 
             var notifications = new List<Notification>();
             var lendForNotification = await _lendRepository.GetForNotificationById(entity.LendId);
-            var currencyId = await _lendSettlementRepository.GetCurrencyId(_userId);
+            var currencyId = lend.CurrencyId;
             var currency = await _currencyRepository.GetSymbolById(currencyId);
 
             var lenderName = lendForNotification.LenderUserName ?? lendForNotification.DisplayLenderUserName;
@@ -84,7 +84,7 @@ namespace ExpSplit.Managers
             {
                 var notifications = new List<Notification>();
                 var lendForNotification = await _lendRepository.GetForNotificationById(entity.LendId);
-                var currencyId = await _lendSettlementRepository.GetCurrencyId(_userId);
+                var currencyId = lendForNotification.CurrencyId;
                 var currency = await _currencyRepository.GetSymbolById(currencyId);
                 var lenderName = lendForNotification.LenderUserName ?? lendForNotification.DisplayLenderUserName;
                 var borrowerName = lendForNotification.BorrowerUserName ?? lendForNotification.DisplayBorrowerUserName;
