@@ -148,8 +148,8 @@ public class ExpenseRepository : IExpenseRepository
                 && x.Status != RecordStatus.Deleted
                 && ((x.ExpenseDate >= (model.Filter.DateRange.StartDate == null ? DateTime.MinValue : model.Filter.DateRange.StartDate))
                         && (x.ExpenseDate <= (model.Filter.DateRange.EndDate == null ? DateTime.MaxValue : model.Filter.DateRange.EndDate))
-                    || (x.ExpenseDate <= (model.Filter.DateRange.StartDate == null ? DateTime.MaxValue : model.Filter.DateRange.StartDate))
-                        && (x.ExpenseDate >= (model.Filter.DateRange.EndDate == null ? DateTime.MinValue : model.Filter.DateRange.EndDate)))
+                    || (x.ExpenseDate <= (model.Filter.DateRange.StartDate == null ? DateTime.MinValue : model.Filter.DateRange.StartDate))
+                        && (x.ExpenseDate >= (model.Filter.DateRange.EndDate == null ? DateTime.MaxValue : model.Filter.DateRange.EndDate)))
                 && (model.Filter.ShowPaidExpenses || !(x.Participants.Any(x => x.UserId == userId
                     && x.OwedAmount == x.Settlements.Where(x2 => x2.Status == RecordStatus.Active).Sum(x => x.SettlementAmount)))))
             .Select(x => new
@@ -162,7 +162,7 @@ public class ExpenseRepository : IExpenseRepository
                 x.CreatedOn,
                 x.CurrencyId,
                 x.ExpenseCategory,
-                PayInfo = x.Participants.OrderBy(x2 => x2.OwedAmount).FirstOrDefault(),
+                PayInfo = x.Participants.OrderBy(x2 => x2.OwedAmount).ThenBy(x2 => x2.Id).FirstOrDefault(),
                 OwedToMe = x.Participants.Where(x2 => x2.UserId != userId).Sum(x => x.OwedAmount)
             });
 
@@ -185,7 +185,9 @@ public class ExpenseRepository : IExpenseRepository
                     LastName = x.PayInfo.UserContact.ContactUser == null ? x.PayInfo.UserContact.LastName : x.PayInfo.UserContact.ContactUser.LastName,
                     ProfilePic = x.PayInfo.UserContact.ContactUser == null ? "" : x.PayInfo.UserContact.ContactUser.ImgSrc
                 },
-                CreatedAt = x.CreatedOn
+                CreatedAt = x.CreatedOn,
+                PayInfo = x.PayInfo == null ? null : new ExpensePayInfoDto { OwedAmount = x.PayInfo.OwedAmount, SettlementedAmount = x.PayInfo.Settlements.Where(x2 => x2.Status == RecordStatus.Active).Sum(x2 => x2.SettlementAmount) },
+                OwedToMe = x.OwedToMe
             }).ToDynamicListAsync(model);
 
         var userExchange = await _dataContext.UserSettings.Where(x => x.UserId == userId).Select(x => x.Currency).FirstOrDefaultAsync();
@@ -194,7 +196,7 @@ public class ExpenseRepository : IExpenseRepository
         {
             var rateMul = await CommonHelper.GetDefaultRateMultiplierAsync(_dataContext, userExchange, expense.CurrencyId, expense.Date);
             expense.OwedAmount = (rateMul * (expense.PayInfo?.OwedAmount ?? expense.Amount)) - (rateMul * (expense.PayInfo?.SettlementedAmount ?? 0));
-            expense.OwedToMe = rateMul * expense.OwedAmount;
+            expense.OwedToMe = rateMul * expense.OwedToMe;
             expense.Multiplier = rateMul;
         }
 
@@ -242,7 +244,8 @@ public class ExpenseRepository : IExpenseRepository
                 Month = x.Key.Month,
                 Year = x.Key.Year,
                 TotalExpense = x.Sum(x => (x.DefaultRateMultiplier ?? 1) * (x.Participants.Count() > 0 ? x.Participants.Where(x => x.UserId == userId).Select(x => x.OwedAmount).FirstOrDefault() : x.Amount)),//Analytics
-            });
+            })
+            .OrderByDescending(x => x.Month);
 
 
         return await expenseQueryable.AsNoTracking().ToListAsync(); 
@@ -295,7 +298,7 @@ public class ExpenseRepository : IExpenseRepository
                         x.ExpenseDate,
                         Participant = x.Participants.FirstOrDefault(x => x.UserId == userId),
                         OtherOwedAmount = x.Participants.Where(x => x.UserId != userId).Sum(x => x.OwedAmount),
-                        SettlementedAmount = x.Participants.Where(x => x.UserId != userId).SelectMany(x => x.Settlements.Where(x => x.Status != RecordStatus.Active)).Sum(x => x.SettlementAmount)
+                        SettlementedAmount = x.Participants.Where(x => x.UserId != userId).SelectMany(x => x.Settlements.Where(x => x.Status == RecordStatus.Active)).Sum(x => x.SettlementAmount)
                     }).ToListAsync();
 
         var currency = await CommonHelper.GetDefaultCurrencyAsync(_dataContext, userId);
