@@ -216,8 +216,8 @@ public class LendRepository : ILendRepository
     {
         var currency = await GetDefaultCurrencyAsync(_dataContext, userId);
         var items = await _dataContext.Lends.Include(x => x.LendSettlements).Where(x =>
-                ((x.LenderUserContactId == contactId || x.LenderUserId == contactUserId) && x.BorrowerUserId == userId ||
-                 (x.BorrowerUserId == contactUserId || x.BorrowerUserContactId == contactId) &&
+                ((contactId != null && x.LenderUserContactId == contactId || contactUserId != null && x.LenderUserId == contactUserId) && x.BorrowerUserId == userId ||
+                 (contactUserId != null && x.BorrowerUserId == contactUserId || contactId != null && x.BorrowerUserContactId == contactId) &&
                  x.LenderUserId == userId) && x.Status != DebtStatus.Deleted)
             .Select(x => new LendListItemDto
             {
