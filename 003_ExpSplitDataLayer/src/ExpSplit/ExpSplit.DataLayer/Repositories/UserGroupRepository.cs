@@ -126,7 +126,9 @@ namespace ExpSplit.DataLayer.Repositories
             var members = await _dataContext.UserGroupMembers.Where(x => x.UserGroupId == id)
                 .Select(member => new UserGroupMemberListItemDto
                 {
-
+                    Id = member.Id,
+                    UserId = member.UserId,
+                    UserContactId = member.UserContactId,
                 }).ToListAsync();
             return members;
         }
