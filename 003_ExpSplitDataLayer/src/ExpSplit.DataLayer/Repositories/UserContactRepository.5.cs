@@ -106,6 +106,7 @@ namespace ExpSplit.DataLayer.Repositories
 
             var resultDto = await _dataContext.UserContacts
                                         .Where(x => (x.Id == contactId || (contactUserId != null && x.ContactUserId == contactUserId)) && x.UserId == userId && x.Status != RecordStatus.Deleted)
+                                        .AsAsyncEnumerable()
                                         .Select(x => new UserDetailDto
                                         {
                                             Id = x.Id,

@@ -93,7 +93,8 @@ public partial class UserContactRepository : IUserContactRepository
 
     public async Task<List<UserContactExpenseListDto>> GetContactExpenseAsync(int contactId, string userId)
     {
-        return await new ExpenseRepository(_dataContext).GetContactExpenseAsync(contactId, null, userId);
+        var contactUserId = await _dataContext.UserContacts.Where(x => x.Id == contactId && x.UserId == userId).Select(x => x.ContactUserId).FirstOrDefaultAsync();
+        return await new ExpenseRepository(_dataContext).GetContactExpenseAsync(contactId, contactUserId, userId);
     }
 
     public async Task<List<LendListItemDto>> GetContactLendAsync(int? contactId, string contactUserId, string userId)
