@@ -58,6 +58,7 @@ namespace ExpSplit.DataLayer.Repositories
         {
             return await _dataContext.ExpenseCategories
                 .Where(x => x.UserId == null || x.UserId == userId)
+                .Where(x => x.Status != RecordStatus.Deleted)
                 .Select(x => new ExpenseCategorySelectListItemDto
                 {
                     Id = x.Id,
