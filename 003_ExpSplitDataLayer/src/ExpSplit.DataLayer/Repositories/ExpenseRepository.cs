@@ -67,7 +67,7 @@ public class ExpenseRepository : IExpenseRepository
                 new ExpenseDebtSettingOptionDto
                 {
                     DividedExpenseType = x.SplitEqually ? DividedExpenseType.Equally : DividedExpenseType.Unequally,
-                    MyOwned = x.Participants.FirstOrDefault(x => x.UserId == userId).OwedAmount,
+                    MyOwned = x.Participants.Where(x => x.UserId == userId).Select(x => x.OwedAmount).FirstOrDefault(),
                     SelectedItems = x.Participants.Where(x2 => x2.UserId != userId)
                     .Select(x2 => new ExpenseDebtSettingItemDto
                     {
@@ -109,7 +109,7 @@ public class ExpenseRepository : IExpenseRepository
                 new ExpenseDebtSettingOptionDto
                 {
                     DividedExpenseType = x.SplitEqually ? DividedExpenseType.Equally : DividedExpenseType.Unequally,
-                    MyOwned = x.Participants.FirstOrDefault(x => x.UserId == userId).OwedAmount,
+                    MyOwned = x.Participants.Where(x => x.UserId == userId).Select(x => x.OwedAmount).FirstOrDefault(),
                     SelectedItems = x.Participants.Where(x2 => x2.UserId != userId)
                     .Select(x2 => new ExpenseDebtSettingItemDto
                     {
