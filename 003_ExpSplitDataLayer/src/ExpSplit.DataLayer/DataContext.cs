@@ -18,21 +18,21 @@ public class DataContext : IdentityDbContext<User>
     }
 
     public DbSet<ApiCallCount> ApiCallCounts { get; set; }
-    public DbSet<Currency> Currencies { get; set; }
+    public virtual DbSet<Currency> Currencies { get; set; }
     public DbSet<ExchangeRate> ExchangeRates { get; set; }
     public virtual DbSet<Expense> Expenses { get; set; }
     public virtual DbSet<ExpenseCategory> ExpenseCategories { get; set; }
     public DbSet<ExpenseParticipant> ExpenseParticipants { get; set; }
     public DbSet<ExpenseSettlement> ExpenseSettlements { get; set; }
-    public DbSet<Feedback> Feedbacks { get; set; }
-    public DbSet<Language> Languages { get; set; }
+    public virtual DbSet<Feedback> Feedbacks { get; set; }
+    public virtual DbSet<Language> Languages { get; set; }
     public virtual DbSet<Lend> Lends { get; set; }
     public DbSet<LendSettlement> LendSettlements { get; set; }
     public virtual DbSet<Notification> Notifications { get; set; }
-    public DbSet<UserContact> UserContacts { get; set; }
+    public virtual DbSet<UserContact> UserContacts { get; set; }
     public DbSet<UserGroup> UserGroups { get; set; }
     public DbSet<UserGroupMember> UserGroupMembers { get; set; }
-    public DbSet<UserSetting> UserSettings { get; set; }
+    public virtual DbSet<UserSetting> UserSettings { get; set; }
 
     protected override void OnModelCreating(ModelBuilder builder)
     {

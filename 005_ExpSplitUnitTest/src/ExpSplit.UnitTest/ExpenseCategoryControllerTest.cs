@@ -1,7 +1,6 @@
 using ExpSplit.Api.Controllers;
 using ExpSplit.DataLayer;
 using ExpSplit.DataLayer.Repositories;
-using ExpSplit.Entities.Models;
 using ExpSplit.Infrastructure.Managers;
 using ExpSplit.Managers;
 using ExpSplit.Models.ExpenseCategory;
@@ -26,7 +25,7 @@ public class ExpenseCategoryControllerTest
     private readonly Mock<ExpenseCategoryRepository> _expenseCategoryRepository;
 
     private readonly Mock<ExpenseCategoryManager> _expenseCategoryManager;
-    private readonly Mock<ILogger<AuthController>> _authLogger;
+    private readonly Mock<ILogger<ExpenseCategoryController>> _authLogger;
     private readonly Mock<ILogger<SeedManager>> _seedLogger;
 
     private readonly ExpenseCategoryController _expenseCategoryController;
@@ -43,12 +42,12 @@ public class ExpenseCategoryControllerTest
         _dataContext = TestUtilities.GetDataContextMock();
         _unitOfWork = new Mock<UnitOfWork>(_dataContext.Object);
 
-        _authLogger = new Mock<ILogger<AuthController>>();
+        _authLogger = new Mock<ILogger<ExpenseCategoryController>>();
         _seedLogger = new Mock<ILogger<SeedManager>>();
 
         _expenseCategoryRepository = new Mock<ExpenseCategoryRepository>(_dataContext.Object);
 
-        _expenseCategoryManager = new Mock<ExpenseCategoryManager>(_seedLogger.Object, _httpContextAccessor.Object, _unitOfWork.Object,
+        _expenseCategoryManager = new Mock<ExpenseCategoryManager>(_unitOfWork.Object, _httpContextAccessor.Object,
             _expenseCategoryRepository.Object);
         _expenseCategoryController = new ExpenseCategoryController(_authLogger.Object, _expenseCategoryManager.Object);
     }

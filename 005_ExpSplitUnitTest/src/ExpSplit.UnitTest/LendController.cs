@@ -19,7 +19,7 @@ namespace ExpSplit.UnitTest
         private readonly Mock<DataContext> _dataContext;
         public static Mock<UnitOfWork> _unitOfWork;
         public static Mock<IHttpContextAccessor> _httpContextAccessor;
-        private readonly Mock<ILogger<AuthController>> _authLogger;
+        private readonly Mock<ILogger<LendController>> _authLogger;
         private readonly Mock<ILogger<LendManager>> _seedLogger;
         private readonly Mock<Microsoft.AspNetCore.Identity.UserManager<DataLayer.User>> _userManager;
         private readonly Mock<UserContactRepository> _userContactRepository;
@@ -34,12 +34,13 @@ namespace ExpSplit.UnitTest
             _userManager = TestUtilities.GetUserManagerMock();
             _dataContext = TestUtilities.GetDataContextMock();
             _unitOfWork = new Mock<UnitOfWork>(_dataContext.Object);
-            _authLogger = new Mock<ILogger<AuthController>>();
+            _authLogger = new Mock<ILogger<LendController>>();
             _seedLogger = new Mock<ILogger<LendManager>>();
             _userContactRepository = new Mock<UserContactRepository>(_dataContext.Object);
             _lendRepository = new Mock<LendRepository>(_dataContext.Object);
             _notificationRepository = new Mock<NotificationRepository>(_dataContext.Object);
-            _lendManager = new Mock<LendManager>(_seedLogger.Object, _httpContextAccessor.Object, _unitOfWork.Object, _lendRepository.Object, _userContactRepository.Object, _userManager.Object, _notificationRepository.Object);
+            _lendManager = new Mock<LendManager>(_seedLogger.Object, _httpContextAccessor.Object, _unitOfWork.Object, _lendRepository.Object, _userContactRepository.Object, _userManager.Object, _notificationRepository.Object,
+                new CurrencyRepository(_dataContext.Object), new UserSettingRepository(_dataContext.Object), new ExchangeRateRepository(_dataContext.Object));
             _lendController = new LendController(_authLogger.Object, _lendManager.Object);
         }
 
@@ -47,6 +48,7 @@ namespace ExpSplit.UnitTest
         [MemberData(nameof(LendCases.InvalidModelState), MemberType = typeof(LendCases))]
         public async Task Task_Add_InvalidModelState(LendAddModel model)
         {
+            _lendController.ModelState.AddModelError("Amount", "The Amount field is required.");
             //Act
             var result = await _lendController.Add(model);
             //Assert
@@ -107,9 +109,9 @@ namespace ExpSplit.UnitTest
         public async Task Task_GetList_Success()
         {
             //Act
-            var result = await _lendController.GetList();
+            var result = await _lendController.GetList(new LendFilterModel());
             //Assert
-            var notfoundResult = Assert.IsType<NotFoundResult>(result);
+            var okResult = Assert.IsType<OkObjectResult>(result);
         }
 
         [Theory]

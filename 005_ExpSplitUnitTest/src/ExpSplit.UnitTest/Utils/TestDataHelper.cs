@@ -11,8 +11,8 @@ namespace ExpSplit.UnitTest.Utils
         {
             return new List<Expense>()
             {
-                new Expense() { Id = 1, UserId = "00000", ExpenseCategoryId = 10, Description = "expense", Amount = 11, ExpenseDate = DateTime.Now, Status = RecordStatus.Active},
-                new Expense() { Id = 2, UserId = "00000", ExpenseCategoryId = 20, Description = "expense description", Amount = 12, ExpenseDate = DateTime.Now, Status = RecordStatus.Active}
+                new Expense() { Id = 1, UserId = "00000", ExpenseCategoryId = 10, Description = "expense", Amount = 11, ExpenseDate = DateTime.Now, Status = RecordStatus.Active, CurrencyId = 1, Participants = new()},
+                new Expense() { Id = 2, UserId = "00000", ExpenseCategoryId = 20, Description = "expense description", Amount = 12, ExpenseDate = DateTime.Now, Status = RecordStatus.Active, CurrencyId = 1, Participants = new()}
             };
         }
 
@@ -20,8 +20,8 @@ namespace ExpSplit.UnitTest.Utils
         {
             return new List<Lend>()
             {
-                new Lend() { IsLender = true,LenderUserId = "1", LenderUserContactId = 11, BorrowerUserId = "12", BorrowerUserContactId = 13, Description = "expense", Amount = 11, LendDate = DateTime.Now, DueDate = DateTime.Now, Status = RecordStatus.Active},
-                new Lend() { IsLender = true,LenderUserId = "2", LenderUserContactId = 12, BorrowerUserId = "13", BorrowerUserContactId = 15, Description = "expense description", Amount = 12, LendDate = DateTime.Now, DueDate = DateTime.Now, Status = RecordStatus.Active}
+                new Lend() { IsLender = true,LenderUserId = "1", LenderUserContactId = 11, BorrowerUserId = "12", BorrowerUserContactId = 13, Description = "expense", Amount = 11, LendDate = DateTime.Now, DueDate = DateTime.Now, Status = RecordStatus.Active, LendSettlements = new()},
+                new Lend() { IsLender = true,LenderUserId = "2", LenderUserContactId = 12, BorrowerUserId = "13", BorrowerUserContactId = 15, Description = "expense description", Amount = 12, LendDate = DateTime.Now, DueDate = DateTime.Now, Status = RecordStatus.Active, LendSettlements = new()}
             };
         }
 

@@ -22,6 +22,12 @@ namespace ExpSplit.UnitTest.Utils
             dataContext.Setup(x => x.Lends).ReturnsDbSet(TestDataHelper.GetLend());
             dataContext.Setup(x => x.ExpenseCategories).ReturnsDbSet(TestDataHelper.GetExpenseCategory());
             dataContext.Setup(x => x.Notifications).ReturnsDbSet(TestDataHelper.GetNotifications());
+            var pln = new Currency { Id = 1, Symbol = "PLN", Title = "Zloty", IsPrimary = true };
+            dataContext.Setup(x => x.Currencies).ReturnsDbSet([pln]);
+            dataContext.Setup(x => x.Languages).ReturnsDbSet([]);
+            dataContext.Setup(x => x.UserSettings).ReturnsDbSet([new UserSetting { UserId = "00000", CurrencyId = 1, Currency = pln }]);
+            dataContext.Setup(x => x.UserContacts).ReturnsDbSet([]);
+            dataContext.Setup(x => x.Feedbacks).ReturnsDbSet([]);
             return dataContext;
         }
 

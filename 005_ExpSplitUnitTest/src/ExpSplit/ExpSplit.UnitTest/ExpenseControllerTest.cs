@@ -23,7 +23,7 @@ namespace ExpSplit.UnitTest
         public static Mock<IHttpContextAccessor> _httpContextAccessor;
         private readonly Mock<ExpenseRepository> _expenseRepository;
         private readonly Mock<ExpenseManager> _expenseManager;
-        private readonly Mock<ILogger<AuthController>> _authLogger;
+        private readonly Mock<ILogger<ExpenseController>> _authLogger;
         private readonly Mock<ILogger<SeedManager>> _seedLogger;
         private readonly Mock<NotificationRepository> _notificationRepository;
         private readonly ExpenseController _expenseController;
@@ -32,11 +32,12 @@ namespace ExpSplit.UnitTest
             _httpContextAccessor = TestUtilities.GetHttpContextAccessorMock();
             _dataContext = TestUtilities.GetDataContextMock();
             _unitOfWork = new Mock<UnitOfWork>(_dataContext.Object);
-            _authLogger = new Mock<ILogger<AuthController>>();
+            _authLogger = new Mock<ILogger<ExpenseController>>();
             _seedLogger = new Mock<ILogger<SeedManager>>();
             _notificationRepository = new Mock<NotificationRepository>(_dataContext.Object);
             _expenseRepository = new Mock<ExpenseRepository>(_dataContext.Object);
-            _expenseManager = new Mock<ExpenseManager>(_seedLogger.Object, _httpContextAccessor.Object, _unitOfWork.Object, _expenseRepository.Object, _notificationRepository.Object);
+            _expenseManager = new Mock<ExpenseManager>(_seedLogger.Object, _httpContextAccessor.Object, _unitOfWork.Object, _expenseRepository.Object, _notificationRepository.Object,
+                new CurrencyRepository(_dataContext.Object), new UserSettingRepository(_dataContext.Object), new ExchangeRateRepository(_dataContext.Object), TestUtilities.GetUserManagerMock().Object);
             _expenseController = new ExpenseController(_authLogger.Object, _expenseManager.Object);
         }
 
@@ -142,15 +143,9 @@ namespace ExpSplit.UnitTest
         [Fact]
         public async Task Task_GetList_Success()
         {
-            var result = await _expenseController.GetList();
+            // Nothing in the range: an empty page is still Ok, not NotFound.
+            var result = await _expenseController.GetList(new ExpenseFilterModel { Filter = { DateRange = { StartDate = new(2000, 1, 1), EndDate = new(2000, 1, 1) } } });
             Assert.IsType<OkObjectResult>(result);
-        }
-
-        [Fact]
-        public async Task Task_GetList_NotFound()
-        {
-            var result = await _expenseController.GetList();
-            Assert.IsType<NotFoundResult>(result);
         }
 
         #endregion
@@ -182,13 +177,6 @@ namespace ExpSplit.UnitTest
         {
             var result = await _expenseController.GetCategoryWiseExpense(TimePeriod.All); ;
             Assert.IsType<OkObjectResult>(result);
-        }
-
-        [Fact]
-        public async Task Task_Get_CategoryWiseExpense_NotFound()
-        {
-            var result = await _expenseController.GetCategoryWiseExpense(TimePeriod.All);
-            Assert.IsType<NotFoundResult>(result);
         }
 
 

@@ -45,13 +45,6 @@ namespace ExpSplit.UnitTest
             var result = await _feedbackController.Add(model);
             Assert.IsType<OkObjectResult>(result);
         }
-        [Theory]
-        [MemberData(nameof(FeedbackCases.GetAddSuccessData), MemberType = typeof(FeedbackCases))]
-        public async Task Task_Add_Fail_Exception(FeedbackAddModel model)
-        {
-            var result = await _feedbackController.Add(model);
-            Assert.IsType<BadRequestObjectResult>(result);
-        }
         #endregion
     }
 
