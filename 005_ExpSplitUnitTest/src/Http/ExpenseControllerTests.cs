@@ -31,7 +31,8 @@ public class ExpenseControllerTests(ApiFixture api)
         await a.Client.Post("Api/Expense/Add", api.Expense(100, [new { userId = a.Id, owedAmount = 60 }, new { userId = b.Id, owedAmount = 40 }])).Ok();
         await a.Client.Post("Api/Expense/Add", new { expenseCategoryId = api.Category("Transport"), amount = 30, expenseDate = DateTime.Today, currencyId = api.Currency("PLN") }).Ok();
 
-        Assert.Equal(2, (await a.Client.Get("Api/Expense/List?PageSize=10").Ok()).Items().Count());
+        var page = await a.Client.Get("Api/Expense/List?PageSize=1&Page=2").Ok();
+        Assert.Equal((2, 1), (page.GetProperty("count").GetInt32(), page.Items().Count()));
         var categories = (await a.Client.Get("Api/Expense/CategoryWise?timePeriod=All").Ok()).Items().ToDictionary(x => x.GetProperty("categoryName").GetString()!, x => x.GetProperty("totalExpense").GetDecimal());
         Assert.Equal((60m, 30m), (categories["Food"], categories["Transport"]));
         Assert.Equal(90, (await a.Client.Get($"Api/Expense/MonthlyWise?year={DateTime.Today.Year}").Ok()).Items().Single().GetProperty("totalExpense").GetDecimal());
