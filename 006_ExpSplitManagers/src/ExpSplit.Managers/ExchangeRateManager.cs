@@ -49,7 +49,9 @@ namespace ExpSplit.Managers
         }
         public async Task<int> DeleteAsync(int id)
         {
-            return await _exchangeRateRepository.DeleteAsync(id);
+            var result = await _exchangeRateRepository.DeleteAsync(id);
+            await _unitOfWork.SaveChangesAsync();
+            return result;
 
         }
 
