@@ -67,4 +67,13 @@ public class ExpenseControllerTests(ApiFixture api)
             Assert.Equal((100 * usd, 100 * pln), (totals["Food"], totals["Transport"]));
         }
     }
+
+    // Rule: a currency with no exchange rate yet is not converted (multiplier 1) when the expense is saved.
+    [Fact]
+    public async Task Currency_without_rate_is_not_converted()
+    {
+        var client = (await api.SignInNewUser()).Client;
+        await client.Post("Api/Expense/Add", api.Expense(30, currency: "INR")).Ok();
+        Assert.Equal(30, (await client.Get("Api/Expense/CategoryWise?timePeriod=All").Ok()).Items().Single().GetProperty("totalExpense").GetDecimal());
+    }
 }

@@ -88,6 +88,7 @@ public partial class UserContactRepository : IUserContactRepository
 
     public async Task<UserDetailDto> GetUserDetailAsync(int? contactId, string contactUserId,string userId)
     {
+        contactUserId ??= await _dataContext.UserContacts.Where(x => x.Id == contactId && x.UserId == userId).Select(x => x.ContactUserId).FirstOrDefaultAsync();
         return await GetContactUserDiscountAsync(contactUserId, userId, contactId);
     }
 
@@ -99,6 +100,7 @@ public partial class UserContactRepository : IUserContactRepository
 
     public async Task<List<LendListItemDto>> GetContactLendAsync(int? contactId, string contactUserId, string userId)
     {
+        contactUserId ??= await _dataContext.UserContacts.Where(x => x.Id == contactId && x.UserId == userId).Select(x => x.ContactUserId).FirstOrDefaultAsync();
         return await new LendRepository(_dataContext).GetContactLendAsync(contactId, contactUserId, userId);
     }
 

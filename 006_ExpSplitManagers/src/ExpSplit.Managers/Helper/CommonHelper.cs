@@ -31,7 +31,7 @@ namespace ExpSplit.Managers.Helper
                         else if (primaryCurrency.Id != currencyId && defaultCurrency.Id == primaryCurrency.Id)
                         {
                             var exchangeRate = await exchangeRateRepository.GetExchangeRateByCurrencyId(currencyId, datetime);
-                            var price = exchangeRate.Price;
+                            var price = exchangeRate?.Price ?? 1;
 
                             return Math.Round(1 / price, 6);
                         }
