@@ -88,20 +88,26 @@ public partial class UserContactRepository : IUserContactRepository
 
     public async Task<UserDetailDto> GetUserDetailAsync(int? contactId, string contactUserId,string userId)
     {
-        contactUserId ??= await _dataContext.UserContacts.Where(x => x.Id == contactId && x.UserId == userId).Select(x => x.ContactUserId).FirstOrDefaultAsync();
+        contactUserId ??= await GetContactUserIdAsync(contactId, userId);
         return await GetContactUserDiscountAsync(contactUserId, userId, contactId);
     }
 
     public async Task<List<UserContactExpenseListDto>> GetContactExpenseAsync(int contactId, string userId)
     {
-        var contactUserId = await _dataContext.UserContacts.Where(x => x.Id == contactId && x.UserId == userId).Select(x => x.ContactUserId).FirstOrDefaultAsync();
+        var contactUserId = await GetContactUserIdAsync(contactId, userId);
         return await new ExpenseRepository(_dataContext).GetContactExpenseAsync(contactId, contactUserId, userId);
     }
 
     public async Task<List<LendListItemDto>> GetContactLendAsync(int? contactId, string contactUserId, string userId)
     {
-        contactUserId ??= await _dataContext.UserContacts.Where(x => x.Id == contactId && x.UserId == userId).Select(x => x.ContactUserId).FirstOrDefaultAsync();
+        contactUserId ??= await GetContactUserIdAsync(contactId, userId);
         return await new LendRepository(_dataContext).GetContactLendAsync(contactId, contactUserId, userId);
+    }
+
+    /// <summary>The account id of one of the user's contacts, null when the contact has no account.</summary>
+    private async Task<string?> GetContactUserIdAsync(int? contactId, string userId)
+    {
+        return await _dataContext.UserContacts.Where(x => x.Id == contactId && x.UserId == userId).Select(x => x.ContactUserId).FirstOrDefaultAsync();
     }
 
     public async Task<List<UserContactPaymentListDto>> GetContactOverviewForRegistedUserListAsync(string userId)
