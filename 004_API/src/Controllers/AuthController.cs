@@ -187,14 +187,16 @@ namespace ExpSplit.Api.Controllers
                 }
 
                 var user = await _userManager.FindByIdAsync(model.UserId);
-                if (user.PhoneVerificationCode == model.Code)
+                if (!await _userManager.IsLockedOutAsync(user) && user.PhoneVerificationCode == model.Code)
                 {
                     user.PhoneNumberConfirmed = true;
                     await _userManager.UpdateAsync(user);
+                    await _userManager.ResetAccessFailedCountAsync(user);
                     return Ok();
                 }
                 else
                 {
+                    await _userManager.AccessFailedAsync(user);
                     return BadRequest("WrongVarificationCode");
                 }
             }
@@ -248,14 +250,16 @@ namespace ExpSplit.Api.Controllers
                 }
 
                 var user = await _userManager.Users.FirstOrDefaultAsync(x => x.PhoneNumber == model.PhoneNumber);
-                if (user != null && user.PhoneVerificationCode == model.Code)
+                if (user != null && !await _userManager.IsLockedOutAsync(user) && user.PhoneVerificationCode == model.Code)
                 {
+                    await _userManager.ResetAccessFailedCountAsync(user);
                     await _userManager.UpdateAsync(user);
 
                     return Ok(new ResetPasswordTokenDto { Token = await _userManager.GeneratePasswordResetTokenAsync(user) });
                 }
                 else
                 {
+                    await _userManager.AccessFailedAsync(user);
                     return BadRequest("WrongVarificationCode");
                 }
             }
@@ -312,6 +316,8 @@ namespace ExpSplit.Api.Controllers
                     var result = await _userManager.ResetPasswordAsync(user, model.Token, model.Password);
                     if (result != null && result.Succeeded)
                     {
+                        user.PhoneVerificationCode = null;
+                        await _userManager.UpdateAsync(user);
                         return Ok();
                     }
                 }
@@ -517,6 +523,11 @@ namespace ExpSplit.Api.Controllers
 
                 try
                 {
+                    if ((await _googleService.Login(model))?.Id != model.ProviderKey)
+                    {
+                        return BadRequest("External login failed.");
+                    }
+
                     await SyncUserSettings(user);
 
                     string jwt = await GenerateBearerTokenAsync(user);
@@ -539,6 +550,16 @@ namespace ExpSplit.Api.Controllers
                     user = await _userManager.FindByEmailAsync(result?.Email);
                     if (user != null)
                     {
+                        if (user.Status == Constants.RecordStatus.Blocked)
+                        {
+                            return BadRequest("Your account is disabled. Please contact to administrator.");
+                        }
+
+                        if (user.Status == Constants.RecordStatus.Deleted)
+                        {
+                            return BadRequest("Your account is deleted. Please contact to administrator.");
+                        }
+
                         try
                         {
                             string jwt = await GenerateBearerTokenAsync(user);
@@ -546,7 +567,7 @@ namespace ExpSplit.Api.Controllers
                         }
                         catch (Exception ex)
                         {
-                            return Ok(ex.Message);
+                            return BadRequest(ex.Message);
                         }
                     }
                     user = new User

@@ -80,6 +80,14 @@ public sealed class ApiFixture : IAsyncLifetime
     /// <summary>The code the SMS stand-in would have sent.</summary>
     public string SmsCode(string phone) => Db(db => db.Users.Single(x => x.PhoneNumber == phone).PhoneVerificationCode!);
 
+    /// <summary>The Google user id (sub) that the stand-in's userinfo gives for this token.</summary>
+    public async Task<string> GoogleId(string token)
+    {
+        using var google = new HttpClient { DefaultRequestHeaders = { Authorization = new AuthenticationHeaderValue("Bearer", token) } };
+        var userInfo = await google.GetFromJsonAsync<JsonElement>(Factory.Services.GetRequiredService<IConfiguration>()["Google:OAuthApi"] + "/userinfo");
+        return userInfo.GetProperty("sub").GetString()!;
+    }
+
     public string NewPhone() => "+4860" + Interlocked.Increment(ref _phones).ToString("D7");
 
     /// <summary>Signs a new user up, confirms the phone with the SMS code and signs in, as the app does.</summary>

@@ -1,5 +1,7 @@
 using System.Net;
 using System.Net.Http.Headers;
+using ExpSplit.Utilities;
+using Microsoft.EntityFrameworkCore;
 using Xunit;
 
 namespace ExpSplit.UnitTest.Http;
@@ -42,6 +44,23 @@ public class AuthControllerTests(ApiFixture api)
         var token = (await client.Post("Api/Auth/VerifyCode", new { phoneNumber = user.Phone, code }).Ok()).GetProperty("token").GetString();
         await client.Post("Api/Auth/ResetPassword", new { phoneNumber = user.Phone, code, token, password = "Changed#456" }).Ok();
         await client.Post("Api/Auth/SignIn", new { userName = user.Phone, password = "Changed#456" }).Ok();
+        Assert.Contains("WrongVarificationCode", await client.Post("Api/Auth/VerifyCode", new { phoneNumber = user.Phone, code }).Status(HttpStatusCode.BadRequest));
+    }
+
+    // Rule: guessing the code is stopped; after five wrong codes even the right one is refused.
+    [Fact]
+    public async Task VerifyCode_guesses_lock_the_code()
+    {
+        var user = await api.SignInNewUser();
+        var client = api.Factory.CreateClient();
+        await client.Post("Api/Auth/ForgotPassword", new { phoneNumber = user.Phone }).Ok();
+        var code = api.SmsCode(user.Phone);
+        var wrong = code == "100000" ? "100001" : "100000";
+        for (var i = 0; i < 5; i++)
+        {
+            await client.Post("Api/Auth/VerifyCode", new { phoneNumber = user.Phone, code = wrong }).Status(HttpStatusCode.BadRequest);
+        }
+        Assert.Contains("WrongVarificationCode", await client.Post("Api/Auth/VerifyCode", new { phoneNumber = user.Phone, code }).Status(HttpStatusCode.BadRequest));
     }
 
     // Job 1: Google sign-in creates the account once, then signs the same account in; the token opens the API.
@@ -49,9 +68,10 @@ public class AuthControllerTests(ApiFixture api)
     public async Task ExternalLoginGoogle()
     {
         var client = api.Factory.CreateClient();
-        var login = new { provider = "Google", providerKey = "google-key-1", authToken = "ewa" };
+        var login = new { provider = "Google", providerKey = await api.GoogleId("ewa"), authToken = "ewa" };
         var first = (await client.Post("Api/Auth/ExternalLoginGoogle", login).Ok()).GetString();
         var again = (await client.Post("Api/Auth/ExternalLoginGoogle", login).Ok()).GetString();
+        await client.Post("Api/Auth/ExternalLoginGoogle", login with { authToken = "olek" }).Status(HttpStatusCode.BadRequest);
 
         foreach (var token in new[] { first, again })
         {
@@ -59,6 +79,18 @@ public class AuthControllerTests(ApiFixture api)
             Assert.Equal("ewa@example.com", (await client.Get("Api/Auth/Profile").Ok()).GetProperty("email").GetString());
         }
         Assert.Equal("PLN", (await client.Get("Api/Auth/Settings").Ok()).GetProperty("currencySymbol").GetString());
+    }
+
+    // Rule: Google sign-in to an existing account found by its email is refused when that account is blocked.
+    [Fact]
+    public async Task ExternalLoginGoogle_refuses_a_blocked_account()
+    {
+        var client = api.Factory.CreateClient();
+        var phone = api.NewPhone();
+        var id = (await client.Post("Api/Auth/SignUp", new { phoneNumber = phone, firstName = "Iza", lastName = "Test", email = "iza@example.com", password = "Secret#123" }).Ok()).GetProperty("id").GetString();
+        api.Db(db => db.Users.Where(x => x.Id == id).ExecuteUpdate(x => x.SetProperty(u => u.Status, Constants.RecordStatus.Blocked)));
+        var login = new { provider = "Google", providerKey = await api.GoogleId("iza"), authToken = "iza" };
+        Assert.Contains("disabled", await client.Post("Api/Auth/ExternalLoginGoogle", login).Status(HttpStatusCode.BadRequest));
     }
 
     // Job 2: profile read and update, picture upload (resized) and removal.

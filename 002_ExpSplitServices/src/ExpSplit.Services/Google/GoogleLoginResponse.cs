@@ -5,6 +5,9 @@ namespace ExpSplit.Services.Google;
 /// <summary>The user that Google's userinfo endpoint returns.</summary>
 public class GoogleLoginResponse
 {
+    [JsonProperty("sub")]
+    public string? Id { get; set; }
+
     [JsonProperty("email")]
     public string? Email { get; set; }
 
