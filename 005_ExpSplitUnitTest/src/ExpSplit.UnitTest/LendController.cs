@@ -82,7 +82,7 @@ namespace ExpSplit.UnitTest
             //Act
             var result = await _lendController.GetForEdit(id);
             //Assert
-            var notFoundResult = Assert.IsType<NotFoundResult>(result);
+            var okResult = Assert.IsType<OkObjectResult>(result);
         }
 
         [Theory]

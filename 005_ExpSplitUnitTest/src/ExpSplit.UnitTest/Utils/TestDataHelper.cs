@@ -20,7 +20,7 @@ namespace ExpSplit.UnitTest.Utils
         {
             return new List<Lend>()
             {
-                new Lend() { IsLender = true,LenderUserId = "1", LenderUserContactId = 11, BorrowerUserId = "12", BorrowerUserContactId = 13, Description = "expense", Amount = 11, LendDate = DateTime.Now, DueDate = DateTime.Now, Status = RecordStatus.Active, LendSettlements = new()},
+                new Lend() { Id = 1, CreatedBy = "00000", IsLender = true,LenderUserId = "1", LenderUserContactId = 11, BorrowerUserId = "12", BorrowerUserContactId = 13, Description = "expense", Amount = 11, LendDate = DateTime.Now, DueDate = DateTime.Now, Status = RecordStatus.Active, LendSettlements = new()},
                 new Lend() { IsLender = true,LenderUserId = "2", LenderUserContactId = 12, BorrowerUserId = "13", BorrowerUserContactId = 15, Description = "expense description", Amount = 12, LendDate = DateTime.Now, DueDate = DateTime.Now, Status = RecordStatus.Active, LendSettlements = new()}
             };
         }
