@@ -13,6 +13,10 @@ public class ExpenseCategoryControllerTests(ApiFixture api)
         var client = (await api.SignInNewUser()).Client;
         var id = (await client.Post("Api/ExpenseCategory/Add", new { name = "Gym", icon = "gym" }).Ok()).Id();
         await client.Post("Api/ExpenseCategory/Edit", new { id, name = "Sport", icon = "sport" }).Ok();
+        var other = (await api.SignInNewUser()).Client; // neither this category nor a global one is another user's to change
+        await other.Post("Api/ExpenseCategory/Edit", new { id, name = "Taken" }).Ok();
+        await other.Post($"Api/ExpenseCategory/Delete/{id}").Ok();
+        await other.Post("Api/ExpenseCategory/Edit", new { id = api.Category("Food"), name = "Food", icon = "mine" }).Ok();
         Assert.Equal("Sport", (await client.Get($"Api/ExpenseCategory/GetForEdit/{id}").Ok()).GetProperty("name").GetString());
 
         var items = (await client.Get("Api/ExpenseCategory/get-select-items").Ok()).Items().ToDictionary(x => x.GetProperty("name").GetString()!, x => x.GetProperty("deleteAllowed").GetBoolean());
@@ -20,6 +24,7 @@ public class ExpenseCategoryControllerTests(ApiFixture api)
 
         await client.Post($"Api/ExpenseCategory/Delete/{id}").Ok();
         Assert.DoesNotContain((await client.Get("Api/ExpenseCategory/get-select-items").Ok()).Items(), x => x.Id() == id);
+        await client.Get($"Api/ExpenseCategory/GetForEdit/{id}").Status(HttpStatusCode.NotFound);
     }
 
     // Rule: a name already among the user's or the global categories is refused on Add and on Edit; other users' names are not.

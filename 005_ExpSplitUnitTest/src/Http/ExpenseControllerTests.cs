@@ -16,6 +16,8 @@ public class ExpenseControllerTests(ApiFixture api)
         Assert.Equal(100, (await a.Client.Get($"Api/Expense/GetForEdit/{id}").Ok()).GetProperty("amount").GetDecimal());
 
         await a.Client.Post("Api/Expense/Edit", api.Expense(120, Split(60), id: id)).Ok();
+        await b.Client.Post("Api/Expense/Edit", api.Expense(2, Split(1), id: id)).Ok(); // not Bob's to change or delete
+        await b.Client.Post($"Api/Expense/Delete/{id}").Ok();
         Assert.Equal(120, (await a.Client.Get($"Api/Expense/{id}").Ok()).GetProperty("amount").GetDecimal());
 
         await a.Client.Post($"Api/Expense/Delete/{id}").Ok();

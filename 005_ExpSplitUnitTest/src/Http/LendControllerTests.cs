@@ -16,6 +16,8 @@ public class LendControllerTests(ApiFixture api)
         var contactId = (await client.Get($"Api/Lend/GetForEdit/{id}").Ok()).GetProperty("borrowerUserContactId").GetInt32();
 
         await client.Post("Api/Lend/Edit", new { id, isLender = true, borrowerUserContactId = contactId, amount = 250, lendDate = today, dueDate = today.AddDays(30), currencyId = pln }).Ok();
+        var other = (await api.SignInNewUser("Bob")).Client; // not Bob's to change
+        await other.Post("Api/Lend/Edit", new { id, isLender = true, borrowerUserContactId = contactId, amount = 1, lendDate = today, dueDate = today.AddDays(30), currencyId = pln }).Ok();
         Assert.Equal(250, (await client.Get($"Api/Lend/{id}").Ok()).GetProperty("amount").GetDecimal());
         Assert.Equal(id, (await client.Get("Api/Lend/List").Ok()).Items().Single().Id());
         Assert.Equal(250, (await client.Get("Api/Lend/GetOverview").Ok()).GetProperty("willGet").GetProperty("amount").GetDecimal());

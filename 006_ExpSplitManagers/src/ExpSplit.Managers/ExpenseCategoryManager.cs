@@ -37,7 +37,7 @@ namespace ExpSplit.Managers
         public async Task<int> EditAsync(EditExpenseCategoryModel model)
         {
             var entity = await _expneseCategoryRepository.GetAsync(model.Id);
-            if (entity != null)
+            if (entity != null && entity.UserId == _userId)
             {
                 ExpenseCategoryFactory.Update(model, entity, _userId);
                 _expneseCategoryRepository.Edit(entity);
@@ -54,7 +54,7 @@ namespace ExpSplit.Managers
         public async Task<int> DeleteAsync(int id)
         {
             var entity = await _expneseCategoryRepository.GetAsync(id);
-            if (entity != null)
+            if (entity != null && entity.UserId == _userId)
             {
                 entity.Status = RecordStatus.Deleted;
                 _expneseCategoryRepository.Edit(entity);

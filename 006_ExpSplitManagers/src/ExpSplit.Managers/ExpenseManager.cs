@@ -83,7 +83,7 @@ namespace ExpSplit.Managers
         public async Task<int> EditAsync(ExpenseEditModel model)
         {
             Entities.Expense entity = await _expneseRepository.GetAsync(model.Id);
-            if (entity != null)
+            if (entity != null && entity.UserId == _userId)
             {
                 decimal? defaultRateMultiplier = await CommonHelper.GetDefaultRateMultiplierAsync(_userSettingRepository, _currencyRepository, _exchangeRateRepository, _userId, model.CurrencyId, model.ExpenseDate ?? AppUtility.GetDateTime());
                 ExpenseFactory.Update(model, entity, _userId, defaultRateMultiplier);
@@ -176,7 +176,7 @@ namespace ExpSplit.Managers
         public async Task<int> DeleteAsync(int id)
         {
             Entities.Expense entity = await _expneseRepository.GetAsync(id);
-            if (entity != null)
+            if (entity != null && entity.UserId == _userId)
             {
                 entity.Status = RecordStatus.Deleted;
                 _expneseRepository.Edit(entity);

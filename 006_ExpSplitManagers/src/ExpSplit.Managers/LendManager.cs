@@ -98,7 +98,7 @@ namespace ExpSplit.Managers
 
             var entity = await _lendRepository.GetAsync(model.Id);
 
-            if (entity != null)
+            if (entity != null && entity.CreatedBy == _userId)
             {
                 decimal? borrowerDefaultRateMultiplier = model.BorrowerUserId != null ? await CommonHelper.GetDefaultRateMultiplierAsync(_userSettingRepository, _currencyRepository, _exchangeRateRepository, model.BorrowerUserId, model.CurrencyId, model.LendDate) : null;
                 decimal? lenderDefaultRateMultiplier = model.LenderUserId != null ? await CommonHelper.GetDefaultRateMultiplierAsync(_userSettingRepository, _currencyRepository, _exchangeRateRepository, model.LenderUserId, model.CurrencyId, model.LendDate) : null;

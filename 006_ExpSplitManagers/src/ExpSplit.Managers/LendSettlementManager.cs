@@ -84,10 +84,10 @@ namespace ExpSplit.Managers
             {
                 var notifications = new List<Notification>();
                 var lendForNotification = await _lendRepository.GetForNotificationById(entity.LendId);
-                var currencyId = lendForNotification.CurrencyId;
+                var currencyId = lendForNotification?.CurrencyId ?? 0;
                 var currency = await _currencyRepository.GetSymbolById(currencyId);
-                var lenderName = lendForNotification.LenderUserName ?? lendForNotification.DisplayLenderUserName;
-                var borrowerName = lendForNotification.BorrowerUserName ?? lendForNotification.DisplayBorrowerUserName;
+                var lenderName = lendForNotification?.LenderUserName ?? lendForNotification?.DisplayLenderUserName;
+                var borrowerName = lendForNotification?.BorrowerUserName ?? lendForNotification?.DisplayBorrowerUserName;
                 if (lendForNotification != null && model.SettlementAmount != entity.SettlementAmount)
                 {
                     if (lendForNotification.LenderUserId != null)

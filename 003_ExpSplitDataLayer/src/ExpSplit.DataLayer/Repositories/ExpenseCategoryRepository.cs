@@ -33,7 +33,7 @@ namespace ExpSplit.DataLayer.Repositories
         public async Task<EditExpenseCategoryDto> GetForEditAsync(int id, string userId)
         {
             return await _dataContext.ExpenseCategories
-                .Where(x => x.Id == id && (x.UserId == null || x.UserId == userId))
+                .Where(x => x.Id == id && (x.UserId == null || x.UserId == userId) && x.Status != RecordStatus.Deleted)
                 .Select(x => new EditExpenseCategoryDto
                 {
                     Id = x.Id,

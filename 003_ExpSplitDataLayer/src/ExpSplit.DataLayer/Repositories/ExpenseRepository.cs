@@ -76,7 +76,7 @@ public class ExpenseRepository : IExpenseRepository
                             Id = x2.UserContact.Id,
                             ContactTypeId = x2.UserContact.ContactTypeId,
                             FirstName = x2.UserContact.ContactUser == null ? x2.UserContact.FirstName : x2.UserContact.ContactUser.FirstName,
-                            LastName = x2.UserContact.ContactUser == null ? x2.UserContact.LastName : "",
+                            LastName = x2.UserContact.ContactUser == null ? x2.UserContact.LastName : x2.UserContact.ContactUser.LastName,
                             ProfilePic = x2.UserContact.ContactUser == null ? "" : x2.UserContact.ContactUser.ImgSrc
                         },
                         Owed = x2.OwedAmount
@@ -118,7 +118,7 @@ public class ExpenseRepository : IExpenseRepository
                             Id = x2.UserContact.Id,
                             ContactTypeId = x2.UserContact.ContactTypeId,
                             FirstName = x2.UserContact.ContactUser == null ? x2.UserContact.FirstName : x2.UserContact.ContactUser.FirstName,
-                            LastName = x2.UserContact.ContactUser == null ? x2.UserContact.LastName : "",
+                            LastName = x2.UserContact.ContactUser == null ? x2.UserContact.LastName : x2.UserContact.ContactUser.LastName,
                             ProfilePic = x2.UserContact.ContactUser == null ? "" : x2.UserContact.ContactUser.ImgSrc
                         },
                         Owed = x2.OwedAmount

@@ -57,7 +57,7 @@ namespace ExpSplit.DataLayer.Repositories
 
         public async Task<ExpenseSettlementEditDto> GetForEditAsync(int id)
         {
-            return await _dataContext.ExpenseSettlements.Where(x => x.Id == id).Select(x => new ExpenseSettlementEditDto
+            return await _dataContext.ExpenseSettlements.Where(x => x.Id == id && x.Status != RecordStatus.Deleted).Select(x => new ExpenseSettlementEditDto
             {
                 Id = x.Id,
                 SettlementAmount = x.SettlementAmount,

@@ -38,7 +38,7 @@ namespace ExpSplit.DataLayer.Repositories
 
         public async Task<LendSettlementEditDto> GetForEditAsync(int id)
         {
-            return await _dataContext.LendSettlements.Where(x => x.Id == id)
+            return await _dataContext.LendSettlements.Where(x => x.Id == id && x.Status != Utilities.Constants.Status.Deleted)
                 .Select(x => new LendSettlementEditDto
                 {
                     Id = x.Id,
