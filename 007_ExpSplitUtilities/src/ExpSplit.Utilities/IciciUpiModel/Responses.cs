@@ -382,7 +382,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Responses
         [JsonProperty("default-debit")]
         public string DefaultDebit { get; set; }
 
-        [JsonProperty("default-credit ")]
+        [JsonProperty("default-credit")]
         public string DefaultCredit { get; set; }
 
         [JsonProperty("account")]

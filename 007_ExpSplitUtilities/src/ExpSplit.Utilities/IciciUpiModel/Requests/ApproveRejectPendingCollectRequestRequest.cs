@@ -16,25 +16,25 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("mobile")]
         public string Mobile { get; set; }
 
-        [JsonProperty("payer- va")]
+        [JsonProperty("payer-va")]
         public string PayerVa { get; set; }
 
         [JsonProperty("payee-va")]
         public string PayeeVa { get; set; }
 
-        [JsonProperty(" amount")]
+        [JsonProperty("amount")]
         public string Amount { get; set; }
 
         [JsonProperty("note")]
         public string Note { get; set; }
 
-        [JsonProperty("device- id")]
+        [JsonProperty("device-id")]
         public string DeviceId { get; set; }
 
         [JsonProperty("seq-no")]
         public string SeqNo { get; set; }
 
-        [JsonProperty("channel- code")]
+        [JsonProperty("channel-code")]
         public string ChannelCode { get; set; }
 
         [JsonProperty("profile-id")]
@@ -46,7 +46,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("ifsc")]
         public string Ifsc { get; set; }
 
-        [JsonProperty("payer- amount")]
+        [JsonProperty("payer-amount")]
         public string PayerAmount { get; set; }
 
         [JsonProperty("upi-tranlog-id")]

@@ -12,7 +12,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("account-provider")]
         public string AccountProvider { get; set; }
 
-        [JsonProperty("account- number")]
+        [JsonProperty("account-number")]
         public string AccountNumber { get; set; }
 
         [JsonProperty("ifsc")]
@@ -21,7 +21,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("account-type")]
         public string AccountType { get; set; }
 
-        [JsonProperty("device- id")]
+        [JsonProperty("device-id")]
         public string DeviceId { get; set; }
 
         [JsonProperty("seq-no")]

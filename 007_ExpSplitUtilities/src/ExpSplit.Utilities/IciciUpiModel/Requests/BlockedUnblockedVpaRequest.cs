@@ -17,7 +17,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("channel-code")]
         public string ChannelCode { get; set; }
 
-        [JsonProperty("profile- id")]
+        [JsonProperty("profile-id")]
         public string ProfileId { get; set; }
 
         [JsonProperty("vpa")]

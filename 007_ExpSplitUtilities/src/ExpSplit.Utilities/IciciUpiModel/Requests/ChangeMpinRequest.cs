@@ -21,7 +21,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("virtual-address")]
         public string VirtualAddress { get; set; }
 
-        [JsonProperty("device- id")]
+        [JsonProperty("device-id")]
         public string DeviceId { get; set; }
 
         [JsonProperty("seq-no")]

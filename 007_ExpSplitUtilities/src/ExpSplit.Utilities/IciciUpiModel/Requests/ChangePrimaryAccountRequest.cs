@@ -15,7 +15,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("ifsc")]
         public string Ifsc { get; set; }
         
-        [JsonProperty("virtual- address")]
+        [JsonProperty("virtual-address")]
         public string VirtualAddress { get; set; }
 
         [JsonProperty("device-id")]

@@ -16,7 +16,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("payee-va")]
         public string PayeeVa { get; set; }
 
-        [JsonProperty(" amount")]
+        [JsonProperty("amount")]
         public string Amount { get; set; }
 
         public string Note { get; set; }

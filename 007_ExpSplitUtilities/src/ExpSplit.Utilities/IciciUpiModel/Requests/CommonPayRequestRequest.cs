@@ -63,7 +63,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("payee-name")]
         public string PayeeName { get; set; }
 
-        [JsonProperty(" txn-type")]
+        [JsonProperty("txn-type")]
         public string TxnType { get; set; }
 
         [JsonProperty("min-amount")]
@@ -123,7 +123,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("qr-medium")]
         public string QrMedium { get; set; }
 
-        [JsonProperty("qr- ts")]
+        [JsonProperty("qr-ts")]
         public string QrTs { get; set; }
 
         [JsonProperty("qr-expire-ts")]
@@ -132,10 +132,10 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("pin-code")]
         public string PinCode { get; set; }
 
-        [JsonProperty("payer- consent-name")]
+        [JsonProperty("payer-consent-name")]
         public string PayerConsentName { get; set; }
 
-        [JsonProperty("payer-consent- type")]
+        [JsonProperty("payer-consent-type")]
         public string PayerConsentType { get; set; }
 
         [JsonProperty("cgst")]

@@ -18,7 +18,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("channel-code")]
         public string ChannelCode { get; set; }
 
-        [JsonProperty("channel-customer- id")]
+        [JsonProperty("channel-customer-id")]
         public string ChannelCustomerId { get; set; }
     }
 }

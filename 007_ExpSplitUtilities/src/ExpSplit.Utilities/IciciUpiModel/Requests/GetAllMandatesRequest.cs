@@ -15,7 +15,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("mobile")]
         public string Mobile { get; set; }
 
-        [JsonProperty("seq- no")]
+        [JsonProperty("seq-no")]
         public string SeqNo { get; set; }
 
         [JsonProperty("channel-code")]

@@ -14,7 +14,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         public string ChannelCode { get; set; }
         [JsonProperty("profile-id")]
         public string ProfileId { get; set; }
-        [JsonProperty("start- time")]
+        [JsonProperty("start-time")]
         public string StartTime { get; set; }
         [JsonProperty("end-time")]
         public string EndTime { get; set; }

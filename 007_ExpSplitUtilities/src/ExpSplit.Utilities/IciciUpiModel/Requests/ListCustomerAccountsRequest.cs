@@ -20,7 +20,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         public string ProfileId { get; set; }
 
 
-        [JsonProperty("virtual- address")]
+        [JsonProperty("virtual-address")]
         public string VirtualAddress { get; set; }
 
     }

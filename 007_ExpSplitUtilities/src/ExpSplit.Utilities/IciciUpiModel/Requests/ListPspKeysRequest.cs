@@ -15,7 +15,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("channel-code")]
         public string ChannelCode { get; set; }
 
-        [JsonProperty("app- id")]
+        [JsonProperty("app-id")]
         public string AppId { get; set; }
 
         [JsonProperty("pspOrgId")]

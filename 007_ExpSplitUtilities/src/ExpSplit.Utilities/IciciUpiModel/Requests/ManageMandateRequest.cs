@@ -10,7 +10,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("payer-va")]
         public string PayerVa { get; set; }
 
-        [JsonProperty("payee- va")]
+        [JsonProperty("payee-va")]
         public string PayeeVa { get; set; }
 
         public string Action { get; set; }
@@ -19,7 +19,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
 
         public string Ifsc { get; set; }
 
-        [JsonProperty("account- number")]
+        [JsonProperty("account-number")]
         public string AccountNumber { get; set; }
 
         [JsonProperty("account-provider")]
@@ -27,7 +27,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
 
         public string Amount { get; set; }
 
-        [JsonProperty("amount- rule")]
+        [JsonProperty("amount-rule")]
         public string AmountRule { get; set; }
 
         public string Note { get; set; }
@@ -35,7 +35,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("mandate-name")]
         public string MandateName { get; set; }
 
-        [JsonProperty("start- date")]
+        [JsonProperty("start-date")]
         public string StartDate { get; set; }
 
         [JsonProperty("end-date")]
@@ -43,7 +43,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
 
         public string Frequency { get; set; }
 
-        [JsonProperty("debit- rule")]
+        [JsonProperty("debit-rule")]
         public string DebitRule { get; set; }
 
         public string Mpin { get; set; }
@@ -53,7 +53,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("share-to-payee")]
         public string ShareToPayee { get; set; }
 
-        [JsonProperty("block- fund")]
+        [JsonProperty("block-fund")]
         public string BlockFund { get; set; }
 
         [JsonProperty("device-id")]
@@ -70,7 +70,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("profile-id")]
         public string ProfileId { get; set; }
 
-        [JsonProperty("expire- after")]
+        [JsonProperty("expire-after")]
         public string ExpireAfter { get; set; }
 
         [JsonProperty("payee-name")]

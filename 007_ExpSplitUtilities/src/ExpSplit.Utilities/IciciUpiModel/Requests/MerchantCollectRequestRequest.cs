@@ -37,7 +37,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("profile-id")]
         public string ProfileId { get; set; }
 
-        [JsonProperty("account- type")]
+        [JsonProperty("account-type")]
         public string AccountType { get; set; }
 
         [JsonProperty("ifsc")]
@@ -58,7 +58,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("payer-name")]
         public string PayerName { get; set; }
 
-        [JsonProperty("validate- payer-account")]
+        [JsonProperty("validate-payer-account")]
         public string ValidatePayerAccount { get; set; }
 
         [JsonProperty("payer-account")]

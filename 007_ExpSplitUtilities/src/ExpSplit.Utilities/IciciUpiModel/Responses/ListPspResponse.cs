@@ -28,6 +28,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Responses
         public string UpiTranlogId { get; set; }
         public string UserProfile { get; set; }
         public string SeqNo { get; set; }
+        [JsonProperty("MobileAppData")]
         public ListPspMobileAppDataResponse MobileAppDataResponse { get; set; }
     }
 }

@@ -12,7 +12,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Responses
     public class ListVerifiedAddressesEntriesResponseMobileAppData
     {
         [JsonProperty("details")]
-        public ListAccountsResponseDetails Details { get; set; }
+        public ListVerifiedAddressesEntriesResponseDetails Details { get; set; }
     }
 
     public class ListVerifiedAddressesEntriesResponse

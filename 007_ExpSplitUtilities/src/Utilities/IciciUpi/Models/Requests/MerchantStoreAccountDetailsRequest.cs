@@ -13,7 +13,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("channel-code")]
         public string ChannelCode { get; set; }
 
-        [JsonProperty(" mobile")]
+        [JsonProperty("mobile")]
         public string Mobile { get; set; }
 
         [JsonProperty("account-provider")]

@@ -13,7 +13,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("mobile")]
         public string Mobile { get; set; }
 
-        [JsonProperty("payer- va")]
+        [JsonProperty("payer-va")]
         public string PayerVa { get; set; }
 
         [JsonProperty("amount")]
@@ -34,7 +34,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("profile-id")]
         public string ProfileId { get; set; }
 
-        [JsonProperty("account- type")]
+        [JsonProperty("account-type")]
         public string AccountType { get; set; }
 
         [JsonProperty("ifsc")]
@@ -58,7 +58,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("global-address-type")]
         public string GlobalAddressType { get; set; }
 
-        [JsonProperty("payee- mobile")]
+        [JsonProperty("payee-mobile")]
         public string PayeeMobile { get; set; }
 
         [JsonProperty("payee-mmid")]
@@ -70,7 +70,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("mcc")]
         public string Mcc { get; set; }
 
-        [JsonProperty("merchant- type")]
+        [JsonProperty("merchant-type")]
         public string MerchantType { get; set; }
     }
 

@@ -25,7 +25,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("note")]
         public string Note { get; set; }
 
-        [JsonProperty("device- id")]
+        [JsonProperty("device-id")]
         public string DeviceId { get; set; }
 
         [JsonProperty("seq-no")]
@@ -85,7 +85,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("qr-medium")]
         public string QrMedium { get; set; }
 
-        [JsonProperty("qr- ts")]
+        [JsonProperty("qr-ts")]
         public string QrTs { get; set; }
 
         [JsonProperty("qr-expire-ts")]

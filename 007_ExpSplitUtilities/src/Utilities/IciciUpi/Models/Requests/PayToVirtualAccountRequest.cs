@@ -11,7 +11,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
 
         public string Mobile { get; set; }
 
-        [JsonProperty("payer- va")]
+        [JsonProperty("payer-va")]
         public string PayerVa { get; set; }
 
         [JsonProperty("payee-va")]
@@ -21,13 +21,13 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
 
         public string Note { get; set; }
 
-        [JsonProperty("device- id")]
+        [JsonProperty("device-id")]
         public string DeviceId { get; set; }
 
         [JsonProperty("seq-no")]
         public string SeqNo { get; set; }
 
-        [JsonProperty("channel- code")]
+        [JsonProperty("channel-code")]
         public string ChannelCode { get; set; }
 
         [JsonProperty("profile-id")]
@@ -50,7 +50,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("default-debit")]
         public string DefaultDebit { get; set; }
 
-        [JsonProperty("default- credit")]
+        [JsonProperty("default-credit")]
         public string DefaultCredit { get; set; }
 
         [JsonProperty("payee-name")]

@@ -14,7 +14,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("channel-identifier")]
         public string ChannelIdentifier { get; set; }
 
-        [JsonProperty("message- text")]
+        [JsonProperty("message-text")]
         public string MessageText { get; set; }
     }
 

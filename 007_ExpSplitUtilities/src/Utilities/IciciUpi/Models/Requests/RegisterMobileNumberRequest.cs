@@ -16,7 +16,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("mobile")]
         public string Mobile { get; set; }
 
-        [JsonProperty("card- digits")]
+        [JsonProperty("card-digits")]
         public string CardDigits { get; set; }
 
         [JsonProperty("expiry-date")]
@@ -28,10 +28,10 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("seq-no")]
         public string SeqNo { get; set; }
 
-        [JsonProperty("channel -code")]
+        [JsonProperty("channel-code")]
         public string ChannelCode { get; set; }
 
-        [JsonProperty("account- number")]
+        [JsonProperty("account-number")]
         public string AccountNumber { get; set; }
 
         [JsonProperty("virtual-address")]

@@ -10,19 +10,19 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("seq-no")]
         public string SeqNo { get; set; }
 
-        [JsonProperty("channel- code")]
+        [JsonProperty("channel-code")]
         public string ChannelCode { get; set; }
 
-        [JsonProperty(" mobile")]
+        [JsonProperty("mobile")]
         public string Mobile { get; set; }
 
-        [JsonProperty("account- provider")]
+        [JsonProperty("account-provider")]
         public string AccountProvider { get; set; }
 
         [JsonProperty("account-number")]
         public string AccountNumber { get; set; }
 
-        [JsonProperty(" ifsc")]
+        [JsonProperty("ifsc")]
         public string Ifsc { get; set; }
 
         [JsonProperty("mmid")]
@@ -31,7 +31,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("virtual-address")]
         public string VirtualAddress { get; set; }
 
-        [JsonProperty("account- type")]
+        [JsonProperty("account-type")]
         public string AccountType { get; set; }
 
         [JsonProperty("name")]

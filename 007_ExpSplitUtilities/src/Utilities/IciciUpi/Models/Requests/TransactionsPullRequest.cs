@@ -19,7 +19,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("from-timestamp")]
         public string FromTimestamp { get; set; }
 
-        [JsonProperty("to- timestamp")]
+        [JsonProperty("to-timestamp")]
         public string ToTimestamp { get; set; }
     }
 

@@ -19,7 +19,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("profile-id")]
         public string ProfileId { get; set; }
 
-        [JsonProperty("new-device- id")]
+        [JsonProperty("new-device-id")]
         public string NewDeviceId { get; set; }
     }
 

@@ -19,7 +19,7 @@ namespace ExpSplit.Utilities.IciciUpiModel.Requests
         [JsonProperty("profile-id")]
         public string ProfileId { get; set; }
 
-        [JsonProperty("virtual- address")]
+        [JsonProperty("virtual-address")]
         public string VirtualAddress { get; set; }
 
         [JsonProperty("payee-name")]
