@@ -15,8 +15,8 @@ if (string.IsNullOrEmpty(builder.Configuration["urls"]) && string.IsNullOrEmpty(
 var app = builder.Build();
 
 // Bank: every POST under /upi answers 200 with the received fields plus the fields the service reads as success.
-// IciciUpiService.ListPspKeys posts to the same path as ListPsp and needs response "0" (string); ListPsp accepts
-// "0" too (int), so that path answers "0". All other paths answer "00". MobileAppData is never sent.
+// IciciUpiService.ListPspKeys needs response "0" (string) and ListPsp accepts "0" too (int), so both their paths
+// answer "0". All other paths answer "00". MobileAppData is never sent.
 app.MapPost("/upi/{**operation}", async (HttpRequest request, string? operation) =>
 {
     JsonNode? received;
@@ -38,7 +38,8 @@ app.MapPost("/upi/{**operation}", async (HttpRequest request, string? operation)
     answer.Remove("MobileAppData");
     answer.Remove("mobileAppData");
     answer["success"] = true;
-    answer["response"] = string.Equals(path, "/v1/ListPsp", StringComparison.OrdinalIgnoreCase) ? "0" : "00";
+    answer["response"] = string.Equals(path, "/v1/ListPsp", StringComparison.OrdinalIgnoreCase)
+        || string.Equals(path, "/v1/ListPspKeys", StringComparison.OrdinalIgnoreCase) ? "0" : "00";
     answer["message"] = $"Stand-in bank: {path} accepted";
 
     return Results.Text(answer.ToJsonString(), "application/json");

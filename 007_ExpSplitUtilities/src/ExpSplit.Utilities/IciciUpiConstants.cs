@@ -35,6 +35,7 @@ namespace ExpSplit.Utilities
             public const string V1ListCustomerAccounts = "/v1/ListCustomerAccounts";
             public const string V1ListKey = "/v1/ListKey";
             public const string V1ListPsp = "/v1/ListPsp";
+            public const string V1ListPspKeys = "/v1/ListPspKeys";
             public const string V1ListUpiNumber = "/v1/ListUpiNumber";
             public const string V1ListVerifiedAddressesEntries = "/v1/ListVerifiedAddressesEntries";
             public const string V1ListVirtualAddresses = "/v1/ListVirtualAddresses";

@@ -374,7 +374,7 @@ namespace ExpSplit.Services
                 }
                 var httpRequest = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var httpResponse = await httpRequest.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListPsp, request);
+                var httpResponse = await httpRequest.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListPspKeys, request);
                 var stringResponse = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {

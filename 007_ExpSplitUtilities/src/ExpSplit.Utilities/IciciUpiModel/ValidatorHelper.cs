@@ -415,7 +415,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
             {
                 return new ValidationResponse { IsValid = false, Message = "payerIfscEmpty" };
             }
-            else if (!string.IsNullOrWhiteSpace(PayerIfsc) && PayerIfsc.Length != 512)
+            else if (!string.IsNullOrWhiteSpace(PayerIfsc) && PayerIfsc.Length != 11)
             {
                 return new ValidationResponse { IsValid = false, Message = "payerIfscLength" };
             }
@@ -1190,13 +1190,26 @@ namespace ExpSplit.Utilities.IciciUpiModel
 
             return new ValidationResponse { IsValid = true };
         }
+        private static ValidationResponse ValidateRefId(string refId, bool isMandatory = true)
+        {
+            if (string.IsNullOrWhiteSpace(refId) & isMandatory)
+            {
+                return new ValidationResponse { IsValid = false, Message = "refIdEmpty" };
+            }
+            else if (!string.IsNullOrWhiteSpace(refId) && refId.Length > 35)
+            {
+                return new ValidationResponse { IsValid = false, Message = "refIdLength" };
+            }
+
+            return new ValidationResponse { IsValid = true };
+        }
         private static ValidationResponse ValidateRefUrl(string refUrl, bool isMandatory = true)
         {
             if (string.IsNullOrWhiteSpace(refUrl) & isMandatory)
             {
                 return new ValidationResponse { IsValid = false, Message = "refUrlEmpty" };
             }
-            else if (!string.IsNullOrWhiteSpace(refUrl) && refUrl.Length != 3)
+            else if (!string.IsNullOrWhiteSpace(refUrl) && refUrl.Length > 100)
             {
                 return new ValidationResponse { IsValid = false, Message = "refUrlLength" };
             }
@@ -4517,7 +4530,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
                 return response;
             }
 
-            response = ValidateMerchantType(payToMerchantVpaModel.RefId);
+            response = ValidateRefId(payToMerchantVpaModel.RefId);
             if (!response.IsValid)
             {
                 return response;
@@ -4992,7 +5005,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
                 return response;
             }
 
-            response = ValidateMerchantType(merchantCollectRequestModel.RefId);
+            response = ValidateRefId(merchantCollectRequestModel.RefId);
             if (!response.IsValid)
             {
                 return response;
@@ -6020,7 +6033,7 @@ namespace ExpSplit.Utilities.IciciUpiModel
                 return response;
             }
 
-            response = ValidatePayeeVa(initiateMandateCollectModel.AccountNumber);
+            response = ValidateAccountNumber(initiateMandateCollectModel.AccountNumber);
             if (!response.IsValid)
             {
                 return response;
