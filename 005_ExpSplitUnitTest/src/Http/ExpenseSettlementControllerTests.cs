@@ -15,6 +15,8 @@ public class ExpenseSettlementControllerTests(ApiFixture api)
 
         var id = (await b.Client.Post("Api/ExpenseSettlement/Add", new { expenseParticipantId = participantId, settlementAmount = 10, settlementDate = DateTime.Today }).Ok()).Id();
         await b.Client.Post("Api/ExpenseSettlement/Edit", new { id, settlementAmount = 15, settlementDate = DateTime.Today, description = "cash" }).Ok();
+        await a.Client.Post("Api/ExpenseSettlement/Edit", new { id, settlementAmount = 1, settlementDate = DateTime.Today }).Ok(); // not Anna's to change or delete
+        await a.Client.Post($"Api/ExpenseSettlement/Delete/{id}").Ok();
         Assert.Equal(15, (await b.Client.Get($"Api/ExpenseSettlement/GetForEdit/{id}").Ok()).GetProperty("settlementAmount").GetDecimal());
         Assert.Equal(id, (await b.Client.Get($"Api/ExpenseSettlement/List?participantId={participantId}").Ok()).Items().Single().Id());
         Assert.Equal(25, (await b.Client.Get("Api/Expense/GetOverview").Ok()).GetProperty("willPay").GetProperty("amount").GetDecimal());

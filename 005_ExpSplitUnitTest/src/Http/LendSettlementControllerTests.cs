@@ -14,6 +14,8 @@ public class LendSettlementControllerTests(ApiFixture api)
 
         var id = (await a.Client.Post("Api/LendSettlement/Add", new { lendId, settlementAmount = 30, settlementDate = DateTime.Today }).Ok()).Id();
         await a.Client.Post("Api/LendSettlement/Edit", new { id, settlementAmount = 40, settlementDate = DateTime.Today }).Ok();
+        await b.Client.Post("Api/LendSettlement/Edit", new { id, settlementAmount = 1, settlementDate = DateTime.Today }).Ok(); // not Bob's to change or delete
+        await b.Client.Post($"Api/LendSettlement/Delete/{id}").Ok();
         Assert.Equal(40, (await a.Client.Get($"Api/LendSettlement/GetForEdit/{id}").Ok()).GetProperty("settlementAmount").GetDecimal());
         Assert.Equal(40, (await a.Client.Get($"Api/Lend/{lendId}").Ok()).GetProperty("settledAmount").GetDecimal());
 

@@ -36,7 +36,7 @@ namespace ExpSplit.Managers
         public async Task<int> EditAsync(ExpenseSettlementEditModel model)
         {
             var entity = await _expenseSettlementRepository.GetAsync(model.Id);
-            if (entity != null)
+            if (entity != null && entity.CreatedBy == _userId)
             {
                 ExpenseSettlementFactory.Update(model, entity);
                 _expenseSettlementRepository.Edit(entity);
@@ -58,7 +58,7 @@ namespace ExpSplit.Managers
         public async Task<int> DeleteAsync(int id)
         {
             var entity = await _expenseSettlementRepository.GetAsync(id);
-            if (entity != null)
+            if (entity != null && entity.CreatedBy == _userId)
             {
                 entity.Status = RecordStatus.Deleted;
                 _expenseSettlementRepository.Edit(entity);

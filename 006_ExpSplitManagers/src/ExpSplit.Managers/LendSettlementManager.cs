@@ -80,7 +80,7 @@ namespace ExpSplit.Managers
         public async Task<int> EditAsync(LendSettlementEditModel model)
         {
             var entity = await _lendSettlementRepository.GetAsync(model.Id);
-            if (entity != null)
+            if (entity != null && entity.CreatedBy == _userId)
             {
                 var notifications = new List<Notification>();
                 var lendForNotification = await _lendRepository.GetForNotificationById(entity.LendId);
@@ -119,7 +119,7 @@ namespace ExpSplit.Managers
         public async Task<int> DeleteAsync(int id)
         {
             var entity = await _lendSettlementRepository.GetAsync(id);
-            if (entity != null)
+            if (entity != null && entity.CreatedBy == _userId)
             {
                 entity.Status = RecordStatus.Deleted;
                 _lendSettlementRepository.Edit(entity);

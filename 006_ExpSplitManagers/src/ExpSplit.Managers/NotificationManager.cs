@@ -46,7 +46,7 @@ namespace ExpSplit.Managers
         public async Task<int> MakeAsReadAsync(int id)
         {
             var entity = await _notificationRepository.GetAsync(id);
-            if (entity != null)
+            if (entity != null && entity.UserId == _userId)
             {
                 entity.Seen = true;
                 _notificationRepository.Edit(entity);
@@ -76,7 +76,7 @@ namespace ExpSplit.Managers
         public async Task<int> UndoNotificationAsync(int id)
         {
             var entity = await _notificationRepository.GetNotification(id);
-            if (entity != null)
+            if (entity != null && entity.UserId == _userId)
             {
                 entity.Status = Constants.RecordStatus.Deleting;
                 _notificationRepository.Edit(entity);
@@ -88,7 +88,7 @@ namespace ExpSplit.Managers
         }
         public async Task<int> DeleteAsync(NotificationDeleteModel model)
         {
-            var entities = await _notificationRepository.GetAsync(model.Ids);
+            var entities = (await _notificationRepository.GetAsync(model.Ids)).Where(x => x.UserId == _userId).ToList();
             if (entities != null && entities.Any())
             {
                 foreach (var notification in entities)
