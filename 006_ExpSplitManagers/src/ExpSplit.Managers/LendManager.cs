@@ -149,7 +149,7 @@ namespace ExpSplit.Managers
         {
             try
             {
-                var lends = await _lendRepository.GetAllUserExpense(_userId);
+                var lends = await _lendRepository.GetAllUserLends(_userId);
                 foreach (var lend in lends)
                 {
                     if (lend.LenderUserId == _userId)

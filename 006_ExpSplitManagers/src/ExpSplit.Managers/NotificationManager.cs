@@ -75,7 +75,7 @@ namespace ExpSplit.Managers
 
         public async Task<int> UndoNotificationAsync(int id)
         {
-            var entity = await _notificationRepository.GetNotification(id);
+            var entity = await _notificationRepository.GetDeletedAsync(id);
             if (entity != null && entity.UserId == _userId)
             {
                 entity.Status = Constants.RecordStatus.Deleting;

@@ -61,19 +61,17 @@ namespace ExpSplit.DataLayer.Repositories
                     Date = rate.Date
                 })
                 .AsNoTracking();
-            TableDto<ExchangeRateListItemDto> model1 = new() { TotalCount = await _dataContext.ExchangeRates.CountAsync() };
-            TableDto<ExchangeRateListItemDto> model2 = model1;
-            model2.FilteredRecords = await items.CountAsync();
-            TableDto<ExchangeRateListItemDto> model3 = model1;
-            model3.Items = await items.OrderBy(sortExpression).Skip(recordsToSkip).Take(model.PageSize).ToListAsync();
+            TableDto<ExchangeRateListItemDto> table = new() { TotalCount = await _dataContext.ExchangeRates.CountAsync() };
+            table.FilteredRecords = await items.CountAsync();
+            table.Items = await items.OrderBy(sortExpression).Skip(recordsToSkip).Take(model.PageSize).ToListAsync();
 
-            return model1;
+            return table;
         }
 
         public async Task<ExchangeRate> GetExchangeRateByCurrencyId(int currencyId , DateTime datetime)
         {
-            DateTime sortDate = Convert.ToDateTime(datetime.ToShortDateString());
-            return await _dataContext.ExchangeRates?.AsNoTracking()?.OrderByDescending(x => x.Date)?.FirstOrDefaultAsync(x => x.CurrencyId == currencyId && (x.Date == sortDate || x.Date< sortDate));
+            DateTime date = Convert.ToDateTime(datetime.ToShortDateString());
+            return await _dataContext.ExchangeRates?.AsNoTracking()?.OrderByDescending(x => x.Date)?.FirstOrDefaultAsync(x => x.CurrencyId == currencyId && (x.Date == date || x.Date< date));
 
         }
         public async Task<int> DeleteAsync(int id)

@@ -132,7 +132,7 @@ public class ExpenseRepository : IExpenseRepository
 
         if (expense != null)
         {
-            var currency = await _dataContext.Currencies.FirstOrDefaultAsync(x => x.Id == expense.CurrencyId) ?? null;
+            var currency = await _dataContext.Currencies.FirstOrDefaultAsync(x => x.Id == expense.CurrencyId);
             expense.CurrencyCode = currency?.Symbol;
             expense.CurrencySymbol = currency?.Symbol;
         }
@@ -190,11 +190,11 @@ public class ExpenseRepository : IExpenseRepository
                 OwedToMe = x.OwedToMe
             }).ToDynamicListAsync(model);
 
-        var userExchange = await _dataContext.UserSettings.Where(x => x.UserId == userId).Select(x => x.Currency).FirstOrDefaultAsync();
+        var userCurrency = await _dataContext.UserSettings.Where(x => x.UserId == userId).Select(x => x.Currency).FirstOrDefaultAsync();
 
         foreach (var expense in expenses.Items)
         {
-            var rateMul = await CommonHelper.GetDefaultRateMultiplierAsync(_dataContext, userExchange, expense.CurrencyId, expense.Date);
+            var rateMul = await CommonHelper.GetDefaultRateMultiplierAsync(_dataContext, userCurrency, expense.CurrencyId, expense.Date);
             expense.OwedAmount = (rateMul * (expense.PayInfo?.OwedAmount ?? expense.Amount)) - (rateMul * (expense.PayInfo?.SettlementedAmount ?? 0));
             expense.OwedToMe = rateMul * expense.OwedToMe;
             expense.Multiplier = rateMul;
@@ -209,7 +209,7 @@ public class ExpenseRepository : IExpenseRepository
     }
     public async Task<List<ExpenseCategoryWiseItemDto>> GetCategoryWiseExpenseAsync(TimePeriod timePeriod, string userId)
     {
-        var userExchange = await _dataContext.UserSettings.Where(x => x.UserId == userId).Select(x => x.Currency).FirstOrDefaultAsync();
+        var userCurrency = await _dataContext.UserSettings.Where(x => x.UserId == userId).Select(x => x.Currency).FirstOrDefaultAsync();
 
         var dateRange = AppUtility.GetDateRangeFromPeriod(timePeriod);
 
@@ -225,8 +225,8 @@ public class ExpenseRepository : IExpenseRepository
                 CategoryIcon = x.FirstOrDefault() != null && x.FirstOrDefault().ExpenseCategory != null ? x.FirstOrDefault().ExpenseCategory.Icon : "",
                 CategoryName = x.FirstOrDefault() != null && x.FirstOrDefault().ExpenseCategory != null ? x.FirstOrDefault().ExpenseCategory.Name : "",
                 TotalExpense = x.Sum(x => (x.DefaultRateMultiplier ?? 1) * (x.Participants.Count() > 0 ? x.Participants.Where(x => x.UserId == userId).Select(x => x.OwedAmount).FirstOrDefault() : x.Amount)),//Analytics
-                CurrencyId = userExchange.Id,
-                CurrencySymbol = userExchange.Symbol
+                CurrencyId = userCurrency.Id,
+                CurrencySymbol = userCurrency.Symbol
             });
 
         return await expenseQueryable.AsNoTracking().ToListAsync();
@@ -252,7 +252,7 @@ public class ExpenseRepository : IExpenseRepository
     }
     public async Task<LendOverviewDto> GetWillPayAsync(string userId)
     { 
-        var expnss = await _dataContext.Expenses
+        var expenses = await _dataContext.Expenses
                       .Include(x => x.Participants)
                       .ThenInclude(x => x.Settlements.Where(x => x.Status == RecordStatus.Active))
                       .Where(x => x.UserId != userId && x.Participants.Any(x => x.UserId == userId)
@@ -269,7 +269,7 @@ public class ExpenseRepository : IExpenseRepository
 
         decimal expenseTotal = 0;
 
-        foreach (var x in expnss)
+        foreach (var x in expenses)
         {
             var rateMul = await CommonHelper.GetDefaultRateMultiplierAsync(_dataContext, currency, x.CurrencyId, x.ExpenseDate);
             expenseTotal += rateMul * ((x.Participant != null ? x.Participant.OwedAmount : x.Amount) - (x.Participant.Settlements?.Where(x => x.Status == RecordStatus.Active).Sum(x => x.SettlementAmount) ?? 0));
@@ -286,7 +286,7 @@ public class ExpenseRepository : IExpenseRepository
     public async Task<LendOverviewDto> GetWillGetAsync(string userId)
     {
 
-        var expnss = await _dataContext.Expenses
+        var expenses = await _dataContext.Expenses
                     .Include(x => x.Participants)
                     .ThenInclude(x => x.Settlements.Where(x => x.Status == RecordStatus.Active))
                     .Where(x => x.UserId == userId && x.Participants.Any(x => x.UserId == userId)
@@ -305,7 +305,7 @@ public class ExpenseRepository : IExpenseRepository
 
         decimal expenseTotal = 0;
 
-        foreach (var x in expnss)
+        foreach (var x in expenses)
         {
             var rateMul = await CommonHelper.GetDefaultRateMultiplierAsync(_dataContext, currency, x.CurrencyId, x.ExpenseDate);
 

@@ -90,8 +90,8 @@ public class LendRepository : ILendRepository
                     CurrencyId = x.CurrencyId
                 })
                 .AsNoTracking();
-        var ans = new TableDto<LendListItemDto> { Count = await query.CountAsync() };
-        ans.Items = await query.AsNoTracking()
+        var table = new TableDto<LendListItemDto> { Count = await query.CountAsync() };
+        table.Items = await query.AsNoTracking()
             .OrderBy(BuildOrdering(model.SortMember, model.SortOrder))
             .Skip((model.Page - 1) * model.NumberOfRows)
             .Take(model.NumberOfRows)
@@ -99,7 +99,7 @@ public class LendRepository : ILendRepository
 
         var currency = await _dataContext.UserSettings.Where(x => x.UserId == userId).Select(x => x.Currency)
             .FirstOrDefaultAsync();
-        foreach (LendListItemDto item in ans.Items)
+        foreach (LendListItemDto item in table.Items)
         {
             item.TotalBalance = await GetTotalBalanceAsync(currency, item.CurrencyId, item.LendDate, item.Amount,
                 item.SettlementAmounts, _dataContext);
@@ -107,7 +107,7 @@ public class LendRepository : ILendRepository
                 item.Status = DebtStatus.Settled;
         }
 
-        return ans;
+        return table;
     }
 
     private static string BuildOrdering(string? sortMember, string? sortOrder)
@@ -206,7 +206,7 @@ public class LendRepository : ILendRepository
         if (lend is not null)
         {
             var currency = await GetDefaultCurrencyAsync(_dataContext, userId);
-            lend.TotalAmount = (decimal?)await GetTotalBalanceAsync(currency, lend.CurrencyId,lend.LendDate, lend.Amount, lend.SettledAmount, _dataContext);
+            lend.TotalAmount = await GetTotalBalanceAsync(currency, lend.CurrencyId,lend.LendDate, lend.Amount, lend.SettledAmount, _dataContext);
         }
 
         return lend;
@@ -281,7 +281,7 @@ public class LendRepository : ILendRepository
             .FirstAsync();
     }
 
-    public async Task<IList<Lend>> GetAllUserExpense(string userId)
+    public async Task<IList<Lend>> GetAllUserLends(string userId)
     {
         return await _dataContext.Lends.Include(x => x.LendSettlements).Where(x => x.LenderUserId == userId || x.BorrowerUserId == userId).ToListAsync();
     }

@@ -45,7 +45,7 @@ namespace ExpSplit.DataLayer.Repositories
         {
             return await _dataContext.Notifications.Where(x => ids.Contains(x.Id) && x.Status != Constants.Status.Deleted).ToListAsync();
         }
-        public async Task<Notification> GetNotification(int id)
+        public async Task<Notification> GetDeletedAsync(int id)
         {
             return await _dataContext.Notifications.FirstOrDefaultAsync(x => id == x.Id && x.Status == Constants.Status.Deleted);
         }

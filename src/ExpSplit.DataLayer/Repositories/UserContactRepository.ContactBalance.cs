@@ -104,7 +104,7 @@ namespace ExpSplit.DataLayer.Repositories
             }
 
 
-            var resultDto = await _dataContext.UserContacts
+            return await _dataContext.UserContacts
                                         .Where(x => (x.Id == contactId || (contactUserId != null && x.ContactUserId == contactUserId)) && x.UserId == userId && x.Status != RecordStatus.Deleted)
                                         .AsAsyncEnumerable()
                                         .Select(x => new UserDetailDto
@@ -123,8 +123,6 @@ namespace ExpSplit.DataLayer.Repositories
                                             LendPay = willPayLends.Sum(x => x.Amount - x.SettledAmount)
                                         })
                                         .FirstOrDefaultAsync();
-
-            return resultDto;
         }
     }
 }

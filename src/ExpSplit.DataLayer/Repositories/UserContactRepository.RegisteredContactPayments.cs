@@ -25,13 +25,13 @@ namespace ExpSplit.DataLayer.Repositories
 				(
 					contact => contact.UserId == userId
 					&& contact.ContactUserId != null && contact.ContactUserId != ""
-					&& (int)contact.Status != (int)RecordStatus.Blocked
+					&& contact.Status != RecordStatus.Blocked
 				)
 				.Select(contact => new { contact.Id, contact.ContactUserId })
 				.ToListAsync();
 			
 			var expenseWillPay = await _dataContext.ExpenseParticipants.Include(p => p.Settlements.Where(x => x.Status == RecordStatus.Active)).Join(_dataContext.Expenses, p => p.ExpenseId, ex => ex.Id, (p, ex) => new { p, ex })
-				.Where(ex => ex.ex.UserId != userId && ex.p.UserId == userId && (int)ex.ex.Status == (int)RecordStatus.Active)
+				.Where(ex => ex.ex.UserId != userId && ex.p.UserId == userId && ex.ex.Status == RecordStatus.Active)
 				.Select(x => new ExpenseWillGetOverviewDto
 				{
 					UserId = x.ex.UserId,
@@ -46,7 +46,7 @@ namespace ExpSplit.DataLayer.Repositories
 			{
 				expense.Multiplier = await CommonHelper.GetDefaultRateMultiplierAsync(_dataContext, defaultCurrency, expense.CurrencyId, expense.ExpenseDate);
 			}
-			var expenseWillGroupByUser = expenseWillPay
+			var expenseWillPayGroupByUser = expenseWillPay
 				.GroupBy(x => x.UserId)
 				.Select(p => new ExpenseWillGetOverviewDto
 				{
@@ -59,7 +59,7 @@ namespace ExpSplit.DataLayer.Repositories
 			var expenseWillGet = await _dataContext.ExpenseParticipants
 				.Include(p => p.Settlements.Where(x => x.Status == RecordStatus.Active))
 				.Join(_dataContext.Expenses, p => p.ExpenseId, ex => ex.Id, (p, ex) => new { p, ex })
-				.Where(ex => ex.ex.UserId == userId && ex.p.UserId != userId && (int)ex.ex.Status == (int)RecordStatus.Active)
+				.Where(ex => ex.ex.UserId == userId && ex.p.UserId != userId && ex.ex.Status == RecordStatus.Active)
 				.Select(x => new ExpenseWillGetOverviewDto
 				{
 					UserId = x.p.UserId,
@@ -86,7 +86,7 @@ namespace ExpSplit.DataLayer.Repositories
 
 
 			var lendWillPay = await _dataContext.Lends.Include(x => x.LendSettlements)
-				.Where(l => l.BorrowerUserId == userId && (int)l.Status != (int)RecordStatus.Deleted)
+				.Where(l => l.BorrowerUserId == userId && l.Status != RecordStatus.Deleted)
 				.Select(l => new LendWillPayOverviewDto
 				{
 					UserId = l.LenderUserId,
@@ -113,7 +113,7 @@ namespace ExpSplit.DataLayer.Repositories
 
 
 			var lendWillGet = await _dataContext.Lends.Include(x => x.LendSettlements)
-				.Where(l => l.LenderUserId == userId && (int)l.Status != (int)RecordStatus.Deleted)
+				.Where(l => l.LenderUserId == userId && l.Status != RecordStatus.Deleted)
 				.Select(l => new LendWillPayOverviewDto
 				{
 					UserId = l.BorrowerUserId,
@@ -138,12 +138,12 @@ namespace ExpSplit.DataLayer.Repositories
 				})
 				.ToList();
 
-			var paymentLists = (from c in contactProfiles
+			return (from c in contactProfiles
 							   join lendWillPayJoin in lendWillPayGroupByUser on c.ContactUserId equals lendWillPayJoin.UserId into subLendWillPay
 							   from fLendWillPay in subLendWillPay.DefaultIfEmpty()
 							   join lendWillGetJoin in lendWillGetGroupByUser on c.ContactUserId equals lendWillGetJoin.UserId into subLendWillGet
 							   from fLendWillGet in subLendWillGet.DefaultIfEmpty()
-							   join expWillPayJoin in expenseWillGroupByUser on c.ContactUserId equals expWillPayJoin.UserId into subExpWillPay
+							   join expWillPayJoin in expenseWillPayGroupByUser on c.ContactUserId equals expWillPayJoin.UserId into subExpWillPay
 							   from fExpWillPay in subExpWillPay.DefaultIfEmpty()
 							   join expWillGetJoin in expenseWillGetGroupByUser on c.ContactUserId equals expWillGetJoin.UserId into subExpWillGet
 							   from fExpWillGet in subExpWillGet.DefaultIfEmpty()
@@ -164,7 +164,6 @@ namespace ExpSplit.DataLayer.Repositories
 								   LendPay = finalGroup.Where(x => x.fLendWillPay != null).Sum(x => x.fLendWillPay.Amount - x.fLendWillPay.SettledAmount),
 								   LendGet = finalGroup.Where(x => x.fLendWillGet != null).Sum(x => x.fLendWillGet.Amount - x.fLendWillGet.SettledAmount)
 							   }).ToList();
-			return paymentLists;
 		}
 	}
 }

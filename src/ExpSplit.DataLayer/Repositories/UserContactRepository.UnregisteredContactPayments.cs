@@ -22,8 +22,8 @@ namespace ExpSplit.DataLayer.Repositories
 
             #region UserContact Query
 
-            var contacts = await _dataContext.UserContacts
-                .Where(contact => contact.UserId == userId && (contact.ContactUserId == null || contact.ContactUserId == "") && (int)contact.Status != 4)
+            var contactIds = await _dataContext.UserContacts
+                .Where(contact => contact.UserId == userId && (contact.ContactUserId == null || contact.ContactUserId == "") && contact.Status != RecordStatus.Deleted)
                 .Select(contact => contact.Id)
                 .ToListAsync();
 
@@ -31,14 +31,14 @@ namespace ExpSplit.DataLayer.Repositories
 
             #region Expense Pay & Get
 
-            var expense = await _dataContext.ExpenseParticipants
+            var expenses = await _dataContext.ExpenseParticipants
                 .Include(x => x.Settlements.Where(x => x.Status == RecordStatus.Active))
                 .Join(_dataContext.Expenses,
                     p => p.ExpenseId,
                     ex => ex.Id,
                     (p, ex) => new { p, ex }
                 )
-                .Where(x => x.ex.UserId == userId && contacts.Contains(x.p.UserContactId ?? 0) && x.ex.Status == RecordStatus.Active)
+                .Where(x => x.ex.UserId == userId && contactIds.Contains(x.p.UserContactId ?? 0) && x.ex.Status == RecordStatus.Active)
                 .Select(x => new ExpenseWillGetOverviewDto
                 {
                     UserContactId = x.p.UserContactId,
@@ -50,12 +50,12 @@ namespace ExpSplit.DataLayer.Repositories
                 })
                 .ToListAsync();
 
-            foreach(var exp in expense)
+            foreach(var exp in expenses)
             {
                 exp.Multiplier = await CommonHelper.GetDefaultRateMultiplierAsync(_dataContext, defaultCurrency, exp.CurrencyId, exp.ExpenseDate);
             }
 
-            var expenseWillGetGrp = expense.GroupBy(x => x.UserContactId).Select(p => new ExpenseWillGetOverviewDto
+            var expenseWillGetGrp = expenses.GroupBy(x => x.UserContactId).Select(p => new ExpenseWillGetOverviewDto
             {
                 UserContactId = p.Key,
                 OwedAmount = p.Sum(x => x.Multiplier * x.OwedAmount),
@@ -122,7 +122,7 @@ namespace ExpSplit.DataLayer.Repositories
 
             #endregion
 
-            var finalQry = from cId in contacts
+            var finalQry = from cId in contactIds
                            join lendWillPayItem in lendWillPayGrp on cId equals lendWillPayItem.UserContactId into lendWillPayJoin
                            from fLendWillPay in lendWillPayJoin.DefaultIfEmpty()
                            join lendWillGetItem in lendWillGetGrp on cId equals lendWillGetItem.UserContactId into lendWillGetJoin
@@ -137,7 +137,7 @@ namespace ExpSplit.DataLayer.Repositories
                                fLendWillGet
                            };
 
-            var finalGrouped = finalQry.GroupBy(fQry => fQry.cId).Select(finalGroup => new UserContactPaymentListDto
+            return finalQry.GroupBy(fQry => fQry.cId).Select(finalGroup => new UserContactPaymentListDto
             {
                 Id = finalGroup.Key,
                 ExpensePay = 0,
@@ -145,8 +145,6 @@ namespace ExpSplit.DataLayer.Repositories
                 LendPay = finalGroup.Where(x => x.fLendWillPay != null).Sum(x => x.fLendWillPay.Amount - x.fLendWillPay.SettledAmount),
                 LendGet = finalGroup.Where(x => x.fLendWillGet != null).Sum(x => x.fLendWillGet.Amount - x.fLendWillGet.SettledAmount)
             }).ToList();
-
-            return finalGrouped;
         }
     }
 }

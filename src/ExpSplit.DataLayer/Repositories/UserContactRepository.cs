@@ -74,7 +74,7 @@ public partial class UserContactRepository : IUserContactRepository
                     Name = u.ContactUserId != null ? u.ContactUser.FirstName : u.FirstName,
                     Surname = u.ContactUserId != null ? u.ContactUser.LastName : u.LastName,
                     Mail = u.ContactUserId != null ? u.ContactUser.Email : u.Email,
-                    ContactId = u.ContactId ?? null,
+                    ContactId = u.ContactId,
 
                     IsRegisteredUser = u.ContactUserId != null
                 };

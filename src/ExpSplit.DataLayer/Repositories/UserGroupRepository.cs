@@ -123,26 +123,25 @@ namespace ExpSplit.DataLayer.Repositories
         /// <inheritdoc />
         public async Task<IEnumerable<UserGroupMemberListItemDto>> GetMembersAsync(int id)
         {
-            var members = await _dataContext.UserGroupMembers.Where(x => x.UserGroupId == id)
+            return await _dataContext.UserGroupMembers.Where(x => x.UserGroupId == id)
                 .Select(member => new UserGroupMemberListItemDto
                 {
                     Id = member.Id,
                     UserId = member.UserId,
                     UserContactId = member.UserContactId,
                 }).ToListAsync();
-            return members;
         }
         
         /// <inheritdoc />
         public async Task<int> DeleteAllAsync(string userId)
         {
-            var models = await _dataContext.UserGroups.Include(x => x.Members)
+            var userGroups = await _dataContext.UserGroups.Include(x => x.Members)
                 .Where(x => x.CreatedBy == userId)
                 .ToListAsync();
 
-            _dataContext.RemoveRange(models);
+            _dataContext.RemoveRange(userGroups);
 
-            return models.Count;
+            return userGroups.Count;
         }
     }
 }

@@ -12,7 +12,7 @@ public interface ILendRepository
     Task<LendOverviewDto> GetBorrowOverviewAsync(string userId);
     Task<LendOverviewDto> GetLendOverviewAsync(string userId);
     Task<LendListItemDto?> GetForNotificationById(int id);
-    Task<IList<Lend>> GetAllUserExpense(string userId);
+    Task<IList<Lend>> GetAllUserLends(string userId);
     Task<List<LendListItemDto>> GetContactLendAsync(int? contactId, string? contactUserId, string userId);
     Task<int> DeleteAllAsync(string userId);
 }

@@ -8,7 +8,7 @@ public interface INotificationRepository
     void EditRange(IList<Notification> notification);
     Task<Notification?> GetAsync(int id);
     Task<IList<Notification>> GetAsync(IEnumerable<int> ids);
-    Task<Notification?> GetNotification(int id);
+    Task<Notification?> GetDeletedAsync(int id);
     Task<List<Notification>> GetAllUnseenAsync(string userId);
     Task<GetNotificationDto> GetNotificationsAsync(Constants.NotificationType type, string userId);
     Task<int> DeleteAllAsync(string userId);
