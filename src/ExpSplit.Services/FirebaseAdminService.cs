@@ -17,7 +17,7 @@ public class FirebaseAdminService : IFirebaseAdminService
     {
         _firebaseAdminConfig = firebaseAdminConfigOptions.Value;
         string json = JsonConvert.SerializeObject(_firebaseAdminConfig);
-        var app = FirebaseApp.Create(new AppOptions()
+        FirebaseApp.Create(new AppOptions()
         {
             Credential = GoogleCredential.FromJson(json),
             ProjectId = _firebaseAdminConfig.project_id

@@ -15,12 +15,12 @@ namespace ExpSplit.Services;
         }
         public async Task<GoogleLoginResponse> Login(ExternalSignInModel model)
         {
-            var GoogleUserInfoUrl = _configuration["Google:OAuthApi"] + "/userinfo";
+            var userInfoUrl = _configuration["Google:OAuthApi"] + "/userinfo";
             using (HttpClient client = new HttpClient())
             {
                 client.DefaultRequestHeaders.Add("Authorization", "Bearer " + model.AuthToken);
-                var res = await client.GetStringAsync(GoogleUserInfoUrl);
-                return JsonConvert.DeserializeObject<GoogleLoginResponse>(res);
+                var userInfoJson = await client.GetStringAsync(userInfoUrl);
+                return JsonConvert.DeserializeObject<GoogleLoginResponse>(userInfoJson);
             }
 
         }

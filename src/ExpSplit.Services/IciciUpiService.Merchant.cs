@@ -34,17 +34,17 @@ namespace ExpSplit.Services
                 var client = _httpClientFactory.CreateClient("IciciUpiClient");
                 var httpResponse = await client.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1PayMerchantRequest, request);
 
-                var errorDetails = await httpResponse.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError("PayToMerchantVpa Error: " + httpResponse.StatusCode + ": " + errorDetails);
+                    _logger.LogError("PayToMerchantVpa Error: " + httpResponse.StatusCode + ": " + responseContent);
                     response.IsSuccess = false;
-                    response.Message = httpResponse.StatusCode + ": " + errorDetails;
+                    response.Message = httpResponse.StatusCode + ": " + responseContent;
 
                     return response;
                 }
 
-                var data = JsonConvert.DeserializeObject<PayToMerchantVpaResponse>(errorDetails);
+                var data = JsonConvert.DeserializeObject<PayToMerchantVpaResponse>(responseContent);
                 if (data == null || !data.Success || data.Response != 0)
                 {
                     _logger.LogError("PayToMerchantVpa Error: " + data?.Response + ": " + data?.Message);
@@ -58,11 +58,11 @@ namespace ExpSplit.Services
                 response.Data = data;
                 return response;
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                _logger.LogError("PayToMerchantVpa Error:" + E.Message);
+                _logger.LogError("PayToMerchantVpa Error:" + ex.Message);
                 response.IsSuccess = false;
-                response.Message = "Exception: " + E.Message;
+                response.Message = "Exception: " + ex.Message;
                 return response;
             }
         }
@@ -87,17 +87,17 @@ namespace ExpSplit.Services
                 var client = _httpClientFactory.CreateClient("IciciUpiClient");
                 var httpResponse = await client.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1TransactionsPull, request);
 
-                var errorDetails = await httpResponse.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError("TransactionsPull Error: " + httpResponse.StatusCode + ": " + errorDetails);
+                    _logger.LogError("TransactionsPull Error: " + httpResponse.StatusCode + ": " + responseContent);
                     response.IsSuccess = false;
-                    response.Message = httpResponse.StatusCode + ": " + errorDetails;
+                    response.Message = httpResponse.StatusCode + ": " + responseContent;
 
                     return response;
                 }
 
-                var data = JsonConvert.DeserializeObject<TransactionsPullResponse>(errorDetails);
+                var data = JsonConvert.DeserializeObject<TransactionsPullResponse>(responseContent);
                 if (data == null || !data.Success || data.Response != 0)
                 {
                     _logger.LogError("TransactionsPull Error: " + data?.Response + ": " + data?.Message);
@@ -111,11 +111,11 @@ namespace ExpSplit.Services
                 response.Data = data;
                 return response;
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                _logger.LogError("TransactionsPull Error:" + E.Message);
+                _logger.LogError("TransactionsPull Error:" + ex.Message);
                 response.IsSuccess = false;
-                response.Message = "Exception: " + E.Message;
+                response.Message = "Exception: " + ex.Message;
                 return response;
             }
         }
@@ -140,17 +140,17 @@ namespace ExpSplit.Services
                 var client = _httpClientFactory.CreateClient("IciciUpiClient");
                 var httpResponse = await client.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1MerchantStoreAccountDetails, request);
 
-                var errorDetails = await httpResponse.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError("MerchantStoreAccountDetails Error: " + httpResponse.StatusCode + ": " + errorDetails);
+                    _logger.LogError("MerchantStoreAccountDetails Error: " + httpResponse.StatusCode + ": " + responseContent);
                     response.IsSuccess = false;
-                    response.Message = httpResponse.StatusCode + ": " + errorDetails;
+                    response.Message = httpResponse.StatusCode + ": " + responseContent;
 
                     return response;
                 }
 
-                var data = JsonConvert.DeserializeObject<MerchantStoreAccountDetailsResponse>(errorDetails);
+                var data = JsonConvert.DeserializeObject<MerchantStoreAccountDetailsResponse>(responseContent);
                 if (data == null || !data.Success || data.Response != 0)
                 {
                     _logger.LogError("MerchantStoreAccountDetails Error: " + data?.Response + ": " + data?.Message);
@@ -164,11 +164,11 @@ namespace ExpSplit.Services
                 response.Data = data;
                 return response;
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                _logger.LogError("MerchantStoreAccountDetails Error:" + E.Message);
+                _logger.LogError("MerchantStoreAccountDetails Error:" + ex.Message);
                 response.IsSuccess = false;
-                response.Message = "Exception: " + E.Message;
+                response.Message = "Exception: " + ex.Message;
                 return response;
             }
         }
@@ -193,17 +193,17 @@ namespace ExpSplit.Services
                 var client = _httpClientFactory.CreateClient("IciciUpiClient");
                 var httpResponse = await client.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1MerchantCollectRequest, request);
 
-                var errorDetails = await httpResponse.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError("MerchantCollectRequest Error: " + httpResponse.StatusCode + ": " + errorDetails);
+                    _logger.LogError("MerchantCollectRequest Error: " + httpResponse.StatusCode + ": " + responseContent);
                     response.IsSuccess = false;
-                    response.Message = httpResponse.StatusCode + ": " + errorDetails;
+                    response.Message = httpResponse.StatusCode + ": " + responseContent;
 
                     return response;
                 }
 
-                var data = JsonConvert.DeserializeObject<MerchantCollectRequestResponse>(errorDetails);
+                var data = JsonConvert.DeserializeObject<MerchantCollectRequestResponse>(responseContent);
                 if (data == null || !data.Success || data.Response != 0)
                 {
                     _logger.LogError("MerchantCollectRequest Error: " + data?.Response + ": " + data?.Message);
@@ -217,11 +217,11 @@ namespace ExpSplit.Services
                 response.Data = data;
                 return response;
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                _logger.LogError("MerchantCollectRequest Error:" + E.Message);
+                _logger.LogError("MerchantCollectRequest Error:" + ex.Message);
                 response.IsSuccess = false;
-                response.Message = "Exception: " + E.Message;
+                response.Message = "Exception: " + ex.Message;
                 return response;
             }
         }
@@ -246,17 +246,17 @@ namespace ExpSplit.Services
                 var client = _httpClientFactory.CreateClient("IciciUpiClient");
                 var httpResponse = await client.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1MerchantRefundRequest, request);
 
-                var errorDetails = await httpResponse.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError("MerchantRefundRequest Error: " + httpResponse.StatusCode + ": " + errorDetails);
+                    _logger.LogError("MerchantRefundRequest Error: " + httpResponse.StatusCode + ": " + responseContent);
                     response.IsSuccess = false;
-                    response.Message = httpResponse.StatusCode + ": " + errorDetails;
+                    response.Message = httpResponse.StatusCode + ": " + responseContent;
 
                     return response;
                 }
 
-                var data = JsonConvert.DeserializeObject<MerchantRefundRequestResponse>(errorDetails);
+                var data = JsonConvert.DeserializeObject<MerchantRefundRequestResponse>(responseContent);
                 if (data == null || !data.Success || data.Response != 0)
                 {
                     _logger.LogError("MerchantRefundRequest Error: " + data?.Response + ": " + data?.Message);
@@ -270,11 +270,11 @@ namespace ExpSplit.Services
                 response.Data = data;
                 return response;
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                _logger.LogError("MerchantRefundRequest Error:" + E.Message);
+                _logger.LogError("MerchantRefundRequest Error:" + ex.Message);
                 response.IsSuccess = false;
-                response.Message = "Exception: " + E.Message;
+                response.Message = "Exception: " + ex.Message;
                 return response;
             }
         }
@@ -299,17 +299,17 @@ namespace ExpSplit.Services
                 var client = _httpClientFactory.CreateClient("IciciUpiClient");
                 var httpResponse = await client.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ManageVerifiedAddresses, request);
 
-                var errorDetails = await httpResponse.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError("ManageVerifiedAddresses Error: " + httpResponse.StatusCode + ": " + errorDetails);
+                    _logger.LogError("ManageVerifiedAddresses Error: " + httpResponse.StatusCode + ": " + responseContent);
                     response.IsSuccess = false;
-                    response.Message = httpResponse.StatusCode + ": " + errorDetails;
+                    response.Message = httpResponse.StatusCode + ": " + responseContent;
 
                     return response;
                 }
 
-                var data = JsonConvert.DeserializeObject<ManageVerifiedAddressesResponse>(errorDetails);
+                var data = JsonConvert.DeserializeObject<ManageVerifiedAddressesResponse>(responseContent);
                 if (data == null || !data.Success || data.Response != 0)
                 {
                     _logger.LogError("ManageVerifiedAddresses Error: " + data?.Response + ": " + data?.Message);
@@ -323,11 +323,11 @@ namespace ExpSplit.Services
                 response.Data = data;
                 return response;
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                _logger.LogError("ManageVerifiedAddresses Error:" + E.Message);
+                _logger.LogError("ManageVerifiedAddresses Error:" + ex.Message);
                 response.IsSuccess = false;
-                response.Message = "Exception: " + E.Message;
+                response.Message = "Exception: " + ex.Message;
                 return response;
             }
         }
@@ -352,17 +352,17 @@ namespace ExpSplit.Services
                 var client = _httpClientFactory.CreateClient("IciciUpiClient");
                 var httpResponse = await client.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1GetAutoCreatedVPA, request);
 
-                var errorDetails = await httpResponse.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError("GetAutoCreatedVpa Error: " + httpResponse.StatusCode + ": " + errorDetails);
+                    _logger.LogError("GetAutoCreatedVpa Error: " + httpResponse.StatusCode + ": " + responseContent);
                     response.IsSuccess = false;
-                    response.Message = httpResponse.StatusCode + ": " + errorDetails;
+                    response.Message = httpResponse.StatusCode + ": " + responseContent;
 
                     return response;
                 }
 
-                var data = JsonConvert.DeserializeObject<GetAutoCreatedVpaResponse>(errorDetails);
+                var data = JsonConvert.DeserializeObject<GetAutoCreatedVpaResponse>(responseContent);
                 if (data == null || !data.Success || data.Response != 0)
                 {
                     _logger.LogError("GetAutoCreatedVpa Error: " + data?.Response + ": " + data?.Message);
@@ -376,11 +376,11 @@ namespace ExpSplit.Services
                 response.Data = data;
                 return response;
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                _logger.LogError("GetAutoCreatedVpa Error:" + E.Message);
+                _logger.LogError("GetAutoCreatedVpa Error:" + ex.Message);
                 response.IsSuccess = false;
-                response.Message = "Exception: " + E.Message;
+                response.Message = "Exception: " + ex.Message;
                 return response;
             }
         }
@@ -405,17 +405,17 @@ namespace ExpSplit.Services
                 var client = _httpClientFactory.CreateClient("IciciUpiClient");
                 var httpResponse = await client.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1DeviceBinding, request);
 
-                var errorDetails = await httpResponse.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError("DeviceBinding Error: " + httpResponse.StatusCode + ": " + errorDetails);
+                    _logger.LogError("DeviceBinding Error: " + httpResponse.StatusCode + ": " + responseContent);
                     response.IsSuccess = false;
-                    response.Message = httpResponse.StatusCode + ": " + errorDetails;
+                    response.Message = httpResponse.StatusCode + ": " + responseContent;
 
                     return response;
                 }
 
-                var data = JsonConvert.DeserializeObject<DeviceBindingResponse>(errorDetails);
+                var data = JsonConvert.DeserializeObject<DeviceBindingResponse>(responseContent);
                 if (data == null || !data.Success || data.Response != 0)
                 {
                     _logger.LogError("DeviceBinding Error: " + data?.Response + ": " + data?.Message);
@@ -429,11 +429,11 @@ namespace ExpSplit.Services
                 response.Data = data;
                 return response;
             }
-            catch (Exception E)
+            catch (Exception ex)
             {
-                _logger.LogError("DeviceBinding Error:" + E.Message);
+                _logger.LogError("DeviceBinding Error:" + ex.Message);
                 response.IsSuccess = false;
-                response.Message = "Exception: " + E.Message;
+                response.Message = "Exception: " + ex.Message;
                 return response;
             }
         }

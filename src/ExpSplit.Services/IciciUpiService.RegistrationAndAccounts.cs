@@ -19,43 +19,43 @@ namespace ExpSplit.Services
             var response = new ResponseModel<RegisterMobileNumberResponse>();
             try
             {
-                ValidationResponse valid = ValidatorHelper.RegisterMobileNumber(request);
-                if (!valid.IsValid)
+                ValidationResponse validationResponse = ValidatorHelper.RegisterMobileNumber(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(valid.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = valid.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
 
 
-                HttpClient _httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
+                HttpClient httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var result = await _httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1RegisterMobileNumber, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1RegisterMobileNumber, request);
 
 
-                var resultContent = await result.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
 
-                if (!result.IsSuccessStatusCode)
+                if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError($"RegisterMobileNumber Error: {result.StatusCode}: {resultContent}");
+                    _logger.LogError($"RegisterMobileNumber Error: {httpResponse.StatusCode}: {responseContent}");
                     response.IsSuccess = false;
-                    response.Message = $"{result.StatusCode}: {resultContent}";
+                    response.Message = $"{httpResponse.StatusCode}: {responseContent}";
                     return response;
                 }
 
-                var success = JsonConvert.DeserializeObject<RegisterMobileNumberResponse>(resultContent);
+                var iciciResponse = JsonConvert.DeserializeObject<RegisterMobileNumberResponse>(responseContent);
 
-                if (success is null || !success.Success || success.Response != 0)
+                if (iciciResponse is null || !iciciResponse.Success || iciciResponse.Response != 0)
                 {
-                    _logger.LogError($"RegisterMobileNumber Error: {success?.Response}: {success?.Message}");
+                    _logger.LogError($"RegisterMobileNumber Error: {iciciResponse?.Response}: {iciciResponse?.Message}");
                     response.IsSuccess = false;
-                    response.Message = $"{success?.Response}: {success?.Message}";
+                    response.Message = $"{iciciResponse?.Response}: {iciciResponse?.Message}";
                     return response;
                 }
 
                 response.IsSuccess = true;
-                response.Data = success;
+                response.Data = iciciResponse;
 
                 return response;
             }
@@ -73,43 +73,43 @@ namespace ExpSplit.Services
             var response = new ResponseModel<StoreAccountDetailsResponse>();
             try
             {
-                ValidationResponse valid = ValidatorHelper.StoreAccountDetails(request);
-                if (!valid.IsValid)
+                ValidationResponse validationResponse = ValidatorHelper.StoreAccountDetails(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(valid.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = valid.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
 
 
-                HttpClient _httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
+                HttpClient httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var result = await _httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1StoreAccountDetails, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1StoreAccountDetails, request);
 
 
-                var resultContent = await result.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
 
-                if (!result.IsSuccessStatusCode)
+                if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError($"StoreAccountDetails Error: {result.StatusCode}: {resultContent}");
+                    _logger.LogError($"StoreAccountDetails Error: {httpResponse.StatusCode}: {responseContent}");
                     response.IsSuccess = false;
-                    response.Message = $"{result.StatusCode}: {resultContent}";
+                    response.Message = $"{httpResponse.StatusCode}: {responseContent}";
                     return response;
                 }
 
-                var success = JsonConvert.DeserializeObject<StoreAccountDetailsResponse>(resultContent);
+                var iciciResponse = JsonConvert.DeserializeObject<StoreAccountDetailsResponse>(responseContent);
 
-                if (success is null || !success.Success || success.Response != 0)
+                if (iciciResponse is null || !iciciResponse.Success || iciciResponse.Response != 0)
                 {
-                    _logger.LogError($"StoreAccountDetails Error: {success?.Response}: {success?.Message}");
+                    _logger.LogError($"StoreAccountDetails Error: {iciciResponse?.Response}: {iciciResponse?.Message}");
                     response.IsSuccess = false;
-                    response.Message = $"{success?.Response}: {success?.Message}";
+                    response.Message = $"{iciciResponse?.Response}: {iciciResponse?.Message}";
                     return response;
                 }
 
                 response.IsSuccess = true;
-                response.Data = success;
+                response.Data = iciciResponse;
 
                 return response;
             }
@@ -127,43 +127,43 @@ namespace ExpSplit.Services
             var response = new ResponseModel<ListVirtualAddressesResponse>();
             try
             {
-                ValidationResponse valid = ValidatorHelper.ListVirtualAddresses(request);
-                if (!valid.IsValid)
+                ValidationResponse validationResponse = ValidatorHelper.ListVirtualAddresses(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(valid.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = valid.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
 
 
-                HttpClient _httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
+                HttpClient httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var result = await _httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListVirtualAddresses, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListVirtualAddresses, request);
 
 
-                var resultContent = await result.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
 
-                if (!result.IsSuccessStatusCode)
+                if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError($"ListVirtualAddresses Error: {result.StatusCode}: {resultContent}");
+                    _logger.LogError($"ListVirtualAddresses Error: {httpResponse.StatusCode}: {responseContent}");
                     response.IsSuccess = false;
-                    response.Message = $"{result.StatusCode}: {resultContent}";
+                    response.Message = $"{httpResponse.StatusCode}: {responseContent}";
                     return response;
                 }
 
-                var success = JsonConvert.DeserializeObject<ListVirtualAddressesResponse>(resultContent);
+                var iciciResponse = JsonConvert.DeserializeObject<ListVirtualAddressesResponse>(responseContent);
 
-                if (success is null || !success.Success || success.Response != 0)
+                if (iciciResponse is null || !iciciResponse.Success || iciciResponse.Response != 0)
                 {
-                    _logger.LogError($"ListVirtualAddresses Error: {success?.Response}: {success?.Message}");
+                    _logger.LogError($"ListVirtualAddresses Error: {iciciResponse?.Response}: {iciciResponse?.Message}");
                     response.IsSuccess = false;
-                    response.Message = $"{success?.Response}: {success?.Message}";
+                    response.Message = $"{iciciResponse?.Response}: {iciciResponse?.Message}";
                     return response;
                 }
 
                 response.IsSuccess = true;
-                response.Data = success;
+                response.Data = iciciResponse;
 
                 return response;
             }
@@ -181,43 +181,43 @@ namespace ExpSplit.Services
             var response = new ResponseModel<ListVerifiedAddressesEntriesResponse>();
             try
             {
-                ValidationResponse valid = ValidatorHelper.ListVerifiedAddressesEntries(request);
-                if (!valid.IsValid)
+                ValidationResponse validationResponse = ValidatorHelper.ListVerifiedAddressesEntries(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(valid.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = valid.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
 
 
-                HttpClient _httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
+                HttpClient httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var result = await _httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListVerifiedAddressesEntries, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListVerifiedAddressesEntries, request);
 
 
-                var resultContent = await result.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
 
-                if (!result.IsSuccessStatusCode)
+                if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError($"ListVerifiedAddressesEntries Error: {result.StatusCode}: {resultContent}");
+                    _logger.LogError($"ListVerifiedAddressesEntries Error: {httpResponse.StatusCode}: {responseContent}");
                     response.IsSuccess = false;
-                    response.Message = $"{result.StatusCode}: {resultContent}";
+                    response.Message = $"{httpResponse.StatusCode}: {responseContent}";
                     return response;
                 }
 
-                var success = JsonConvert.DeserializeObject<ListVerifiedAddressesEntriesResponse>(resultContent);
+                var iciciResponse = JsonConvert.DeserializeObject<ListVerifiedAddressesEntriesResponse>(responseContent);
 
-                if (success is null || !success.Success || success.Response != 0)
+                if (iciciResponse is null || !iciciResponse.Success || iciciResponse.Response != 0)
                 {
-                    _logger.LogError($"ListVerifiedAddressesEntries Error: {success?.Response}: {success?.Message}");
+                    _logger.LogError($"ListVerifiedAddressesEntries Error: {iciciResponse?.Response}: {iciciResponse?.Message}");
                     response.IsSuccess = false;
-                    response.Message = $"{success?.Response}: {success?.Message}";
+                    response.Message = $"{iciciResponse?.Response}: {iciciResponse?.Message}";
                     return response;
                 }
 
                 response.IsSuccess = true;
-                response.Data = success;
+                response.Data = iciciResponse;
 
                 return response;
             }
@@ -235,43 +235,43 @@ namespace ExpSplit.Services
             var response = new ResponseModel<ListCustomerAccountsResponse>();
             try
             {
-                ValidationResponse valid = ValidatorHelper.ListCustomerAccounts(request);
-                if (!valid.IsValid)
+                ValidationResponse validationResponse = ValidatorHelper.ListCustomerAccounts(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(valid.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = valid.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
 
 
-                HttpClient _httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
+                HttpClient httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var result = await _httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListCustomerAccounts, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListCustomerAccounts, request);
 
 
-                var resultContent = await result.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
 
-                if (!result.IsSuccessStatusCode)
+                if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError($"ListCustomerAccounts Error: {result.StatusCode}: {resultContent}");
+                    _logger.LogError($"ListCustomerAccounts Error: {httpResponse.StatusCode}: {responseContent}");
                     response.IsSuccess = false;
-                    response.Message = $"{result.StatusCode}: {resultContent}";
+                    response.Message = $"{httpResponse.StatusCode}: {responseContent}";
                     return response;
                 }
 
-                var success = JsonConvert.DeserializeObject<ListCustomerAccountsResponse>(resultContent);
+                var iciciResponse = JsonConvert.DeserializeObject<ListCustomerAccountsResponse>(responseContent);
 
-                if (success is null || !success.Success || success.Response != 0)
+                if (iciciResponse is null || !iciciResponse.Success || iciciResponse.Response != 0)
                 {
-                    _logger.LogError($"ListCustomerAccounts Error: {success?.Response}: {success?.Message}");
+                    _logger.LogError($"ListCustomerAccounts Error: {iciciResponse?.Response}: {iciciResponse?.Message}");
                     response.IsSuccess = false;
-                    response.Message = $"{success?.Response}: {success?.Message}";
+                    response.Message = $"{iciciResponse?.Response}: {iciciResponse?.Message}";
                     return response;
                 }
 
                 response.IsSuccess = true;
-                response.Data = success;
+                response.Data = iciciResponse;
 
                 return response;
             }
@@ -289,43 +289,43 @@ namespace ExpSplit.Services
             var response = new ResponseModel<ChangePrimaryAccountResponse>();
             try
             {
-                ValidationResponse valid = ValidatorHelper.ChangePrimaryAccount(request);
-                if (!valid.IsValid)
+                ValidationResponse validationResponse = ValidatorHelper.ChangePrimaryAccount(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(valid.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = valid.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
 
 
-                HttpClient _httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
+                HttpClient httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var result = await _httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ChangePrimaryAccount, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ChangePrimaryAccount, request);
 
 
-                var resultContent = await result.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
 
-                if (!result.IsSuccessStatusCode)
+                if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError($"ChangePrimaryAccount Error: {result.StatusCode}: {resultContent}");
+                    _logger.LogError($"ChangePrimaryAccount Error: {httpResponse.StatusCode}: {responseContent}");
                     response.IsSuccess = false;
-                    response.Message = $"{result.StatusCode}: {resultContent}";
+                    response.Message = $"{httpResponse.StatusCode}: {responseContent}";
                     return response;
                 }
 
-                var success = JsonConvert.DeserializeObject<ChangePrimaryAccountResponse>(resultContent);
+                var iciciResponse = JsonConvert.DeserializeObject<ChangePrimaryAccountResponse>(responseContent);
 
-                if (success is null || !success.Success || success.Response != 0)
+                if (iciciResponse is null || !iciciResponse.Success || iciciResponse.Response != 0)
                 {
-                    _logger.LogError($"ChangePrimaryAccount Error: {success?.Response}: {success?.Message}");
+                    _logger.LogError($"ChangePrimaryAccount Error: {iciciResponse?.Response}: {iciciResponse?.Message}");
                     response.IsSuccess = false;
-                    response.Message = $"{success?.Response}: {success?.Message}";
+                    response.Message = $"{iciciResponse?.Response}: {iciciResponse?.Message}";
                     return response;
                 }
 
                 response.IsSuccess = true;
-                response.Data = success;
+                response.Data = iciciResponse;
 
                 return response;
             }
@@ -343,42 +343,42 @@ namespace ExpSplit.Services
             var response = new ResponseModel<PayToContactResponse>();
             try
             {
-                ValidationResponse valid = ValidatorHelper.PayToContact(request);
-                if (!valid.IsValid)
+                ValidationResponse validationResponse = ValidatorHelper.PayToContact(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(valid.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = valid.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
 
 
-                HttpClient _httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
+                HttpClient httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var result = await _httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1PayToContact, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1PayToContact, request);
 
 
-                var resultContent = await result.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
 
-                if (!result.IsSuccessStatusCode)
+                if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError($"PayToContact Error: {result.StatusCode}: {resultContent}");
+                    _logger.LogError($"PayToContact Error: {httpResponse.StatusCode}: {responseContent}");
                     response.IsSuccess = false;
-                    response.Message = $"{result.StatusCode}: {resultContent}";
+                    response.Message = $"{httpResponse.StatusCode}: {responseContent}";
                     return response;
                 }
 
-                var success = JsonConvert.DeserializeObject<PayToContactResponse>(resultContent);
-                if (success is null || success.Response != 0.ToString("00"))
+                var iciciResponse = JsonConvert.DeserializeObject<PayToContactResponse>(responseContent);
+                if (iciciResponse is null || iciciResponse.Response != 0.ToString("00"))
                 {
-                    _logger.LogError("PayToContact Error: " + success?.Response + ": " + success?.Message);
+                    _logger.LogError("PayToContact Error: " + iciciResponse?.Response + ": " + iciciResponse?.Message);
                     response.IsSuccess = false;
-                    response.Message = success?.Response + ": " + success?.Message;
+                    response.Message = iciciResponse?.Response + ": " + iciciResponse?.Message;
                     return response;
                 }
 
                 response.IsSuccess = true;
-                response.Data = success;
+                response.Data = iciciResponse;
 
                 return response;
             }
@@ -396,43 +396,43 @@ namespace ExpSplit.Services
             var response = new ResponseModel<ValidateVirtualAddressResponse>();
             try
             {
-                ValidationResponse valid = ValidatorHelper.ValidateVirtualAddress(request);
-                if (!valid.IsValid)
+                ValidationResponse validationResponse = ValidatorHelper.ValidateVirtualAddress(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(valid.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = valid.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
 
 
-                HttpClient _httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
+                HttpClient httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var result = await _httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ValidateAddress, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ValidateAddress, request);
 
 
-                var resultContent = await result.Content.ReadAsStringAsync();
+                var responseContent = await httpResponse.Content.ReadAsStringAsync();
 
-                if (!result.IsSuccessStatusCode)
+                if (!httpResponse.IsSuccessStatusCode)
                 {
-                    _logger.LogError($"ValidateVirtualAddress Error: {result.StatusCode}: {resultContent}");
+                    _logger.LogError($"ValidateVirtualAddress Error: {httpResponse.StatusCode}: {responseContent}");
                     response.IsSuccess = false;
-                    response.Message = $"{result.StatusCode}: {resultContent}";
+                    response.Message = $"{httpResponse.StatusCode}: {responseContent}";
                     return response;
                 }
 
-                var success = JsonConvert.DeserializeObject<ValidateVirtualAddressResponse>(resultContent);
+                var iciciResponse = JsonConvert.DeserializeObject<ValidateVirtualAddressResponse>(responseContent);
 
-                if (success is null || !success.Success || success.Response != 0)
+                if (iciciResponse is null || !iciciResponse.Success || iciciResponse.Response != 0)
                 {
-                    _logger.LogError($"ValidateVirtualAddress Error: {success?.Response}: {success?.Message}");
+                    _logger.LogError($"ValidateVirtualAddress Error: {iciciResponse?.Response}: {iciciResponse?.Message}");
                     response.IsSuccess = false;
-                    response.Message = $"{success?.Response}: {success?.Message}";
+                    response.Message = $"{iciciResponse?.Response}: {iciciResponse?.Message}";
                     return response;
                 }
 
                 response.IsSuccess = true;
-                response.Data = success;
+                response.Data = iciciResponse;
 
                 return response;
             }

@@ -34,17 +34,17 @@ namespace ExpSplit.Services
             var response = new ResponseModel<ListKeysResponse>();
             try
             {
-                var validationResposne = ValidatorHelper.ListKeys(request);
-                if (!validationResposne.IsValid)
+                var validationResponse = ValidatorHelper.ListKeys(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(validationResposne.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = validationResposne.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
-                var httpRequest = _httpClientFactory.CreateClient("IciciUpiClient");
+                var httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var httpResponse = await httpRequest.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListKey, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListKey, request);
                 var stringResponse = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
@@ -81,17 +81,17 @@ namespace ExpSplit.Services
             var response = new ResponseModel<ListPspResponse>();
             try
             {
-                var validationResposne = ValidatorHelper.ListPsp(request);
-                if (!validationResposne.IsValid)
+                var validationResponse = ValidatorHelper.ListPsp(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(validationResposne.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = validationResposne.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
-                var httpRequest = _httpClientFactory.CreateClient("IciciUpiClient");
+                var httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var httpResponse = await httpRequest.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListPsp, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListPsp, request);
                 var stringResponse = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
@@ -128,17 +128,17 @@ namespace ExpSplit.Services
             var response = new ResponseModel<ListAccountProviderResponse>();
             try
             {
-                var validationResposne = ValidatorHelper.ListAccountProvider(request);
-                if (!validationResposne.IsValid)
+                var validationResponse = ValidatorHelper.ListAccountProvider(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(validationResposne.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = validationResposne.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
-                var httpRequest = _httpClientFactory.CreateClient("IciciUpiClient");
+                var httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var httpResponse = await httpRequest.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListAccountProvider, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListAccountProvider, request);
                 var stringResponse = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
@@ -175,17 +175,17 @@ namespace ExpSplit.Services
             var response = new ResponseModel<PayToVirtualAccountResponse>();
             try
             {
-                var validationResposne = ValidatorHelper.PayToVirtualAccount(request);
-                if (!validationResposne.IsValid)
+                var validationResponse = ValidatorHelper.PayToVirtualAccount(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(validationResposne.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = validationResposne.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
-                var httpRequest = _httpClientFactory.CreateClient("IciciUpiClient");
+                var httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var httpResponse = await httpRequest.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1PayRequest, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1PayRequest, request);
                 var stringResponse = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
@@ -222,17 +222,17 @@ namespace ExpSplit.Services
             var response = new ResponseModel<CollectRequestResponse>();
             try
             {
-                var validationResposne = ValidatorHelper.CollectRequest(request);
-                if (!validationResposne.IsValid)
+                var validationResponse = ValidatorHelper.CollectRequest(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(validationResposne.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = validationResposne.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
-                var httpRequest = _httpClientFactory.CreateClient("IciciUpiClient");
+                var httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var httpResponse = await httpRequest.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1CollectRequest, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1CollectRequest, request);
                 var stringResponse = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
@@ -270,17 +270,17 @@ namespace ExpSplit.Services
             var response = new ResponseModel<ManageMandateResponse>();
             try
             {
-                var validationResposne = ValidatorHelper.ManageMandate(request);
-                if (!validationResposne.IsValid)
+                var validationResponse = ValidatorHelper.ManageMandate(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(validationResposne.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = validationResposne.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
-                var httpRequest = _httpClientFactory.CreateClient("IciciUpiClient");
+                var httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var httpResponse = await httpRequest.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ManageMandate, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ManageMandate, request);
                 var stringResponse = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
@@ -317,17 +317,17 @@ namespace ExpSplit.Services
             var response = new ResponseModel<GetTokenResponse>();
             try
             {
-                var validationResposne = ValidatorHelper.GetToken(request);
-                if (!validationResposne.IsValid)
+                var validationResponse = ValidatorHelper.GetToken(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(validationResposne.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = validationResposne.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
-                var httpRequest = _httpClientFactory.CreateClient("IciciUpiClient");
+                var httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var httpResponse = await httpRequest.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1GetToken, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1GetToken, request);
                 var stringResponse = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
@@ -364,17 +364,17 @@ namespace ExpSplit.Services
             var response = new ResponseModel<ListPspKeysResponse>();
             try
             {
-                var validationResposne = ValidatorHelper.ListPspKeys(request);
-                if (!validationResposne.IsValid)
+                var validationResponse = ValidatorHelper.ListPspKeys(request);
+                if (!validationResponse.IsValid)
                 {
-                    _logger.LogError(validationResposne.Message);
+                    _logger.LogError(validationResponse.Message);
                     response.IsSuccess = false;
-                    response.Message = validationResposne.Message;
+                    response.Message = validationResponse.Message;
                     return response;
                 }
-                var httpRequest = _httpClientFactory.CreateClient("IciciUpiClient");
+                var httpClient = _httpClientFactory.CreateClient("IciciUpiClient");
 
-                var httpResponse = await httpRequest.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListPspKeys, request);
+                var httpResponse = await httpClient.PostAsJsonAsync(_baseUrl + IciciUpiConstants.EndPoints.V1ListPspKeys, request);
                 var stringResponse = await httpResponse.Content.ReadAsStringAsync();
                 if (!httpResponse.IsSuccessStatusCode)
                 {
