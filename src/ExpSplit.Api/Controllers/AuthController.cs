@@ -42,16 +42,16 @@ namespace ExpSplit.Api.Controllers
         private readonly INotificationManager _notificationManager;
         private readonly IUserGroupManager _userGroupManager;
         private readonly IGoogleService _googleService;
-        private readonly ISmsService _messageServices;
+        private readonly ISmsService _smsService;
 
-        public AuthController(ILogger<AuthController> logger, IConfiguration configuration, UserManager<User> userManager, IAppUserManager appUserManager, IGoogleService googleService, ISmsService messageServices, IExpenseManager expenseManager, ILendManager lendManager, INotificationManager notificationManager, IUserGroupManager userGroupManager)
+        public AuthController(ILogger<AuthController> logger, IConfiguration configuration, UserManager<User> userManager, IAppUserManager appUserManager, IGoogleService googleService, ISmsService smsService, IExpenseManager expenseManager, ILendManager lendManager, INotificationManager notificationManager, IUserGroupManager userGroupManager)
         {
             _logger = logger;
             _configuration = configuration;
             _userManager = userManager;
             _googleService = googleService;
             _appUserManager = appUserManager;
-            _messageServices = messageServices;
+            _smsService = smsService;
             _expenseManager = expenseManager;
             _lendManager = lendManager;
             _notificationManager = notificationManager;
@@ -127,19 +127,19 @@ namespace ExpSplit.Api.Controllers
                 {
                     return BadRequest(result.Errors.Select(x => x.Description));
                 }
-                await _messageServices.SendVerificationCode(user.PhoneVerificationCode, user.PhoneNumber);
+                await _smsService.SendVerificationCode(user.PhoneVerificationCode, user.PhoneNumber);
 
-                result = await _userManager.AddToRoleAsync(user, Constants.Roles.Consumer);
+                await _userManager.AddToRoleAsync(user, Constants.Roles.Consumer);
                 await SyncUserSettings(user);
 
                 return Ok(new SignupDto { Id = user.Id });
             }
             catch (Exception ex)
             {
-                var res = await _userManager.Users.FirstOrDefaultAsync(x => x.UserName == model.PhoneNumber);
-                if (res != null)
+                var createdUser = await _userManager.Users.FirstOrDefaultAsync(x => x.UserName == model.PhoneNumber);
+                if (createdUser != null)
                 {
-                    await _userManager.DeleteAsync(res);
+                    await _userManager.DeleteAsync(createdUser);
                 }
 
                 _logger.LogError($"SignUp Error: {ex.Message}");
@@ -161,7 +161,7 @@ namespace ExpSplit.Api.Controllers
             }
 
             user.PhoneVerificationCode = AppUtility.GenerateOtp();
-            await _messageServices.SendVerificationCode(user.PhoneVerificationCode, user.PhoneNumber);
+            await _smsService.SendVerificationCode(user.PhoneVerificationCode, user.PhoneNumber);
 
             await _userManager.UpdateAsync(user);
 
@@ -225,7 +225,7 @@ namespace ExpSplit.Api.Controllers
                 user.PhoneVerificationCode = AppUtility.GenerateOtp();
                 await _userManager.UpdateAsync(user);
 
-                await _messageServices.SendVerificationCode(user.PhoneVerificationCode, user.PhoneNumber);
+                await _smsService.SendVerificationCode(user.PhoneVerificationCode, user.PhoneNumber);
                 return Ok();
             }
             catch (Exception ex)
@@ -286,7 +286,7 @@ namespace ExpSplit.Api.Controllers
                 user.PhoneVerificationCode = AppUtility.GenerateOtp();
                 await _userManager.UpdateAsync(user);
 
-                await _messageServices.SendVerificationCode(user.PhoneVerificationCode, user.PhoneNumber);
+                await _smsService.SendVerificationCode(user.PhoneVerificationCode, user.PhoneNumber);
                 return Ok();
             }
             catch (Exception ex)
@@ -468,8 +468,7 @@ namespace ExpSplit.Api.Controllers
         {
             try
             {
-                var settings = await _appUserManager.GetUserSettingAsync();
-                return Ok(settings);
+                return Ok(await _appUserManager.GetUserSettingAsync());
             }
             catch (Exception ex)
             {
@@ -530,8 +529,7 @@ namespace ExpSplit.Api.Controllers
 
                     await SyncUserSettings(user);
 
-                    string jwt = await GenerateBearerTokenAsync(user);
-                    return Ok(jwt);
+                    return Ok(await GenerateBearerTokenAsync(user));
 
                 }
                 catch (Exception ex)
@@ -562,8 +560,7 @@ namespace ExpSplit.Api.Controllers
 
                         try
                         {
-                            string jwt = await GenerateBearerTokenAsync(user);
-                            return Ok(jwt);
+                            return Ok(await GenerateBearerTokenAsync(user));
                         }
                         catch (Exception ex)
                         {
@@ -596,8 +593,7 @@ namespace ExpSplit.Api.Controllers
                     if (identityResult.Succeeded)
                     {
                         await SyncUserSettings(user);
-                        string jwt = await GenerateBearerTokenAsync(user);
-                        return Ok(jwt);
+                        return Ok(await GenerateBearerTokenAsync(user));
                     }
                     await _userManager.DeleteAsync(user);
                     return BadRequest(identityResult.Errors.Select(x => x.Description));
@@ -619,18 +615,10 @@ namespace ExpSplit.Api.Controllers
         {
             try
             {
-                int totalRecordDeleted;
-                int count = await _expenseManager.FactoryResetAsync();
-                totalRecordDeleted = count;
-
-                count = await _lendManager.FactoryResetAsync();
-                totalRecordDeleted += count;
-
-                count = await _notificationManager.FactoryResetAsync();
-                totalRecordDeleted += count;
-
-                count = await _userGroupManager.FactoryResetAsync();
-                totalRecordDeleted += count;
+                int totalRecordDeleted = await _expenseManager.FactoryResetAsync();
+                totalRecordDeleted += await _lendManager.FactoryResetAsync();
+                totalRecordDeleted += await _notificationManager.FactoryResetAsync();
+                totalRecordDeleted += await _userGroupManager.FactoryResetAsync();
 
                 return Ok(totalRecordDeleted);
             }

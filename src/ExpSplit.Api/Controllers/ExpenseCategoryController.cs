@@ -97,8 +97,7 @@ public class ExpenseCategoryController : ControllerBase
     {
         try
         {
-            var vm = await _expenseCategoryManager.GetSelectItemsAsync();
-            return Ok(vm);
+            return Ok(await _expenseCategoryManager.GetSelectItemsAsync());
         }
         catch (Exception ex)
         {

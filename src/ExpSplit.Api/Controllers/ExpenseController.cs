@@ -172,8 +172,7 @@ public class ExpenseController : ControllerBase
     {
         try
         {
-            var data = await _expenseManager.GetOverviewAsync();
-            return Ok(data);
+            return Ok(await _expenseManager.GetOverviewAsync());
         }
         catch (Exception ex)
         {

@@ -156,8 +156,7 @@ namespace ExpSplit.Api.Controllers
         {
             try
             {
-                OverviewDto result = await _lendManager.GetOverviewAsync();
-                return Ok(result);
+                return Ok(await _lendManager.GetOverviewAsync());
             }
             catch (Exception exc)
             {
@@ -172,8 +171,7 @@ namespace ExpSplit.Api.Controllers
         {
             try
             {
-                List<LendListItemDto> result = await _lendManager.GetContactLendAsync(id, contactUserId);
-                return Ok(result);
+                return Ok(await _lendManager.GetContactLendAsync(id, contactUserId));
             }
             catch (Exception exc)
             {

@@ -45,8 +45,7 @@ public class UserContactController : ControllerBase
     {
         try
         {
-            var vm = await _userContactManager.GetListAsync();
-            return Ok(vm);
+            return Ok(await _userContactManager.GetListAsync());
         }
         catch (Exception ex)
         {
@@ -81,8 +80,7 @@ public class UserContactController : ControllerBase
     {
         try
         {
-            var vm = await _userContactManager.GetContactExpenseAsync(id);
-            return Ok(vm);
+            return Ok(await _userContactManager.GetContactExpenseAsync(id));
         }
         catch (Exception ex)
         {
@@ -97,8 +95,7 @@ public class UserContactController : ControllerBase
     {
         try
         {
-            var vm = await _userContactManager.GetContactLendAsync(contactId, contactUserId);
-            return Ok(vm);
+            return Ok(await _userContactManager.GetContactLendAsync(contactId, contactUserId));
         }
         catch (Exception ex)
         {
@@ -113,8 +110,7 @@ public class UserContactController : ControllerBase
     {
         try
         {
-            var vm = await _userContactManager.GetContactPayListAsync();
-            return Ok(vm);
+            return Ok(await _userContactManager.GetContactPayListAsync());
         }
         catch (Exception ex)
         {

@@ -84,8 +84,7 @@ public class UserGroupController : ControllerBase
     {
         try
         {
-            var vm = await _userGroupManager.GetListAsync(model);
-            return Ok(vm);
+            return Ok(await _userGroupManager.GetListAsync(model));
         }
         catch (Exception ex)
         {
@@ -100,8 +99,7 @@ public class UserGroupController : ControllerBase
     {
         try
         {
-            var vm = await _userGroupManager.GetListAsync();
-            return Ok(vm);
+            return Ok(await _userGroupManager.GetListAsync());
         }
         catch (Exception ex)
         {
@@ -116,8 +114,7 @@ public class UserGroupController : ControllerBase
     {
         try
         {
-            var vm = await _userGroupManager.GetMembersAsync(id);
-            return Ok(vm);
+            return Ok(await _userGroupManager.GetMembersAsync(id));
         }
         catch (Exception ex)
         {
