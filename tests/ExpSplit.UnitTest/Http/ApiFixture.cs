@@ -42,8 +42,8 @@ public sealed class ApiFixture : IAsyncLifetime
         listener.Start();
         var standIn = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}";
         listener.Stop();
-        var bin = new DirectoryInfo(AppContext.BaseDirectory); // 005_ExpSplitUnitTest/bin/<Configuration>/<tfm>/
-        var dll = Path.Combine(bin.FullName, "../../../../stubs/StandInServer/bin", bin.Parent!.Name, bin.Name, "StandInServer.dll");
+        var bin = new DirectoryInfo(AppContext.BaseDirectory); // tests/ExpSplit.UnitTest/bin/<Configuration>/<tfm>/
+        var dll = Path.Combine(bin.FullName, "../../../../../stubs/StandInServer/bin", bin.Parent!.Name, bin.Name, "StandInServer.dll");
         _standIn = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.GetFullPath(dll)}\" --urls {standIn}") { UseShellExecute = false });
         using (var probe = new HttpClient())
         {
