@@ -25,7 +25,7 @@ public class ExpenseCategoryControllerTest
     private readonly Mock<ExpenseCategoryRepository> _expenseCategoryRepository;
 
     private readonly Mock<ExpenseCategoryManager> _expenseCategoryManager;
-    private readonly Mock<ILogger<ExpenseCategoryController>> _authLogger;
+    private readonly Mock<ILogger<ExpenseCategoryController>> _expenseCategoryControllerLogger;
     private readonly Mock<ILogger<SeedManager>> _seedLogger;
 
     private readonly ExpenseCategoryController _expenseCategoryController;
@@ -42,14 +42,14 @@ public class ExpenseCategoryControllerTest
         _dataContext = TestUtilities.GetDataContextMock();
         _unitOfWork = new Mock<UnitOfWork>(_dataContext.Object);
 
-        _authLogger = new Mock<ILogger<ExpenseCategoryController>>();
+        _expenseCategoryControllerLogger = new Mock<ILogger<ExpenseCategoryController>>();
         _seedLogger = new Mock<ILogger<SeedManager>>();
 
         _expenseCategoryRepository = new Mock<ExpenseCategoryRepository>(_dataContext.Object);
 
         _expenseCategoryManager = new Mock<ExpenseCategoryManager>(_unitOfWork.Object, _httpContextAccessor.Object,
             _expenseCategoryRepository.Object);
-        _expenseCategoryController = new ExpenseCategoryController(_authLogger.Object, _expenseCategoryManager.Object);
+        _expenseCategoryController = new ExpenseCategoryController(_expenseCategoryControllerLogger.Object, _expenseCategoryManager.Object);
     }
 
     [Theory, MemberData("GetAddFailureNameRequired", MemberType = typeof(ExpenseCategoryCases))]
@@ -111,7 +111,7 @@ public class ExpenseCategoryControllerTest
     }
 
     [Fact]
-    public async Task Task_GetList_Success()
+    public async Task Task_GetSelectItems_Success()
     {
         var result = await _expenseCategoryController.GetSelectItems();
         Assert.IsType<OkObjectResult>(result);

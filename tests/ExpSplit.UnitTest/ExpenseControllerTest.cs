@@ -23,7 +23,7 @@ namespace ExpSplit.UnitTest
         public static Mock<IHttpContextAccessor> _httpContextAccessor;
         private readonly Mock<ExpenseRepository> _expenseRepository;
         private readonly Mock<ExpenseManager> _expenseManager;
-        private readonly Mock<ILogger<ExpenseController>> _authLogger;
+        private readonly Mock<ILogger<ExpenseController>> _expenseControllerLogger;
         private readonly Mock<ILogger<SeedManager>> _seedLogger;
         private readonly Mock<NotificationRepository> _notificationRepository;
         private readonly ExpenseController _expenseController;
@@ -32,13 +32,13 @@ namespace ExpSplit.UnitTest
             _httpContextAccessor = TestUtilities.GetHttpContextAccessorMock();
             _dataContext = TestUtilities.GetDataContextMock();
             _unitOfWork = new Mock<UnitOfWork>(_dataContext.Object);
-            _authLogger = new Mock<ILogger<ExpenseController>>();
+            _expenseControllerLogger = new Mock<ILogger<ExpenseController>>();
             _seedLogger = new Mock<ILogger<SeedManager>>();
             _notificationRepository = new Mock<NotificationRepository>(_dataContext.Object);
             _expenseRepository = new Mock<ExpenseRepository>(_dataContext.Object);
             _expenseManager = new Mock<ExpenseManager>(_seedLogger.Object, _httpContextAccessor.Object, _unitOfWork.Object, _expenseRepository.Object, _notificationRepository.Object,
                 new CurrencyRepository(_dataContext.Object), new UserSettingRepository(_dataContext.Object), new ExchangeRateRepository(_dataContext.Object), TestUtilities.GetUserManagerMock().Object);
-            _expenseController = new ExpenseController(_authLogger.Object, _expenseManager.Object);
+            _expenseController = new ExpenseController(_expenseControllerLogger.Object, _expenseManager.Object);
         }
 
         #region Add Tests
@@ -175,7 +175,7 @@ namespace ExpSplit.UnitTest
         [Fact]
         public async Task Task_Get_CategoryWiseExpense_Success()
         {
-            var result = await _expenseController.GetCategoryWiseExpense(TimePeriod.All); ;
+            var result = await _expenseController.GetCategoryWiseExpense(TimePeriod.All);
             Assert.IsType<OkObjectResult>(result);
         }
 

@@ -19,8 +19,8 @@ namespace ExpSplit.UnitTest
         private readonly Mock<DataContext> _dataContext;
         public static Mock<UnitOfWork> _unitOfWork;
         public static Mock<IHttpContextAccessor> _httpContextAccessor;
-        private readonly Mock<ILogger<LendController>> _authLogger;
-        private readonly Mock<ILogger<LendManager>> _seedLogger;
+        private readonly Mock<ILogger<LendController>> _lendControllerLogger;
+        private readonly Mock<ILogger<LendManager>> _lendLogger;
         private readonly Mock<Microsoft.AspNetCore.Identity.UserManager<DataLayer.User>> _userManager;
         private readonly Mock<UserContactRepository> _userContactRepository;
         private readonly Mock<LendRepository> _lendRepository;
@@ -34,14 +34,14 @@ namespace ExpSplit.UnitTest
             _userManager = TestUtilities.GetUserManagerMock();
             _dataContext = TestUtilities.GetDataContextMock();
             _unitOfWork = new Mock<UnitOfWork>(_dataContext.Object);
-            _authLogger = new Mock<ILogger<LendController>>();
-            _seedLogger = new Mock<ILogger<LendManager>>();
+            _lendControllerLogger = new Mock<ILogger<LendController>>();
+            _lendLogger = new Mock<ILogger<LendManager>>();
             _userContactRepository = new Mock<UserContactRepository>(_dataContext.Object);
             _lendRepository = new Mock<LendRepository>(_dataContext.Object);
             _notificationRepository = new Mock<NotificationRepository>(_dataContext.Object);
-            _lendManager = new Mock<LendManager>(_seedLogger.Object, _httpContextAccessor.Object, _unitOfWork.Object, _lendRepository.Object, _userContactRepository.Object, _userManager.Object, _notificationRepository.Object,
+            _lendManager = new Mock<LendManager>(_lendLogger.Object, _httpContextAccessor.Object, _unitOfWork.Object, _lendRepository.Object, _userContactRepository.Object, _userManager.Object, _notificationRepository.Object,
                 new CurrencyRepository(_dataContext.Object), new UserSettingRepository(_dataContext.Object), new ExchangeRateRepository(_dataContext.Object));
-            _lendController = new LendController(_authLogger.Object, _lendManager.Object);
+            _lendController = new LendController(_lendControllerLogger.Object, _lendManager.Object);
         }
 
         [Theory]
@@ -52,7 +52,7 @@ namespace ExpSplit.UnitTest
             //Act
             var result = await _lendController.Add(model);
             //Assert
-            var badRequestObjectResult = Assert.IsType<BadRequestObjectResult>(result);
+            Assert.IsType<BadRequestObjectResult>(result);
         }
 
         [Theory]
@@ -62,7 +62,7 @@ namespace ExpSplit.UnitTest
             //Act
             var result = await _lendController.Add(model);
             //Assert
-            var badRequestObjectResult = Assert.IsType<BadRequestObjectResult>(result);
+            Assert.IsType<BadRequestObjectResult>(result);
         }
 
         [Theory]
@@ -72,7 +72,7 @@ namespace ExpSplit.UnitTest
             //Act
             var result = await _lendController.Add(model);
             //Assert
-            var OkObjectResult = Assert.IsType<OkObjectResult>(result);
+            Assert.IsType<OkObjectResult>(result);
         }
 
         [Theory]
@@ -82,7 +82,7 @@ namespace ExpSplit.UnitTest
             //Act
             var result = await _lendController.GetForEdit(id);
             //Assert
-            var okResult = Assert.IsType<OkObjectResult>(result);
+            Assert.IsType<OkObjectResult>(result);
         }
 
         [Theory]
@@ -92,7 +92,7 @@ namespace ExpSplit.UnitTest
             //Act
             var result = await _lendController.Edit(model);
             //Assert
-            var badRequestObjectResult = Assert.IsType<BadRequestObjectResult>(result);
+            Assert.IsType<BadRequestObjectResult>(result);
         }
 
         [Theory]
@@ -102,7 +102,7 @@ namespace ExpSplit.UnitTest
             //Act
             var result = await _lendController.Edit(model);
             //Assert
-            var Objectresult = Assert.IsType<OkObjectResult>(result);
+            Assert.IsType<OkObjectResult>(result);
         }
 
         [Fact]
@@ -111,7 +111,7 @@ namespace ExpSplit.UnitTest
             //Act
             var result = await _lendController.GetList(new LendFilterModel());
             //Assert
-            var okResult = Assert.IsType<OkObjectResult>(result);
+            Assert.IsType<OkObjectResult>(result);
         }
 
         [Theory]
@@ -121,7 +121,7 @@ namespace ExpSplit.UnitTest
             //Act
             var result = await _lendController.GetDetail(id);
             //Assert
-            var notfoundResult = Assert.IsType<NotFoundResult>(result);
+            Assert.IsType<NotFoundResult>(result);
         }
 
         [Theory]
@@ -131,7 +131,7 @@ namespace ExpSplit.UnitTest
             //Act
             var result = await _lendController.Delete(id);
             //Assert
-            var okResult = Assert.IsType<OkResult>(result);
+            Assert.IsType<OkResult>(result);
         }
     }
 }

@@ -18,7 +18,7 @@ namespace ExpSplit.UnitTest
         private readonly Mock<DataContext> _dataContext;
         public static Mock<UnitOfWork> _unitOfWork;
         public static Mock<IHttpContextAccessor> _httpContextAccessor;
-        private readonly Mock<ExpenseCategoryRepository> _expenseCategroyRepository;
+        private readonly Mock<ExpenseCategoryRepository> _expenseCategoryRepository;
         private readonly Mock<LanguageRepository> _languageRepository;
         private readonly Mock<CurrencyRepository> _currencyRepository;
         private readonly Mock<RoleManager<IdentityRole>> _roleManager;
@@ -29,11 +29,11 @@ namespace ExpSplit.UnitTest
             _dataContext = TestUtilities.GetDataContextMock();
             _unitOfWork = new Mock<UnitOfWork>(_dataContext.Object);
             _seedLogger = new Mock<ILogger<SeedManager>>();
-            _expenseCategroyRepository = new Mock<ExpenseCategoryRepository>(_dataContext.Object);
+            _expenseCategoryRepository = new Mock<ExpenseCategoryRepository>(_dataContext.Object);
             _languageRepository = new Mock<LanguageRepository>(_dataContext.Object);
             _currencyRepository = new Mock<CurrencyRepository>(_dataContext.Object);
             _roleManager = new Mock<RoleManager<IdentityRole>>(new Mock<IRoleStore<IdentityRole>>().Object, null, null, null, null);
-            _seedManager = new SeedManager(this._seedLogger.Object, _unitOfWork.Object, _expenseCategroyRepository.Object, _languageRepository.Object, _currencyRepository.Object, _roleManager.Object);
+            _seedManager = new SeedManager(this._seedLogger.Object, _unitOfWork.Object, _expenseCategoryRepository.Object, _languageRepository.Object, _currencyRepository.Object, _roleManager.Object);
 
         }
 

@@ -20,7 +20,7 @@ namespace ExpSplit.UnitTest
         private readonly Mock<Microsoft.AspNetCore.Identity.UserManager<DataLayer.User>> _userManager;
         private readonly Mock<UserContactRepository> _userContactRepository;
         private readonly Mock<UserContactManager> _userContactManager;
-        private readonly Mock<ILogger<UserContactController>> _authLogger;
+        private readonly Mock<ILogger<UserContactController>> _userContactControllerLogger;
         private readonly Mock<ILogger<SeedManager>> _seedLogger;
         private readonly UserContactController _userContactController;
 
@@ -30,11 +30,11 @@ namespace ExpSplit.UnitTest
             _userManager = TestUtilities.GetUserManagerMock();
             _dataContext = TestUtilities.GetDataContextMock();
             _unitOfWork = new Mock<UnitOfWork>(_dataContext.Object);
-            _authLogger = new Mock<ILogger<UserContactController>>();
+            _userContactControllerLogger = new Mock<ILogger<UserContactController>>();
             _seedLogger = new Mock<ILogger<SeedManager>>();
             _userContactRepository = new Mock<UserContactRepository>(_dataContext.Object);
             _userContactManager = new Mock<UserContactManager>(_seedLogger.Object, _httpContextAccessor.Object, _unitOfWork.Object, _userContactRepository.Object, _userManager.Object);
-            _userContactController = new UserContactController(_authLogger.Object, _userContactManager.Object);
+            _userContactController = new UserContactController(_userContactControllerLogger.Object, _userContactManager.Object);
         }
 
         [Fact]
@@ -43,7 +43,7 @@ namespace ExpSplit.UnitTest
             //Act
             var result = await _userContactController.GetList();
             //Assert
-            var okResult = Assert.IsType<OkObjectResult>(result);
+            Assert.IsType<OkObjectResult>(result);
         }
     }
 }

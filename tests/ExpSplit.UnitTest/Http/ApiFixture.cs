@@ -40,24 +40,24 @@ public sealed class ApiFixture : IAsyncLifetime
 
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
-        var standIn = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}";
+        var standInUrl = $"http://127.0.0.1:{((IPEndPoint)listener.LocalEndpoint).Port}";
         listener.Stop();
         var bin = new DirectoryInfo(AppContext.BaseDirectory); // tests/ExpSplit.UnitTest/bin/<Configuration>/<tfm>/
         var dll = Path.Combine(bin.FullName, "../../../../../stubs/StandInServer/bin", bin.Parent!.Name, bin.Name, "StandInServer.dll");
-        _standIn = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.GetFullPath(dll)}\" --urls {standIn}") { UseShellExecute = false });
+        _standIn = Process.Start(new ProcessStartInfo("dotnet", $"\"{Path.GetFullPath(dll)}\" --urls {standInUrl}") { UseShellExecute = false });
         using (var probe = new HttpClient())
         {
             for (var i = 0; ; i++)
             {
-                try { await probe.GetAsync(standIn + "/google/userinfo"); break; }
+                try { await probe.GetAsync(standInUrl + "/google/userinfo"); break; }
                 catch (HttpRequestException) when (i < 150) { await Task.Delay(100); }
             }
         }
 
         Factory = new WebApplicationFactory<Program>().WithWebHostBuilder(b => b
             .UseSetting("ConnectionStrings:DefaultConnection", connection.ConnectionString)
-            .UseSetting("Icici:Upi2:BaseUrl", standIn + "/upi")
-            .UseSetting("Google:OAuthApi", standIn + "/google"));
+            .UseSetting("Icici:Upi2:BaseUrl", standInUrl + "/upi")
+            .UseSetting("Google:OAuthApi", standInUrl + "/google"));
         Factory.CreateClient().Dispose(); // start: migrations and seed
     }
 

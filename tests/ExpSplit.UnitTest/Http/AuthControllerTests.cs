@@ -9,7 +9,7 @@ namespace ExpSplit.UnitTest.Http;
 [Collection(ApiCollection.Name)]
 public class AuthControllerTests(ApiFixture api)
 {
-    // Job 1: sign up, a wrong code is refused, confirm, sign in.
+    // Sign up, a wrong code is refused, confirm, sign in.
     [Fact]
     public async Task SignUp_ConfirmPhoneNumber_SignIn()
     {
@@ -29,7 +29,7 @@ public class AuthControllerTests(ApiFixture api)
         Assert.Contains("InvalidCredentialOrPhoneNumber", await client.Post("Api/Auth/SignIn", signIn with { password = "Wrong#123" }).Status(HttpStatusCode.BadRequest));
     }
 
-    // Job 1: forgotten password, code verified (a wrong one refused), password reset.
+    // Forgotten password, code verified (a wrong one refused), password reset.
     [Fact]
     public async Task ForgotPassword_VerifyCode_ResetPassword()
     {
@@ -47,7 +47,7 @@ public class AuthControllerTests(ApiFixture api)
         Assert.Contains("WrongVarificationCode", await client.Post("Api/Auth/VerifyCode", new { phoneNumber = user.Phone, code }).Status(HttpStatusCode.BadRequest));
     }
 
-    // Rule: guessing the code is stopped; after five wrong codes even the right one is refused.
+    // Guessing the code is stopped; after five wrong codes even the right one is refused.
     [Fact]
     public async Task VerifyCode_guesses_lock_the_code()
     {
@@ -63,7 +63,7 @@ public class AuthControllerTests(ApiFixture api)
         Assert.Contains("WrongVarificationCode", await client.Post("Api/Auth/VerifyCode", new { phoneNumber = user.Phone, code }).Status(HttpStatusCode.BadRequest));
     }
 
-    // Job 1: Google sign-in creates the account once, then signs the same account in; the token opens the API.
+    // Google sign-in creates the account once, then signs the same account in; the token opens the API.
     [Fact]
     public async Task ExternalLoginGoogle()
     {
@@ -81,7 +81,7 @@ public class AuthControllerTests(ApiFixture api)
         Assert.Equal("PLN", (await client.Get("Api/Auth/Settings").Ok()).GetProperty("currencySymbol").GetString());
     }
 
-    // Rule: Google sign-in to an existing account found by its email is refused when that account is blocked.
+    // Google sign-in to an existing account found by its email is refused when that account is blocked.
     [Fact]
     public async Task ExternalLoginGoogle_refuses_a_blocked_account()
     {
@@ -93,7 +93,7 @@ public class AuthControllerTests(ApiFixture api)
         Assert.Contains("disabled", await client.Post("Api/Auth/ExternalLoginGoogle", login).Status(HttpStatusCode.BadRequest));
     }
 
-    // Job 2: profile read and update, picture upload (resized) and removal.
+    // Profile read and update, picture upload (resized) and removal.
     [Fact]
     public async Task Profile_Update_Picture()
     {
@@ -111,7 +111,7 @@ public class AuthControllerTests(ApiFixture api)
         Assert.Equal("", (await client.Get("Api/Auth/Profile").Ok()).GetProperty("imgSrc").GetString());
     }
 
-    // Job 3: settings read and changed; factory reset removes the user's records.
+    // Settings read and changed; factory reset removes the user's records.
     [Fact]
     public async Task Settings_FactoryReset()
     {

@@ -6,7 +6,7 @@ namespace ExpSplit.UnitTest.Http;
 [Collection(ApiCollection.Name)]
 public class ExchangeRateControllerTests(ApiFixture api)
 {
-    // Job 11: a rate is added, edited, read, listed and deleted (the rules it drives: ExpenseControllerTests.Default_currency_multipliers).
+    // A rate is added, edited, read, listed and deleted (the rules it drives: ExpenseControllerTests.Default_currency_multipliers).
     [Fact]
     public async Task Add_Edit_GetForEdit_List_Delete()
     {

@@ -6,7 +6,7 @@ namespace ExpSplit.UnitTest.Http;
 [Collection(ApiCollection.Name)]
 public class ExpenseCategoryControllerTests(ApiFixture api)
 {
-    // Job 5: a private category is added, edited, read, listed beside the global ones and deleted.
+    // A private category is added, edited, read, listed beside the global ones and deleted.
     [Fact]
     public async Task Add_Edit_GetForEdit_SelectItems_Delete()
     {
@@ -27,7 +27,7 @@ public class ExpenseCategoryControllerTests(ApiFixture api)
         await client.Get($"Api/ExpenseCategory/GetForEdit/{id}").Status(HttpStatusCode.NotFound);
     }
 
-    // Rule: a name already among the user's or the global categories is refused on Add and on Edit; other users' names are not.
+    // A name already among the user's or the global categories is refused on Add and on Edit; other users' names are not.
     [Fact]
     public async Task Duplicate_name_is_refused()
     {

@@ -6,7 +6,7 @@ namespace ExpSplit.UnitTest.Http;
 [Collection(ApiCollection.Name)]
 public class ExpenseControllerTests(ApiFixture api)
 {
-    // Job 6: a shared expense is added, read, edited and deleted; the other participant is notified each time.
+    // A shared expense is added, read, edited and deleted; the other participant is notified each time.
     [Fact]
     public async Task Add_GetForEdit_Detail_Edit_Delete()
     {
@@ -25,7 +25,7 @@ public class ExpenseControllerTests(ApiFixture api)
         Assert.Equal(["GroupExpenseAdded", "GroupExpenseDeleted", "GroupExpenseEdited"], (await b.Client.NotificationSubjects()).Order());
     }
 
-    // Job 7: list, category and monthly totals (the user's own share, or the whole of a personal expense), overview and contact expenses.
+    // List, category and monthly totals (the user's own share, or the whole of a personal expense), overview and contact expenses.
     [Fact]
     public async Task List_CategoryWise_MonthlyWise_Overview_ContactExpense()
     {
@@ -44,7 +44,7 @@ public class ExpenseControllerTests(ApiFixture api)
         Assert.Equal(40, (await a.Client.Get($"Api/Expense/GetContactExpense?contactUserId={b.Id}").Ok()).Items().Single().GetProperty("owedAmount").GetDecimal());
     }
 
-    // Rule: amounts convert into the default currency (rates are per 1 PLN, the primary currency) in its three cases,
+    // Amounts convert into the default currency (rates are per 1 PLN, the primary currency) in its three cases,
     // computed on reading (list multiplier) and stored on the expense (category totals), recomputed when the default changes.
     [Fact]
     public async Task Default_currency_multipliers()
@@ -70,7 +70,7 @@ public class ExpenseControllerTests(ApiFixture api)
         }
     }
 
-    // Rule: a currency with no exchange rate yet is not converted (multiplier 1) when the expense is saved.
+    // A currency with no exchange rate yet is not converted (multiplier 1) when the expense is saved.
     [Fact]
     public async Task Currency_without_rate_is_not_converted()
     {

@@ -5,7 +5,7 @@ namespace ExpSplit.UnitTest.Http;
 [Collection(ApiCollection.Name)]
 public class ExpenseSettlementControllerTests(ApiFixture api)
 {
-    // Job 8: a participant's payment is added, edited, read, listed (and lowers what they owe) and deleted.
+    // A participant's payment is added, edited, read, listed (and lowers what they owe) and deleted.
     [Fact]
     public async Task Add_Edit_GetForEdit_List_Delete()
     {

@@ -5,7 +5,7 @@ namespace ExpSplit.UnitTest.Http;
 [Collection(ApiCollection.Name)]
 public class FeedbackControllerTests(ApiFixture api)
 {
-    // Job 13: feedback is stored.
+    // Feedback is stored.
     [Fact]
     public async Task Add()
     {

@@ -6,7 +6,7 @@ namespace ExpSplit.UnitTest.Http;
 [Collection(ApiCollection.Name)]
 public class LendControllerTests(ApiFixture api)
 {
-    // Job 9: a lend to a new contact (created from Contact) is added, read, edited, listed, summed and deleted.
+    // A lend to a new contact (created from Contact) is added, read, edited, listed, summed and deleted.
     [Fact]
     public async Task Add_GetForEdit_Edit_Detail_List_Overview_ContactLend_Delete()
     {
@@ -27,7 +27,7 @@ public class LendControllerTests(ApiFixture api)
         Assert.Empty((await client.Get("Api/Lend/List").Ok()).Items());
     }
 
-    // Rule: a lend date after the due date is refused on Add and on Edit.
+    // A lend date after the due date is refused on Add and on Edit.
     [Fact]
     public async Task LendDate_after_DueDate_is_refused()
     {

@@ -5,7 +5,7 @@ namespace ExpSplit.UnitTest.Http;
 [Collection(ApiCollection.Name)]
 public class LendSettlementControllerTests(ApiFixture api)
 {
-    // Job 10: a repayment of a lend to a registered user is added, edited, read and deleted; the borrower is notified.
+    // A repayment of a lend to a registered user is added, edited, read and deleted; the borrower is notified.
     [Fact]
     public async Task Add_Edit_GetForEdit_Delete()
     {

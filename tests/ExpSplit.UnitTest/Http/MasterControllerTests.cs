@@ -7,7 +7,7 @@ namespace ExpSplit.UnitTest.Http;
 [Collection(ApiCollection.Name)]
 public class MasterControllerTests(ApiFixture api)
 {
-    // Job 4: currencies and languages are listed; each request is counted.
+    // Currencies and languages are listed; each request is counted.
     [Fact]
     public async Task Currencies_Languages_ApiCalls()
     {
@@ -21,7 +21,7 @@ public class MasterControllerTests(ApiFixture api)
         Assert.Equal(before + 1, Count(await api.Factory.CreateClient().Get("Api/Master/ApiCalls").Ok()));
     }
 
-    // Job 17: the empty database was migrated to the model and seeded (role, one primary currency, global categories).
+    // The empty database was migrated to the model and seeded (role, one primary currency, global categories).
     [Fact]
     public async Task Start_migrates_and_seeds_an_empty_database()
     {

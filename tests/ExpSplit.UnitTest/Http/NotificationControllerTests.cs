@@ -5,7 +5,7 @@ namespace ExpSplit.UnitTest.Http;
 [Collection(ApiCollection.Name)]
 public class NotificationControllerTests(ApiFixture api)
 {
-    // Job 12: notifications are listed, read one by one and all at once, deleted and restored by Undo.
+    // Notifications are listed, read one by one and all at once, deleted and restored by Undo.
     [Fact]
     public async Task List_MakeAsRead_MakeAsReadAll_Delete_Undo()
     {

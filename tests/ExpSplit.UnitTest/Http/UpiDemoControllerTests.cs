@@ -5,7 +5,7 @@ namespace ExpSplit.UnitTest.Http;
 [Collection(ApiCollection.Name)]
 public class UpiDemoControllerTests(ApiFixture api)
 {
-    // Job 16: a valid request goes to the bank and its answer comes back; an invalid one stops at the validator with its message.
+    // A valid request goes to the bank and its answer comes back; an invalid one stops at the validator with its message.
     [Fact]
     public async Task ListKeys_reaches_the_bank_or_stops_at_the_validator()
     {
@@ -17,7 +17,7 @@ public class UpiDemoControllerTests(ApiFixture api)
         Assert.Equal((false, "MobileNoEmpty"), (refused.GetProperty("isSuccess").GetBoolean(), refused.GetProperty("message").GetString()));
     }
 
-    // Job 16: merchant requests with plain fields (an 11-character payer IFSC, an ordinary reference URL, a ref id of
+    // Merchant requests with plain fields (an 11-character payer IFSC, an ordinary reference URL, a ref id of
     // any ordinary length) pass the validator and reach the bank; PSP keys are asked for at their own endpoint.
     [Fact]
     public async Task Merchant_requests_and_PSP_keys_reach_their_endpoints()

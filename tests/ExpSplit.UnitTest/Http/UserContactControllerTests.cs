@@ -5,7 +5,7 @@ namespace ExpSplit.UnitTest.Http;
 [Collection(ApiCollection.Name)]
 public class UserContactControllerTests(ApiFixture api)
 {
-    // Job 14: the address book is synced once (a registered user recognised by phone), then a contact's detail, expenses, lends and the pay list are read;
+    // The address book is synced once (a registered user recognised by phone), then a contact's detail, expenses, lends and the pay list are read;
     // a registered contact's detail and lends are found by the contact id alone.
     [Fact]
     public async Task Sync_List_UserDetail_ContactExpense_ContactLend_PayList()

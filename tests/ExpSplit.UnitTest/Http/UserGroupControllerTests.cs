@@ -5,7 +5,7 @@ namespace ExpSplit.UnitTest.Http;
 [Collection(ApiCollection.Name)]
 public class UserGroupControllerTests(ApiFixture api)
 {
-    // Job 15: a group with a member is added, edited, read, listed (for its member too), its members read, and deleted.
+    // A group with a member is added, edited, read, listed (for its member too), its members read, and deleted.
     [Fact]
     public async Task Add_Edit_GetForEdit_List_SelectItems_Members_Delete()
     {

@@ -3,7 +3,7 @@ using ExpSplit.Models.ExpenseCategory;
 
 namespace ExpSplit.UnitTest.TestCases;
 
-// [MemberData] for the first commit's controller tests; ids and names refer to Utils/TestDataHelper.
+// [MemberData] for the mocked controller tests; ids and names refer to Utils/TestDataHelper.
 public static class ExpenseCategoryCases
 {
     public static IEnumerable<object[]> GetAddFailureNameRequired() => [[new AddExpenseCategoryModel { Icon = "icon" }]];
@@ -18,12 +18,12 @@ public static class ExpenseCategoryCases
 
 public static class ExpenseCases
 {
-    static ExpenseEditModel Model(int? categoryId = 10, decimal? amount = 15, bool date = true) =>
-        new() { Id = 1, ExpenseCategoryId = categoryId, Amount = amount, ExpenseDate = date ? DateTime.Today : null, CurrencyId = 1, Participants = [] };
+    static ExpenseEditModel Model(int? categoryId = 10, decimal? amount = 15, bool hasDate = true) =>
+        new() { Id = 1, ExpenseCategoryId = categoryId, Amount = amount, ExpenseDate = hasDate ? DateTime.Today : null, CurrencyId = 1, Participants = [] };
 
     public static IEnumerable<object[]> GetAddFailureAmountRequired() => [[Model(amount: null)]];
     public static IEnumerable<object[]> GetAddFailureExpenseCategoryIdRequired() => [[Model(categoryId: null)]];
-    public static IEnumerable<object[]> GetAddFailureExpenseDateRequired() => [[Model(date: false)]];
+    public static IEnumerable<object[]> GetAddFailureExpenseDateRequired() => [[Model(hasDate: false)]];
     public static IEnumerable<object[]> GetAddSuccessData() => [[Model()]];
     public static IEnumerable<object[]> GetEditSuccessData() => [[Model()]];
     public static IEnumerable<object[]> GetEditFailureIdRequired() => [[new ExpenseEditModel { ExpenseCategoryId = 10, Amount = 15, ExpenseDate = DateTime.Today }]];

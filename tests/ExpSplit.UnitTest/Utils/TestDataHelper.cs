@@ -7,7 +7,7 @@ namespace ExpSplit.UnitTest.Utils
 {
     public class TestDataHelper
     {
-        public static List<Expense> GetExpense()
+        public static List<Expense> GetExpenses()
         {
             return new List<Expense>()
             {
@@ -16,7 +16,7 @@ namespace ExpSplit.UnitTest.Utils
             };
         }
 
-        public static List<Lend> GetLend()
+        public static List<Lend> GetLends()
         {
             return new List<Lend>()
             {
@@ -25,7 +25,7 @@ namespace ExpSplit.UnitTest.Utils
             };
         }
 
-        public static List<ExpenseCategory> GetExpenseCategory()
+        public static List<ExpenseCategory> GetExpenseCategories()
         {
             return new List<ExpenseCategory>()
             {

@@ -18,9 +18,9 @@ namespace ExpSplit.UnitTest.Utils
             var dbOptions = new DbContextOptionsBuilder().UseNpgsql(@"Data Source=sql.bsite.net\MSSQL2016;Initial Catalog=expsplitdemo_;User Id=expsplitdemo_;Password=<password>;").Options;
             var dataContext = new Mock<DataContext>(dbOptions);
 
-            dataContext.Setup(x => x.Expenses).ReturnsDbSet(TestDataHelper.GetExpense());
-            dataContext.Setup(x => x.Lends).ReturnsDbSet(TestDataHelper.GetLend());
-            dataContext.Setup(x => x.ExpenseCategories).ReturnsDbSet(TestDataHelper.GetExpenseCategory());
+            dataContext.Setup(x => x.Expenses).ReturnsDbSet(TestDataHelper.GetExpenses());
+            dataContext.Setup(x => x.Lends).ReturnsDbSet(TestDataHelper.GetLends());
+            dataContext.Setup(x => x.ExpenseCategories).ReturnsDbSet(TestDataHelper.GetExpenseCategories());
             dataContext.Setup(x => x.Notifications).ReturnsDbSet(TestDataHelper.GetNotifications());
             var pln = new Currency { Id = 1, Symbol = "PLN", Title = "Zloty", IsPrimary = true };
             dataContext.Setup(x => x.Currencies).ReturnsDbSet([pln]);
@@ -41,17 +41,14 @@ namespace ExpSplit.UnitTest.Utils
             userValidators.Add(new UserValidator<User>());
             passwordValidators.Add(new PasswordValidator<User>());
 
-            var userManager = new Mock<UserManager<User>>(userStore.Object, null, passwordHasher.Object, userValidators, passwordValidators, null, null, null, null);
-
-            return userManager;
+            return new Mock<UserManager<User>>(userStore.Object, null, passwordHasher.Object, userValidators, passwordValidators, null, null, null, null);
         }
 
         public static Mock<IHttpContextAccessor> GetHttpContextAccessorMock()
         {
             var mock = new Mock<IHttpContextAccessor>();
             var claimsPrincipal = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.NameIdentifier, "00000") }));
-            var context = new ClaimsPrincipal(claimsPrincipal);
-            var httpContext = new DefaultHttpContext() { User = context };
+            var httpContext = new DefaultHttpContext() { User = claimsPrincipal };
             mock.Setup(x => x.HttpContext).Returns(httpContext);
             return mock;
         }
