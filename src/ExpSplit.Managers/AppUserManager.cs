@@ -38,12 +38,12 @@ namespace ExpSplit.Managers
         public async Task<int> AddAsync(string userId)
         {
 
-            Language? defultLanguage = await _languageRepository.GetBySymbolAsync(_configuration["AppSettings:DefaultLanguage"]);
-            Currency? defultuCurrency = await _currencyRepository.GetBySymbolAsync(_configuration["AppSettings:DefaultCurrency"]);
+            Language? defaultLanguage = await _languageRepository.GetBySymbolAsync(_configuration["AppSettings:DefaultLanguage"]);
+            Currency? defaultCurrency = await _currencyRepository.GetBySymbolAsync(_configuration["AppSettings:DefaultCurrency"]);
 
-            if (defultLanguage != null && defultuCurrency != null)
+            if (defaultLanguage != null && defaultCurrency != null)
             {
-                UserSetting entity = UserSettingFactory.Create(defultLanguage.Id, defultuCurrency.Id, userId);
+                UserSetting entity = UserSettingFactory.Create(defaultLanguage.Id, defaultCurrency.Id, userId);
                 await _userSettingRepository.AddAsync(entity);
                 await _unitOfWork.SaveChangesAsync();
 

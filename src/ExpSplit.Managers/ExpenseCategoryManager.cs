@@ -14,33 +14,33 @@ namespace ExpSplit.Managers
     public class ExpenseCategoryManager : IExpenseCategoryManager
     {
         private readonly IUnitOfWork _unitOfWork;
-        private readonly IExpenseCategoryRepository _expneseCategoryRepository;
+        private readonly IExpenseCategoryRepository _expenseCategoryRepository;
         private readonly string _userId;
         public ExpenseCategoryManager(
             IUnitOfWork unitOfWork,
             IHttpContextAccessor contextAccessor,
-            IExpenseCategoryRepository expneseCategoryRepository)
+            IExpenseCategoryRepository expenseCategoryRepository)
         {
             _unitOfWork = unitOfWork;
-            _expneseCategoryRepository = expneseCategoryRepository;
+            _expenseCategoryRepository = expenseCategoryRepository;
             _userId = contextAccessor.HttpContext?.User?.GetUserId() ?? "";
         }
 
         public async Task<int> AddAsync(AddExpenseCategoryModel model)
         {
             var entity = ExpenseCategoryFactory.Create(model, _userId);
-            await _expneseCategoryRepository.AddAsync(entity);
+            await _expenseCategoryRepository.AddAsync(entity);
             await _unitOfWork.SaveChangesAsync();
             return entity.Id;
         }
 
         public async Task<int> EditAsync(EditExpenseCategoryModel model)
         {
-            var entity = await _expneseCategoryRepository.GetAsync(model.Id);
+            var entity = await _expenseCategoryRepository.GetAsync(model.Id);
             if (entity != null && entity.UserId == _userId)
             {
                 ExpenseCategoryFactory.Update(model, entity, _userId);
-                _expneseCategoryRepository.Edit(entity);
+                _expenseCategoryRepository.Edit(entity);
                 await _unitOfWork.SaveChangesAsync();
                 return entity.Id;
             }
@@ -49,15 +49,15 @@ namespace ExpSplit.Managers
         }
         public async Task<Dtos.ExpenseCategory.EditExpenseCategoryDto> GetForEditAsync(int id)
         {
-            return await _expneseCategoryRepository.GetForEditAsync(id, _userId);
+            return await _expenseCategoryRepository.GetForEditAsync(id, _userId);
         }
         public async Task<int> DeleteAsync(int id)
         {
-            var entity = await _expneseCategoryRepository.GetAsync(id);
+            var entity = await _expenseCategoryRepository.GetAsync(id);
             if (entity != null && entity.UserId == _userId)
             {
                 entity.Status = RecordStatus.Deleted;
-                _expneseCategoryRepository.Edit(entity);
+                _expenseCategoryRepository.Edit(entity);
                 await _unitOfWork.SaveChangesAsync();
                 return id;
             }
@@ -67,17 +67,17 @@ namespace ExpSplit.Managers
 
         public async Task<IEnumerable<Dtos.ExpenseCategory.ExpenseCategorySelectListItemDto>> GetSelectItemsAsync()
         {
-            return await _expneseCategoryRepository.GetSelectItemsAsync(_userId);
+            return await _expenseCategoryRepository.GetSelectItemsAsync(_userId);
         }
 
         public async Task<bool> IsExistAsync(string name)
         {
-            return await _expneseCategoryRepository.IsExistAsync(name, _userId);
+            return await _expenseCategoryRepository.IsExistAsync(name, _userId);
         }
 
         public async Task<bool> IsExistAsync(int id, string name)
         {
-            return await _expneseCategoryRepository.IsExistAsync(id, name, _userId);
+            return await _expenseCategoryRepository.IsExistAsync(id, name, _userId);
         }
     }
 }

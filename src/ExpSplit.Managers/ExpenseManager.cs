@@ -20,7 +20,7 @@ namespace ExpSplit.Managers
     {
         private readonly ILogger _logger;
         private readonly IUnitOfWork _unitOfWork;
-        private readonly IExpenseRepository _expneseRepository;
+        private readonly IExpenseRepository _expenseRepository;
         private readonly INotificationRepository _notificationRepository;
         private readonly ICurrencyRepository _currencyRepository;
         private readonly IUserSettingRepository _userSettingRepository;
@@ -34,7 +34,7 @@ namespace ExpSplit.Managers
             ILogger<SeedManager> logger,
             IHttpContextAccessor contextAccessor,
             IUnitOfWork unitOfWork,
-            IExpenseRepository expneseRepository,
+            IExpenseRepository expenseRepository,
             INotificationRepository notificationRepository,
             ICurrencyRepository currencyRepository,
             IUserSettingRepository userSettingRepository,
@@ -43,7 +43,7 @@ namespace ExpSplit.Managers
         {
             _logger = logger;
             _unitOfWork = unitOfWork;
-            _expneseRepository = expneseRepository;
+            _expenseRepository = expenseRepository;
             _notificationRepository = notificationRepository;
             _currencyRepository = currencyRepository;
             _userSettingRepository = userSettingRepository;
@@ -56,7 +56,7 @@ namespace ExpSplit.Managers
         {
             decimal? defaultRateMultiplier = await CommonHelper.GetDefaultRateMultiplierAsync(_userSettingRepository, _currencyRepository, _exchangeRateRepository, _userId, model.CurrencyId, model.ExpenseDate ?? AppUtility.GetDateTime());
             Entities.Expense entity = ExpenseFactory.Create(model, _userId, defaultRateMultiplier);
-            await _expneseRepository.AddAsync(entity);
+            await _expenseRepository.AddAsync(entity);
             await _unitOfWork.SaveChangesAsync();
 
             Entities.Currency currency = await _currencyRepository.GetSymbolById(model.CurrencyId);
@@ -82,12 +82,12 @@ namespace ExpSplit.Managers
 
         public async Task<int> EditAsync(ExpenseEditModel model)
         {
-            Entities.Expense entity = await _expneseRepository.GetAsync(model.Id);
+            Entities.Expense entity = await _expenseRepository.GetAsync(model.Id);
             if (entity != null && entity.UserId == _userId)
             {
                 decimal? defaultRateMultiplier = await CommonHelper.GetDefaultRateMultiplierAsync(_userSettingRepository, _currencyRepository, _exchangeRateRepository, _userId, model.CurrencyId, model.ExpenseDate ?? AppUtility.GetDateTime());
                 ExpenseFactory.Update(model, entity, _userId, defaultRateMultiplier);
-                _expneseRepository.Edit(entity);
+                _expenseRepository.Edit(entity);
                 await _unitOfWork.SaveChangesAsync();
 
                 Entities.Currency currency = await _currencyRepository.GetSymbolById(model.CurrencyId);
@@ -116,52 +116,51 @@ namespace ExpSplit.Managers
         }
         public async Task<ExpenseEditDto> GetForEditAsync(int id)
         {
-            return await _expneseRepository.GetForEditAsync(id, _userId);
+            return await _expenseRepository.GetForEditAsync(id, _userId);
         }
         public async Task<ExpenseDetailDto> GetDetailAsync(int id)
         {
-            return await _expneseRepository.GetDetailAsync(id, _userId);
+            return await _expenseRepository.GetDetailAsync(id, _userId);
         }
 
         public async Task<TableDto<ExpenseListItemDto>> GetListAsync(ExpenseFilterModel model)
         {
-            return await _expneseRepository.GetListAsync(model, _userId);
+            return await _expenseRepository.GetListAsync(model, _userId);
         }
 
         public async Task<List<ExpenseCategoryWiseItemDto>> GetCategoryWiseExpenseAsync(TimePeriod timePeriod)
         {
-            return await _expneseRepository.GetCategoryWiseExpenseAsync(timePeriod, _userId);
+            return await _expenseRepository.GetCategoryWiseExpenseAsync(timePeriod, _userId);
         }
         public async Task<List<ExpenseMonthlyWiseItemDto>> GetMonthlyWiseExpenseAsync(int year)
         {
-            return await _expneseRepository.GetMonthlyWiseExpenseAsync(year, _userId);
+            return await _expenseRepository.GetMonthlyWiseExpenseAsync(year, _userId);
         }
 
         public async Task<OverviewDto> GetOverviewAsync()
         {
-            var result = new OverviewDto()
+            return new OverviewDto()
             {
-                WillGet = await _expneseRepository.GetWillGetAsync(_userId),
-                WillPay = await _expneseRepository.GetWillPayAsync(_userId)
+                WillGet = await _expenseRepository.GetWillGetAsync(_userId),
+                WillPay = await _expenseRepository.GetWillPayAsync(_userId)
             };
-            return result;
         }
 
         public async Task<List<UserContactExpenseListDto>> GetContactExpenseAsync(int? contactId, string? contactUserId)
         {
-            return await _expneseRepository.GetContactExpenseAsync(contactId, contactUserId, _userId);
+            return await _expenseRepository.GetContactExpenseAsync(contactId, contactUserId, _userId);
 
         }
         public async Task<bool> UpdateAllDefaultRateMultiplier()
         {
             try
             {
-                var expenses = await _expneseRepository.GetAllUserExpense(_userId);
+                var expenses = await _expenseRepository.GetAllUserExpense(_userId);
                 foreach (var expense in expenses)
                 {
                     expense.DefaultRateMultiplier = await CommonHelper.GetDefaultRateMultiplierAsync(_userSettingRepository, _currencyRepository, _exchangeRateRepository, _userId, expense.CurrencyId, expense.ExpenseDate);
                 }
-                _expneseRepository.EditRange(expenses);
+                _expenseRepository.EditRange(expenses);
                 _unitOfWork.SaveChanges();
 
                 return true;
@@ -175,11 +174,11 @@ namespace ExpSplit.Managers
 
         public async Task<int> DeleteAsync(int id)
         {
-            Entities.Expense entity = await _expneseRepository.GetAsync(id);
+            Entities.Expense entity = await _expenseRepository.GetAsync(id);
             if (entity != null && entity.UserId == _userId)
             {
                 entity.Status = RecordStatus.Deleted;
-                _expneseRepository.Edit(entity);
+                _expenseRepository.Edit(entity);
                 await _unitOfWork.SaveChangesAsync();
 
                 var currency = await _currencyRepository.GetSymbolById(entity.CurrencyId);
@@ -205,7 +204,7 @@ namespace ExpSplit.Managers
         }
         public async Task<int> FactoryResetAsync()
         {
-            var result = await _expneseRepository.DeleteAllAsync(_userId);
+            var result = await _expenseRepository.DeleteAllAsync(_userId);
             await _unitOfWork.SaveChangesAsync();
             return result;
         }

@@ -52,7 +52,6 @@ namespace ExpSplit.Managers
             _userSettingRepository = userSettingRepository;
             _exchangeRateRepository = exchangeRateRepository;
             _userId = contextAccessor.HttpContext?.User?.GetUserId() ?? "";
-            _notificationRepository = notificationRepository;
         }
         #endregion
 
@@ -72,14 +71,14 @@ namespace ExpSplit.Managers
             var currency = await _currencyRepository.GetSymbolById(model.CurrencyId);
             var notifications = new List<Notification>();
 
-            var lendNotification = await _lendRepository.GetForNotificationById(entity.Id);
-            var lenderName = lendNotification?.LenderUserName ?? lendNotification.DisplayLenderUserName;
+            var lendForNotification = await _lendRepository.GetForNotificationById(entity.Id);
+            var lenderName = lendForNotification?.LenderUserName ?? lendForNotification.DisplayLenderUserName;
             if (entity.LenderUserId != null)
             {
                 notifications.Add(NotificationFactory.LendLenderAdd(entity.LenderUserId, entity.Id, lenderName, entity.Amount, currency.Symbol, model.DueDate));
             }
 
-            var borrowerName = lendNotification?.BorrowerUserName ?? lendNotification.DisplayBorrowerUserName;
+            var borrowerName = lendForNotification?.BorrowerUserName ?? lendForNotification.DisplayBorrowerUserName;
             if (entity.BorrowerUserId != null)
             {
                 notifications.Add(NotificationFactory.LendBorrowerAdd(entity.BorrowerUserId, entity.Id, borrowerName, entity.Amount, model.DueDate, currency.Symbol));
@@ -110,14 +109,14 @@ namespace ExpSplit.Managers
                 var currency = await _currencyRepository.GetSymbolById(model.CurrencyId);
                 var notifications = new List<Notification>();
 
-                var lendNotification = await _lendRepository.GetForNotificationById(entity.Id);
-                var lenderName = lendNotification?.LenderUserName ?? lendNotification.DisplayLenderUserName;
+                var lendForNotification = await _lendRepository.GetForNotificationById(entity.Id);
+                var lenderName = lendForNotification?.LenderUserName ?? lendForNotification.DisplayLenderUserName;
                 if (entity.LenderUserId != null)
                 {
                     notifications.Add(NotificationFactory.LendLenderEdit(entity.LenderUserId, entity.Id, lenderName, entity.Amount, currency.Symbol, model.DueDate));
                 }
 
-                var borrowerName = lendNotification?.BorrowerUserName ?? lendNotification.DisplayBorrowerUserName;
+                var borrowerName = lendForNotification?.BorrowerUserName ?? lendForNotification.DisplayBorrowerUserName;
                 if (entity.BorrowerUserId != null)
                 {
                     notifications.Add(NotificationFactory.LendBorrowerEdit(entity.BorrowerUserId, entity.Id, borrowerName, entity.Amount, model.DueDate, currency.Symbol));
@@ -223,10 +222,10 @@ namespace ExpSplit.Managers
                             string? contactUserId = null;
                             if (model.Contact?.PhoneNumber != null)
                             {
-                                var userContactRow = await _userManager.Users.FirstOrDefaultAsync(x => x.PhoneNumber == model.Contact.PhoneNumber);
-                                if (userContactRow != null)
+                                var contactUser = await _userManager.Users.FirstOrDefaultAsync(x => x.PhoneNumber == model.Contact.PhoneNumber);
+                                if (contactUser != null)
                                 {
-                                    contactUserId = userContactRow.Id;
+                                    contactUserId = contactUser.Id;
                                 }
                             }
 

@@ -41,7 +41,6 @@ namespace ExpSplit.Managers
             _userSettingRepository = userSettingRepository;
             _exchangeRateRepository = exchangeRateRepository;
             _userId = contextAccessor.HttpContext?.User?.GetUserId() ?? "";
-            _notificationRepository = notificationRepository;
         }
         #endregion
 
@@ -56,8 +55,7 @@ namespace ExpSplit.Managers
 
             var notifications = new List<Notification>();
             var lendForNotification = await _lendRepository.GetForNotificationById(entity.LendId);
-            var currencyId = lend.CurrencyId;
-            var currency = await _currencyRepository.GetSymbolById(currencyId);
+            var currency = await _currencyRepository.GetSymbolById(lend.CurrencyId);
 
             var lenderName = lendForNotification.LenderUserName ?? lendForNotification.DisplayLenderUserName;
             if (lend.LenderUserId != null)

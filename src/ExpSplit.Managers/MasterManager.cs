@@ -10,8 +10,8 @@ namespace ExpSplit.Managers
         #region Constructure
         private readonly IUnitOfWork _unitOfWork;
         private readonly IApiCallCountRepository _apiCallCountRepository;
-        public ICurrencyRepository _currencyRepository { get; set; }
-        public ILanguageRepository _languageRepository { get; set; }
+        private readonly ICurrencyRepository _currencyRepository;
+        private readonly ILanguageRepository _languageRepository;
 
         public MasterManager(
             IUnitOfWork unitOfWork,
@@ -29,19 +29,16 @@ namespace ExpSplit.Managers
         #region Domain
         public async Task<List<CurrencyListItemDto>> GetCurrencies()
         {
-            var result = await _currencyRepository.GetListAsync();
-            return result;
+            return await _currencyRepository.GetListAsync();
         }
 
         public async Task<List<LanguageListItemDto>> GetLanguages()
         {
-            var result = await _languageRepository.GetListAsync();
-            return result;
+            return await _languageRepository.GetListAsync();
         }
         public async Task<List<ApiCallCountDto>> GetApiCallCountsAsync()
         {
-            var result = await _apiCallCountRepository.GetListAsync();
-            return result;
+            return await _apiCallCountRepository.GetListAsync();
         }
 
         public async Task IncreaseApiCall(string path, string method)

@@ -37,8 +37,7 @@ namespace ExpSplit.Managers
         #region Domain
         public async Task<GetNotificationDto> GetNotificationsAsync(Constants.NotificationType type)
         {
-            var result = await _notificationRepository.GetNotificationsAsync(type, _userId);
-            return result;
+            return await _notificationRepository.GetNotificationsAsync(type, _userId);
         }
         #endregion
 

@@ -40,14 +40,13 @@ namespace ExpSplit.Managers.Helper
                         {
                             var exchangeRate = await exchangeRateRepository.GetExchangeRateByCurrencyId(currencyId, datetime);
                             var price = exchangeRate?.Price;
-                            var exchangeRateFromPriceRede = 1 / price;
-                            var exchangeRateFromPrice = Math.Round(exchangeRateFromPriceRede ?? 1, 6);
+                            var inversePrice = 1 / price;
+                            var roundedInversePrice = Math.Round(inversePrice ?? 1, 6);
 
-                            var exchangeRateFormCueencyToDef = await exchangeRateRepository.GetExchangeRateByCurrencyId(defaultCurrency.Id, datetime);
-                            var priceRede = exchangeRateFormCueencyToDef?.Price;
+                            var defaultCurrencyExchangeRate = await exchangeRateRepository.GetExchangeRateByCurrencyId(defaultCurrency.Id, datetime);
+                            var defaultCurrencyPrice = defaultCurrencyExchangeRate?.Price;
 
-                            var priceReadeDef = exchangeRateFromPrice * priceRede;
-                            return priceReadeDef;
+                            return roundedInversePrice * defaultCurrencyPrice;
                         }
                     }
                 }
