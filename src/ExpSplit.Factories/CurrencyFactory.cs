@@ -16,7 +16,7 @@ namespace ExpSplit.Factories
             };
         }
 
-        public static void Create(CurrencyAddModel model, Currency entity)
+        public static void Update(CurrencyAddModel model, Currency entity)
         {
             entity.Symbol = model.Symbol;
             entity.Title = model.Title;

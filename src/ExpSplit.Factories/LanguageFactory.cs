@@ -16,7 +16,7 @@ namespace ExpSplit.Factories
             };
         }
 
-        public static void Create(LanguageAddModel model, Language entity)
+        public static void Update(LanguageAddModel model, Language entity)
         {
             entity.Symbol = model.Symbol;
             entity.Title = model.Title;

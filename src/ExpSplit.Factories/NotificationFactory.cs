@@ -8,17 +8,17 @@ namespace ExpSplit.Factories
 {
     public static class NotificationFactory
     {
-        public static Notification ExpenseAdd(string userId, int objectId, decimal amount, string symbol)
+        public static Notification ExpenseAdd(string userId, int expenseId, decimal amount, string symbol)
         {
-            return Create(userId, "ExpenseAdded", "ExpenseAddedMessage", new { amount, symbol }, $"/expense/{objectId}");
+            return Create(userId, "ExpenseAdded", "ExpenseAddedMessage", new { amount, symbol }, $"/expense/{expenseId}");
         }
 
-        public static Notification ExpenseEdit(string userId, int objectId, decimal amount, string symbol)
+        public static Notification ExpenseEdit(string userId, int expenseId, decimal amount, string symbol)
         {
-            return Create(userId, "ExpenseEdited", "ExpenseEditedMessage", new { amount, symbol }, $"/expense/{objectId}");
+            return Create(userId, "ExpenseEdited", "ExpenseEditedMessage", new { amount, symbol }, $"/expense/{expenseId}");
         }
 
-        public static Notification ExpenseDelete(string userId, int objectId, string? description, decimal amount, string symbol)
+        public static Notification ExpenseDelete(string userId, int expenseId, string? description, decimal amount, string symbol)
         {
             return Create(userId, "ExpenseDeleted", "ExpenseDeletedMessage", new { description, amount, symbol }, "/expense");
         }

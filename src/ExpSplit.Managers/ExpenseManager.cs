@@ -60,7 +60,7 @@ namespace ExpSplit.Managers
             await _unitOfWork.SaveChangesAsync();
 
             Entities.Currency currency = await _currencyRepository.GetSymbolById(model.CurrencyId);
-            Entities.Notification notification = NotificationFactory.ExpenseAdd(userId: _userId, objectId: entity.Id, amount: entity.Amount, symbol: currency.Symbol);
+            Entities.Notification notification = NotificationFactory.ExpenseAdd(userId: _userId, expenseId: entity.Id, amount: entity.Amount, symbol: currency.Symbol);
             await _notificationRepository.AddAsync(notification);
             await _unitOfWork.SaveChangesAsync();
 
@@ -91,7 +91,7 @@ namespace ExpSplit.Managers
                 await _unitOfWork.SaveChangesAsync();
 
                 Entities.Currency currency = await _currencyRepository.GetSymbolById(model.CurrencyId);
-                Entities.Notification notification = NotificationFactory.ExpenseEdit(userId: _userId, objectId: entity.Id, amount: entity.Amount, symbol: currency.Symbol);
+                Entities.Notification notification = NotificationFactory.ExpenseEdit(userId: _userId, expenseId: entity.Id, amount: entity.Amount, symbol: currency.Symbol);
                 _notificationRepository.Edit(notification);
                 await _unitOfWork.SaveChangesAsync();
 
@@ -182,7 +182,7 @@ namespace ExpSplit.Managers
                 await _unitOfWork.SaveChangesAsync();
 
                 var currency = await _currencyRepository.GetSymbolById(entity.CurrencyId);
-                Entities.Notification notification = NotificationFactory.ExpenseDelete(userId: _userId, objectId: entity.Id, description: entity.Description, amount: entity.Amount, symbol: currency.Symbol);
+                Entities.Notification notification = NotificationFactory.ExpenseDelete(userId: _userId, expenseId: entity.Id, description: entity.Description, amount: entity.Amount, symbol: currency.Symbol);
                 await _notificationRepository.AddAsync(notification);
                 await _unitOfWork.SaveChangesAsync();
 
