@@ -422,13 +422,13 @@ namespace ExpSplit.Utilities.IciciUpiModel
 
             return new ValidationResponse { IsValid = true };
         }
-        private static ValidationResponse ValidatePayerAccount(string PayerAaccount, bool isMandatory = true)
+        private static ValidationResponse ValidatePayerAccount(string payerAccount, bool isMandatory = true)
         {
-            if (string.IsNullOrWhiteSpace(PayerAaccount) & isMandatory)
+            if (string.IsNullOrWhiteSpace(payerAccount) & isMandatory)
             {
                 return new ValidationResponse { IsValid = false, Message = "payerAccountEmpty" };
             }
-            else if (!string.IsNullOrWhiteSpace(PayerAaccount) && PayerAaccount.Length > 512)
+            else if (!string.IsNullOrWhiteSpace(payerAccount) && payerAccount.Length > 512)
             {
                 return new ValidationResponse { IsValid = false, Message = "payerAccountLength" };
             }
@@ -1281,13 +1281,13 @@ namespace ExpSplit.Utilities.IciciUpiModel
 
             return new ValidationResponse { IsValid = true };
         }
-        private static ValidationResponse ValidateMerchantType(string merchentType, bool isMandatory = true)
+        private static ValidationResponse ValidateMerchantType(string merchantType, bool isMandatory = true)
         {
-            if (string.IsNullOrWhiteSpace(merchentType) & isMandatory)
+            if (string.IsNullOrWhiteSpace(merchantType) & isMandatory)
             {
                 return new ValidationResponse { IsValid = false, Message = "merchentTypeEmpty" };
             }
-            else if (!string.IsNullOrWhiteSpace(merchentType) && merchentType.Length != 4)
+            else if (!string.IsNullOrWhiteSpace(merchantType) && merchantType.Length != 4)
             {
                 return new ValidationResponse { IsValid = false, Message = "merchentTypeLength" };
             }
@@ -1424,13 +1424,13 @@ namespace ExpSplit.Utilities.IciciUpiModel
 
             return new ValidationResponse { IsValid = true };
         }
-        private static ValidationResponse ValidateVirtualAddress(string virtaulAddress, bool isMandatory = true)
+        private static ValidationResponse ValidateVirtualAddress(string virtualAddress, bool isMandatory = true)
         {
-            if (string.IsNullOrWhiteSpace(virtaulAddress) & isMandatory)
+            if (string.IsNullOrWhiteSpace(virtualAddress) & isMandatory)
             {
                 return new ValidationResponse { IsValid = false, Message = "virtaulAddressEmpty" };
             }
-            else if (!string.IsNullOrWhiteSpace(virtaulAddress) && virtaulAddress.Length > 255)
+            else if (!string.IsNullOrWhiteSpace(virtualAddress) && virtualAddress.Length > 255)
             {
                 return new ValidationResponse { IsValid = false, Message = "virtaulAddressLength" };
             }
@@ -1931,13 +1931,13 @@ namespace ExpSplit.Utilities.IciciUpiModel
 
             return new ValidationResponse { IsValid = true };
         }
-        private static ValidationResponse ValidateSeqNo(string seqNao, bool isMandatory = true)
+        private static ValidationResponse ValidateSeqNo(string seqNo, bool isMandatory = true)
         {
-            if (string.IsNullOrWhiteSpace(seqNao) & isMandatory)
+            if (string.IsNullOrWhiteSpace(seqNo) & isMandatory)
             {
                 return new ValidationResponse { IsValid = false, Message = "SeqNoEmpty" };
             }
-            else if (!string.IsNullOrWhiteSpace(seqNao) && seqNao.Length != 35)
+            else if (!string.IsNullOrWhiteSpace(seqNo) && seqNo.Length != 35)
             {
                 return new ValidationResponse { IsValid = false, Message = "SeqNoLength" };
             }
